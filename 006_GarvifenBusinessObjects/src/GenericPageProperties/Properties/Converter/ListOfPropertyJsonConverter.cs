@@ -1,0 +1,56 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+
+namespace Garvifen.BusinessObjects.GenericPageProperties.Properties.Converter
+{
+    public class ListOfPropertyJsonConverter : JsonConverter
+    {
+        public override bool CanConvert(Type objectType)
+        {
+            // Compares type names only, not full types. Any class named "Property" or "List`1"
+            // matches, whatever its namespace or element type.
+            return objectType.Name == typeof(List<Property>).Name || objectType.Name == "Property";
+        }
+
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            // The input must be a JSON array. Each element needs a lowercase "type" field,
+            // otherwise the indexer returns null and reading it throws.
+            var jArray = JArray.Load(reader);
+            // 10 is only the starting capacity, not a limit.
+            var targetList = new List<Property>(10);
+            foreach (var ext in jArray)
+            {
+                var discriminator = ext["type"].Value<string>();
+                // Unknown type names are skipped silently. SelectProperty, CounterProperty and
+                // OrdersProperty are not listed here, so they are dropped from lists.
+                switch (discriminator)
+                {
+                    case nameof(AddressProperty): targetList.Add(ext.ToObject<AddressProperty>(serializer)); break;
+                    case nameof(CardReaderProperty): targetList.Add(ext.ToObject<CardReaderProperty>(serializer)); break;
+                    case nameof(CountersProperty): targetList.Add(ext.ToObject<CountersProperty>(serializer)); break;
+                    case nameof(DateProperty): targetList.Add(ext.ToObject<DateProperty>(serializer)); break;
+                    case nameof(BirthDateProperty): targetList.Add(ext.ToObject<BirthDateProperty>(serializer)); break;
+                    case nameof(ListProperty): targetList.Add(ext.ToObject<ListProperty>(serializer)); break;
+                    case nameof(LogicalProperty): targetList.Add(ext.ToObject<LogicalProperty>(serializer)); break;
+                    case nameof(PeriodProperty): targetList.Add(ext.ToObject<PeriodProperty>(serializer)); break;
+                    case nameof(SimpleProperty): targetList.Add(ext.ToObject<SimpleProperty>(serializer)); break;
+                    case nameof(InfoProperty): targetList.Add(ext.ToObject<InfoProperty>(serializer)); break;
+                    case nameof(SumProperty): targetList.Add(ext.ToObject<SumProperty>(serializer)); break;
+                    case nameof(QrProperty): targetList.Add(ext.ToObject<QrProperty>(serializer)); break;
+                }
+            }
+            return targetList;
+        }
+
+        public override bool CanWrite => true;
+
+        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+        {
+            // Writes the whole object as one raw value.
+            writer.WriteValue(value);
+        }
+    }
+}

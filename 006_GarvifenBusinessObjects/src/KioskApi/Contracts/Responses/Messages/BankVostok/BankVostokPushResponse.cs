@@ -1,0 +1,11 @@
+using Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Messages.Base;
+
+namespace Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Messages.BankVostok
+{
+    /// <summary>
+    /// Push confirmation reply for this bank; adds nothing to the base reply.
+    /// </summary>
+    public class BankVostokPushResponse : BasePushResponse
+    {
+    }
+}

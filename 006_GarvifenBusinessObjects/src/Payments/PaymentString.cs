@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+
+namespace Garvifen.BusinessObjects.Payments
+{
+    [DataContract(Name = "PaymentString", Namespace = "")]
+    public class PaymentString {
+        [DataMember]
+        public long PayId { get; set; }
+
+        /// <summary>
+        /// Not a DataMember; it is sent only through the derived AccountNum.
+        /// </summary>
+        public Dictionary<string, string> Props { get; set; }
+        
+        /// <summary>
+        /// Builds "key=value;" per entry, escaping ';' and '=' in values; a null value throws. Keys
+        /// are not escaped, and entry order follows the dictionary. Example: {a:"x;y"} gives
+        /// "a=x%3By;".
+        /// </summary>
+        public string AccountNum {
+            get {
+                return Props.Aggregate(string.Empty, (current, de) => current + (de.Key + "=" + de.Value.Replace(";", "%3B").Replace("=", "%3D") + ";"));
+            }
+        }
+
+        [DataMember(EmitDefaultValue = false)]
+        public decimal PayAmount { get; set; }
+        [DataMember(EmitDefaultValue = false)]
+        public decimal GatewayCommAmount { get; set; }
+        [DataMember]
+        public string SubProviderId { get; set; }
+
+        [DataMember]
+        public string ChangeGuid { get; set; }
+
+        public PaymentString() {
+            Props = new Dictionary<string, string>();
+        }
+
+        [DataMember]
+        public string OrderId { get; set; }
+    }
+}

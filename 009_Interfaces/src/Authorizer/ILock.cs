@@ -1,0 +1,18 @@
+using System;
+using Interfaces.Authorizer;
+
+namespace Interfaces.Authorizer
+{
+    public interface ILock : IAuthorizeEvent
+    {
+        /// <summary>
+        /// Степень блокировки, если применен
+        /// </summary>
+        int LockNumber { get; }
+
+        /// <summary>
+        /// Время блокировки, если применен
+        /// </summary>
+        DateTime TimeLockedTo { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Interfaces.Authorizer
+{
+    public interface IUnlock : IAuthorizeEvent
+    {
+        /// <summary>
+        /// На какое время снимает блокировку, если применен
+        /// </summary>
+        int DurationInMinutes { get; }
+
+        /// <summary>
+        /// До какого времени снимает блокировку, если применен
+        /// </summary>
+        DateTime TimeUnlockedTo { get; }
+    }
+}

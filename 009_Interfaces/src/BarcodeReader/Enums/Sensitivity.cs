@@ -1,0 +1,13 @@
+namespace Interfaces.BarcodeReader.Enums
+{
+    public enum Sensitivity
+    {
+        /// <summary>
+        /// Values fall as sensitivity rises, so comparisons between members run backwards.
+        /// </summary>
+        Low = 14,
+        Medium = 8,
+        High = 5,
+        Enhanced = 2,
+    }
+}

@@ -1,0 +1,21 @@
+namespace Interfaces
+{
+    /// <summary>
+    /// Unspecified is the first member and therefore the default value.
+    /// </summary>
+    public enum ExitReason
+    {
+        Unspecified,
+        Restart,
+        OsReboot,
+        OsShutdown,
+        /// <summary>
+        /// Завершить программу и перевести ОС в режим сна, установить нужное celar - время пробуждения.
+        /// </summary>
+        OsShutdownAndWakeUpOnTime,
+        /// <summary>
+        /// Выключить терминал так, чтобы потом можно было включить с плановым временем.
+        /// </summary>
+        ShutdownWithDelayStart
+    }
+}

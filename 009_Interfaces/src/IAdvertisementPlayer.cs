@@ -1,0 +1,7 @@
+namespace Interfaces
+{
+    public interface IAdvertisementPlayer : IInitializable
+    {
+        void MonitorFound(bool found);
+    }
+}

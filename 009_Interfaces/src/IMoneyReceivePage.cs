@@ -1,0 +1,10 @@
+namespace Interfaces
+{
+    public interface IMoneyReceivePage
+    {
+	    /// <summary>
+	    /// Завершить прием денег
+	    /// </summary>
+	    bool CompleteReceive(bool force = false);
+    }
+}

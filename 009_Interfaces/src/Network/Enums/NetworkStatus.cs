@@ -1,0 +1,17 @@
+namespace Interfaces.Network.Enums
+{
+    /// <summary>
+    /// возможные состояния интерфейса
+    /// </summary>
+    public enum NetworkStatus
+    {
+        /// <summary>
+        /// Invalid is the default value of the type.
+        /// </summary>
+        Invalid,
+        PortError,
+        ConnectionError,
+        Disconnected,
+        Active
+    }
+}
