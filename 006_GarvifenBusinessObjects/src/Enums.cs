@@ -27,7 +27,9 @@ namespace Garvifen.BusinessObjects
     public enum BillType
     {
         Paper = 0,
-        Coin = 1
+        Coin = 1,
+        Unknown = -1,
+        PaymentAcceptorCashbox = 2
     }
 
     /// <summary>

@@ -4,8 +4,8 @@ using Garvifen.BusinessObjects.Service;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Garvifen.Interfaces.ClientService;
-using IClientService = Garvifen.Interfaces.ClientService.IClientService;
+using Interfaces.ClientService;
+using IClientService = Interfaces.ClientService.IClientService;
 
 namespace Garvifen.BusinessObjects.CommunalProperties
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using Garvifen.BusinessObjects.System;
 
 namespace Garvifen.BusinessObjects.Kiosk
 {

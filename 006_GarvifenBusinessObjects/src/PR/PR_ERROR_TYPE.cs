@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Garvifen.BusinessObjects.Attributes;
 
 namespace Garvifen.BusinessObjects.PR
 {

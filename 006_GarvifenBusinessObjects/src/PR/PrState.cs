@@ -15,6 +15,7 @@ namespace Garvifen.BusinessObjects.PR
         /// Простой
         /// </summary>  
         PrStateIdle = 1,
+        Idle = PrStateIdle,
 
         /// <summary>
         /// Ошибка

@@ -299,7 +299,7 @@ namespace Garvifen.BusinessObjects.Payments
             set { bills = value; }
         }
 
-        public Garvifen.BusinessObjects.Payments.Cassette Cassette
+        public Garvifen.BusinessObjects.Cassette Cassette
         {
             get { return cassette; }
             set { cassette = value; }

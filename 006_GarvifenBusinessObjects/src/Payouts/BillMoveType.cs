@@ -11,5 +11,6 @@ namespace Garvifen.BusinessObjects.Payouts
 		MoveToStackerFromPayoutDuringEncash,
 		MoveToStackerFromPayoutDuringEmptyCass,
 		MovedToStackerDuringCommand,
+		Moved,
 	}
 }

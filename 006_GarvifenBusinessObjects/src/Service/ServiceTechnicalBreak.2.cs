@@ -3,7 +3,7 @@ namespace Garvifen.BusinessObjects.Service
     /// <summary>
     /// Links a service id to the message shown while that service is on a technical break.
     /// </summary>
-    public class ServiceTechnicalBreak
+    public partial class ServiceTechnicalBreak
     {
         public int ServiceId { get; set; }
         public string Message { get; set; }

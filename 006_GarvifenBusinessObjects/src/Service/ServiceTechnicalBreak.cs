@@ -8,7 +8,7 @@ namespace Garvifen.BusinessObjects.Service
     /// </summary>
     [DataContract(Name = "Service")]
     [Serializable]
-    public class ServiceTechnicalBreak
+    public partial class ServiceTechnicalBreak
     {
         [DataMember]
         public string Name { get; set; }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Garvifen.BusinessObjects.Payments;
-using Garvifen.BusinessObjects.Providers;
 
 namespace Garvifen.BusinessObjects.Templates
 {

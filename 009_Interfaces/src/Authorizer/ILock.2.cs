@@ -5,7 +5,7 @@ namespace Interfaces.Authorizer
     /// <summary>
     /// A saved lock record with its number and insert time.
     /// </summary>
-    public interface ILock
+    public partial interface ILock
     {
         int Id { get; }
         int Number { get; }

@@ -3,7 +3,7 @@ using Interfaces.Authorizer;
 
 namespace Interfaces.Authorizer
 {
-    public interface ILock : IAuthorizeEvent
+    public partial interface ILock : IAuthorizeEvent
     {
         /// <summary>
         /// Степень блокировки, если применен

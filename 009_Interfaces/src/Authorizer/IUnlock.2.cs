@@ -5,7 +5,7 @@ namespace Interfaces.Authorizer
     /// <summary>
     /// A saved unlock record; DurationSec is in seconds.
     /// </summary>
-    public interface IUnlock
+    public partial interface IUnlock
     {
         int Id { get; }
         int DurationSec { get; }

@@ -2,7 +2,7 @@ using System;
 
 namespace Interfaces.Authorizer
 {
-    public interface IUnlock : IAuthorizeEvent
+    public partial interface IUnlock : IAuthorizeEvent
     {
         /// <summary>
         /// На какое время снимает блокировку, если применен

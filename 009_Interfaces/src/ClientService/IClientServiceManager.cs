@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Interfaces.ServiceVariables;
 using Garvifen.BusinessObjects;
 using Garvifen.BusinessObjects.Ad;
 using Garvifen.BusinessObjects.Service;

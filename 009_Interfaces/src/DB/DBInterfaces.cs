@@ -146,7 +146,7 @@ namespace Interfaces.DB
         /// certType defaults to the payment type; a null certificate leaves the key pair without a
         /// certificate.
         /// </summary>
-        void InsertSignCertificate(string privateKey, string publicKey, byte certType = (byte)CertType.Payment, X509Certificate2 certificate = null);
+        void InsertSignCertificate(string privateKey, string publicKey, byte certType = (byte)CertificateType.PaymentSign, X509Certificate2 certificate = null);
         /// <summary>
         /// With no certificate given, the lookup is not filtered by one.
         /// </summary>

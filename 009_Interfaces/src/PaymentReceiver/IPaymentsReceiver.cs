@@ -13,6 +13,7 @@ namespace Interfaces.PaymentReceiver
     using Interfaces.Printers;
     using Interfaces.Printers.Enum;
     using Garvifen.BusinessObjects;
+    using Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Card;
     using Garvifen.BusinessObjects.KioskApi.Data.Receipt;
     using Garvifen.BusinessObjects.Payments;
     using Garvifen.BusinessObjects.PR;
@@ -179,13 +180,13 @@ namespace Interfaces.PaymentReceiver
         /// <summary>
         /// Принтер, печатающий чеки
         /// </summary>
-        IPrinter DefaultPrinter { get; }
+        IBasePrinter DefaultPrinter { get; }
 
         /// <summary>
         /// All printers found, including DefaultPrinter; it is the list passed to
         /// ICheckPrint.PrintCheck.
         /// </summary>
-        List<IPrinter> Printers { get; }
+        List<IBasePrinter> Printers { get; }
 
         /// <summary>
         /// Номер купюры (как значение из валотного массива), которая отображается'

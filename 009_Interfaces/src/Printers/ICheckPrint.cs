@@ -18,7 +18,7 @@ namespace Interfaces.Printers
         /// the first printer is used.
         /// </summary>
         void PrintCheck(
-            List<IPrinter> localPrinters,
+            List<IBasePrinter> localPrinters,
             string printData,
             StringDictionary parameters,
             bool fullCutt,

@@ -17,6 +17,6 @@ namespace Interfaces.Printers
         /// Найти принтеры
         /// </summary>
         /// <returns>список принтеров</returns>
-        IEnumerable<IPrinter> SearchPrinters();
+        IEnumerable<IBasePrinter> SearchPrinters();
     }
 }

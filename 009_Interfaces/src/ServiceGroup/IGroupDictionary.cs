@@ -1,6 +1,5 @@
 namespace Interfaces.ServiceGroup
 {
-    using Garvifen.BusinessObjects.Groups;
     using System;
 
     /// <summary>

@@ -1,7 +1,6 @@
 namespace Interfaces.ServiceGroup
 {
     using System;
-    using Garvifen.BusinessObjects.Groups;
 
     /// <summary>
     /// Группа услуг

@@ -70,29 +70,6 @@ namespace Interfaces.CashValidator.Events
         public int ActualValue { get; set; }
     }
 
-    /// <summary>
-    /// Numbered by declaration order from 0, as the trailing comments show; reordering changes the
-    /// values.
-    /// </summary>
-    public enum ErrorDuringPayoutCodes
-    {
-        ReverseValidationFail, // 0
-        NoteJammedInTransport, // 1
-        CashboxError, // 2
-        PayoutStalled, // 3
-        PayoutCancelledDueToPollTimeout // 4
-    }
-
-    public class BillReturnedEventArgs : EventArgs
-    {
-        public BillReturnedEventArgs(int denomination)
-        {
-            Denomination = denomination;
-        }
-
-        public int Denomination { get; set; }
-    }
-
     public class FailureEventArgs : EventArgs
     {
         public FailureEventArgs(ValidatorFailureCode failCode, string description)

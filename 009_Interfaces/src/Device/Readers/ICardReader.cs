@@ -1,5 +1,6 @@
 using System;
 using Garvifen.BusinessObjects;
+using Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Card;
 
 namespace Interfaces.Device.Readers
 {

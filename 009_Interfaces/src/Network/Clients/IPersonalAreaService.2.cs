@@ -12,7 +12,7 @@ namespace Interfaces.Network.Clients
     /// GetClient, GetPayments and the template list, carry no client identity in their parameters,
     /// so they act for whatever session the implementation keeps after Login.
     /// </summary>
-    public interface IPersonalAreaService
+    public partial interface IPersonalAreaService
     {
         /// <summary>
         /// The plain KioskApiResult carries only the outcome of the call; check it before moving to

@@ -13,7 +13,7 @@ namespace Interfaces.Network.Clients
     /// Server calls for personal accounts; several return nullable or result codes instead of
     /// throwing.
     /// </summary>
-    public interface IPersonalAreaService
+    public partial interface IPersonalAreaService
     {
         /// <summary>
         /// Returns up to documentCount receipts for the phone number.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Garvifen.BusinessObjects.Api.Response;
 using Garvifen.BusinessObjects.Client;
 
 namespace Garvifen.BusinessObjects.KioskApi.Contracts.Responses.ClientPaymentTemplate

@@ -1,4 +1,3 @@
-using Garvifen.BusinessObjects.Api.Response;
 using Garvifen.BusinessObjects.Client;
 
 namespace Garvifen.BusinessObjects.KioskApi.Contracts.Responses.ClientPaymentTemplate

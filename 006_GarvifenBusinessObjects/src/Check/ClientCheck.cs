@@ -1,0 +1,6 @@
+namespace Garvifen.BusinessObjects.Check
+{
+    public class ClientCheck
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Garvifen.BusinessObjects.Events
+{
+    public class EventData
+    {
+    }
+
+    public class ClientEventsInfo
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace Garvifen.BusinessObjects.KioskUsers
+{
+    public class KioskUserData
+    {
+    }
+
+    public class KioskRegisterData
+    {
+    }
+
+    public class PersonalAreaSettings
+    {
+    }
+
+    public class ResetPasswordResult
+    {
+    }
+}

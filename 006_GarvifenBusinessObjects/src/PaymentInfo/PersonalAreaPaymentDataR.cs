@@ -1,0 +1,6 @@
+namespace Garvifen.BusinessObjects.PaymentInfo
+{
+    public class PersonalAreaPaymentDataR
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Garvifen.BusinessObjects.Sms
+{
+    public class SmsElementData
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Garvifen.BusinessObjects.Statistics
+{
+    public class ClientStatisticsData
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Interfaces.DB.Events
+{
+    public class DbErrorArgs : EventArgs
+    {
+    }
+}

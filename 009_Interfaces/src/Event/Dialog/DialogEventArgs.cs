@@ -1,0 +1,8 @@
+using System;
+
+namespace Interfaces.Event.Dialog
+{
+    public class DialogEventArgs : EventArgs
+    {
+    }
+}

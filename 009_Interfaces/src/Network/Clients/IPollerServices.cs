@@ -1,0 +1,6 @@
+namespace Interfaces.Network.Clients
+{
+    public interface IPollerServices
+    {
+    }
+}

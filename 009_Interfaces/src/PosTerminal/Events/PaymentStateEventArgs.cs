@@ -1,0 +1,8 @@
+using System;
+
+namespace Interfaces.PosTerminal.Events
+{
+    public class PaymentStateEventArgs : EventArgs
+    {
+    }
+}

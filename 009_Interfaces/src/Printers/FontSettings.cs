@@ -1,0 +1,6 @@
+namespace Interfaces.Printers
+{
+    public class FontSettings
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Interfaces.Repository
+{
+    public class CacheObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Interfaces.RequisitesValidation
+{
+    public class RequisiteValidationArgs : EventArgs
+    {
+    }
+}

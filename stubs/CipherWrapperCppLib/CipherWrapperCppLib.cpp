@@ -1,0 +1,97 @@
+// STAND-IN for the unavailable native Windows cipher library CipherWrapperCppLib
+// (CipherLibsV3\x64\CipherWrapperCppLib_x64.dll / CipherLibsV3\x86\CipherWrapperCppLib.dll)
+// that 001_CipherWrapperNET P/Invokes. It is not the original: it exports only the two
+// functions any caller uses and hands the real cipher work on to Debian's Crypto++
+// (libcrypto++, Kalyna = DSTU 7624).
+//
+// Cipher layout (the original's mode/IV/padding cannot be derived from the callers, so this
+// is this stand-in's own choice; data encrypted by the original library will NOT decrypt here):
+//   cipher  : Kalyna-256/256 (DSTU 7624, 256-bit block, 256-bit key) = CryptoPP::Kalyna256
+//   key     : exactly 32 bytes read from `key` (the callers pass the first 32 bytes of the
+//             certificate's RSA modulus; the C signature carries no key length, so a shorter
+//             managed array cannot be detected here - only a NULL key is rejected)
+//   mode    : CBC, PKCS#7 padding (1..32 pad bytes, so an empty message still gives one block)
+//   output  : IV (32 random bytes, AutoSeededRandomPool) || CBC ciphertext
+//             => encMsgLen = 32 + 32 * (msgLen / 32 + 1)
+// Return 0 on success. On any failure (NULL key/out pointers, negative length, ciphertext
+// shorter than IV + one block or not a whole number of blocks, bad padding, Crypto++ error)
+// return non-zero with *out = NULL and *outLen = 0.
+// Output buffers are allocated with malloc(): the C# side frees them with Marshal.FreeHGlobal,
+// which is free() under Mono on Linux. They are never NULL on success (at least 1 byte is
+// allocated, so Marshal.Copy of a 0-byte result gets a valid pointer).
+#include <crypto++/kalyna.h>
+#include <crypto++/modes.h>
+#include <crypto++/filters.h>
+#include <crypto++/osrng.h>
+#include <cstdlib>
+#include <cstring>
+#include <string>
+
+using namespace CryptoPP;
+
+namespace {
+enum { OK = 0, E_ARGS = 1, E_LENGTH = 2, E_CRYPTO = 3, E_NOMEM = 4 };
+const size_t KEY_LEN = 32;                    // 256-bit key
+const size_t BLK = Kalyna256::BLOCKSIZE;      // 32-byte block = IV size
+
+void clear(unsigned char** out, int* outLen) { if (out) *out = NULL; if (outLen) *outLen = 0; }
+
+int give(const std::string& s, unsigned char** out, int* outLen)
+{
+    unsigned char* p = static_cast<unsigned char*>(std::malloc(s.size() ? s.size() : 1));
+    if (!p) return E_NOMEM;
+    if (!s.empty()) std::memcpy(p, s.data(), s.size());
+    *out = p;
+    *outLen = static_cast<int>(s.size());
+    return OK;
+}
+}
+
+extern "C" {
+
+// int dstu7624256Encrypt(byte[] key, byte[] msg, int msgLen, out IntPtr encMsg, out int encMsgLen)
+__attribute__((visibility("default")))
+int dstu7624256Encrypt(const unsigned char* key, const unsigned char* msg, int msgLen,
+                       unsigned char** encMsg, int* encMsgLen)
+{
+    clear(encMsg, encMsgLen);
+    if (!key || !encMsg || !encMsgLen || msgLen < 0 || (msgLen > 0 && !msg)) return E_ARGS;
+    try {
+        AutoSeededRandomPool rng;
+        SecByteBlock iv(BLK);
+        rng.GenerateBlock(iv, iv.size());
+        CBC_Mode<Kalyna256>::Encryption enc(key, KEY_LEN, iv);
+        std::string out(reinterpret_cast<const char*>(iv.data()), iv.size());
+        StringSource(msg, static_cast<size_t>(msgLen), true,
+            new StreamTransformationFilter(enc, new StringSink(out),
+                                           StreamTransformationFilter::PKCS_PADDING));
+        return give(out, encMsg, encMsgLen);
+    } catch (...) {
+        clear(encMsg, encMsgLen);
+        return E_CRYPTO;
+    }
+}
+
+// int dstu7624256Decrypt(byte[] key, byte[] encMsg, int encMsgLen, out IntPtr msg, out int msgLen)
+__attribute__((visibility("default")))
+int dstu7624256Decrypt(const unsigned char* key, const unsigned char* encMsg, int encMsgLen,
+                       unsigned char** msg, int* msgLen)
+{
+    clear(msg, msgLen);
+    if (!key || !msg || !msgLen || encMsgLen < 0 || (encMsgLen > 0 && !encMsg)) return E_ARGS;
+    size_t n = static_cast<size_t>(encMsgLen);
+    if (n < 2 * BLK || n % BLK != 0) return E_LENGTH;   // IV + at least one padded block
+    try {
+        CBC_Mode<Kalyna256>::Decryption dec(key, KEY_LEN, encMsg);   // first block is the IV
+        std::string out;
+        StringSource(encMsg + BLK, n - BLK, true,
+            new StreamTransformationFilter(dec, new StringSink(out),
+                                           StreamTransformationFilter::PKCS_PADDING));
+        return give(out, msg, msgLen);
+    } catch (...) {                                     // e.g. InvalidCiphertext (bad padding)
+        clear(msg, msgLen);
+        return E_CRYPTO;
+    }
+}
+
+} // extern "C"
