@@ -17,7 +17,7 @@ namespace Utilities.ExtensionHelpers
         /// <typeparam name="TEnum">Requested enum type</typeparam>
         /// <param name="value">Enum string representation</param>
         /// <param name="result">Enum value</param>
-        public static bool TryParseEnum<TEnum>(string value, out TEnum result) where TEnum : struct
+        public static bool TryParseEnum<TEnum>(this string value, out TEnum result) where TEnum : struct
         {
             if (string.IsNullOrEmpty(value))
             {

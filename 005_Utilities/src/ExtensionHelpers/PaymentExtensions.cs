@@ -31,11 +31,11 @@ namespace Utilities.ExtensionHelpers
                 {
                     case 1:
                         // A later duplicate key replaces the earlier one.
-                        dict.AddWithReplace(paramArray[0], string.Empty);
+                        dict.SetValue(paramArray[0], string.Empty);
                         break;
                     case 2:
                         // Reverses the escaping done in GetPropsStr.
-                        dict.AddWithReplace(paramArray[0], paramArray[1].Replace("%3B", ";").Replace("%3D", "="));
+                        dict.SetValue(paramArray[0], paramArray[1].Replace("%3B", ";").Replace("%3D", "="));
                         break;
                 }
             }

@@ -16,6 +16,9 @@ namespace Garvifen.BusinessObjects.PR
         /// </summary>  
         PrStateIdle = 1,
         Idle = PrStateIdle,
+        Unknown = PrStateUnknown,
+        Ok = PrStateIdle,
+        Standing = PrStateIdle,
 
         /// <summary>
         /// Ошибка

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using Interfaces.BarcodeReader.Enums;
-using ClientServices.Annotations;
+using SettingsConfig.Annotations;
 
 namespace SettingsConfig.Sections
 {

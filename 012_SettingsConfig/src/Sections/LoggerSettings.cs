@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using ClientServices.Annotations;
+using SettingsConfig.Annotations;
 
 namespace SettingsConfig.Sections
 {

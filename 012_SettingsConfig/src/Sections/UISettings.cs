@@ -151,7 +151,7 @@ namespace SettingsConfig.Sections
 		}
 
 		[XmlIgnore]
-		public bool MainMonitorPositionPositionSpecified { get { return OnlyOneMonitor; } }
+		public bool MainMonitorPositionSpecified { get { return OnlyOneMonitor; } }
 		private Position _secondMonitorPosition = Position.Bottom;
 
 		public Position SecondMonitorPosition

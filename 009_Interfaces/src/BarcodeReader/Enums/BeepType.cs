@@ -8,5 +8,6 @@ namespace Interfaces.BarcodeReader.Enums
         Type1 = 4800,
         Type2 = 3940,
         Type3 = 2700,
+        TwentySevenHundred = Type3,
     }
 }

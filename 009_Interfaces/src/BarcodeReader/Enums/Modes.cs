@@ -5,6 +5,7 @@ namespace Interfaces.BarcodeReader.Enums
         /// <summary>
         /// Starts at 2, so ContinuousMode is 3.
         /// </summary>
+        SingleTriggerMode = 0,
         SenseMode = 2,
         ContinuousMode,
     }

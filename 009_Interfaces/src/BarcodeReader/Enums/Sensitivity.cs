@@ -7,6 +7,7 @@ namespace Interfaces.BarcodeReader.Enums
         /// </summary>
         Low = 14,
         Medium = 8,
+        Eight = Medium,
         High = 5,
         Enhanced = 2,
     }

@@ -355,5 +355,10 @@ namespace Interfaces.DB.Enums
         /// When set, the OS does not reboot after kiosk properties are updated.
         /// </summary>
         DisableOSRebootAfterUpdatingKioskProperties,
+
+        /// <summary>
+        /// When "1", card numbers are masked in the interop logs.
+        /// </summary>
+        HideCardNumberOnInterop,
     }
 }

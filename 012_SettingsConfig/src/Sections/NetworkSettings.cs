@@ -1,0 +1,15 @@
+namespace SettingsConfig.Sections
+{
+  /// <summary>
+  /// Connection settings. ResetConnectionTimeout is in seconds, BalanceCheckInterval in minutes.
+  /// </summary>
+  public class NetworkSettings
+  {
+    public int RetryCount { get; set; } = 3;
+    public bool EnableRouteUpdating { get; set; }
+    public bool EnableModemReset { get; set; }
+    public int ResetConnectionTimeout { get; set; } = 30;
+    public int BalanceCheckInterval { get; set; } = 60;
+    public bool NeedGetPhoneNumberFromOperator { get; set; }
+  }
+}
