@@ -639,5 +639,13 @@ namespace CipherWrapperNET
             return (!Is_x64_Process) ? Dstu7624256Decrypt_x86(key, encMessage, out message) : Dstu7624256Decrypt_x64(key, encMessage, out message);
         }
         #endregion
+
+        /// <summary>
+        /// Status codes of the native library; eOK (0) is success.
+        /// </summary>
+        public enum ParSECErrors
+        {
+            eOK = 0
+        }
     }
 }

@@ -17,6 +17,7 @@ namespace Garvifen.BusinessObjects.Enums
         Low = 4,
         Minor = 5,
         None = 999,
-        Last = 1000
+        Last = 1000,
+        after_all = 1001
     }
 }
