@@ -97,9 +97,25 @@ namespace Utilities
                 .Where(a => a == interfacesAssembly || a.GetReferencedAssemblies().Any(r => r.Name == interfacesAssembly.GetName().Name))
                 .OrderBy(a => a.GetName().Name, StringComparer.Ordinal)
                 .SelectMany(LoadableTypes)
-                .Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+                .Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && HasParameterlessConstructor(t))
                 .OrderBy(t => t.FullName, StringComparer.Ordinal)
                 .ToList();
+        }
+
+        /// <summary>
+        /// False also for a class whose members name types that do not load here (e.g. Windows-only
+        /// ones absent from Mono).
+        /// </summary>
+        private static bool HasParameterlessConstructor(Type type)
+        {
+            try
+            {
+                return type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
 
         private static IEnumerable<Type> LoadableTypes(Assembly assembly)

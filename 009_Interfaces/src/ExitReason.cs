@@ -16,6 +16,19 @@ namespace Interfaces
         /// <summary>
         /// Выключить терминал так, чтобы потом можно было включить с плановым временем.
         /// </summary>
-        ShutdownWithDelayStart
+        ShutdownWithDelayStart,
+
+        /// <summary>
+        /// Завершить программу после перерегистрации терминала (новый сертификат).
+        /// </summary>
+        ReRegister,
+
+        /// <summary>
+        /// Names the remote controller uses for the members above.
+        /// </summary>
+        ApplicationReboot = Restart,
+        ReloadSw = Restart,
+        OperatingSystemReboot = OsReboot,
+        OperatingSystemShutdown = OsShutdown
     }
 }

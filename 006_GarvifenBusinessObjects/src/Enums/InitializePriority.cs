@@ -18,6 +18,7 @@ namespace Garvifen.BusinessObjects.Enums
         Minor = 5,
         None = 999,
         Last = 1000,
-        after_all = 1001
+        after_all = 1001,
+        End = Last
     }
 }

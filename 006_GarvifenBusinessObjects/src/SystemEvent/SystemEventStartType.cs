@@ -10,5 +10,9 @@ namespace Garvifen.BusinessObjects.SystemEvent
 		Periodical = 1,
 		
 		JustInTime = 2,
+
+		OnBoot = 3,
+
+		Disabled = 4,
 	}
 }

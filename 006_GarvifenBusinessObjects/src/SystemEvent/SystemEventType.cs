@@ -10,6 +10,10 @@ namespace Garvifen.BusinessObjects.SystemEvent
 		Hibernate = 2,
 		LowMemory = 3,
 		ScreenTurnOff = 4,
-		RebootOnNoClick = 5
+		RebootOnNoClick = 5,
+		/// <summary>
+		/// The terminal's activity schedule (when it shuts down).
+		/// </summary>
+		Schedule = 6
 	}
 }

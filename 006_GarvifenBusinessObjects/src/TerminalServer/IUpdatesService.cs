@@ -26,7 +26,7 @@ namespace Garvifen.TerminalServer.UpdatesService
     {
         [OperationContract] List<KioskCommand> GetCommands();
         [OperationContract] void SetCommandStatus(KioskCommand command);
-        [OperationContract] void UpdateSoftwareVersion(string version);
+        [OperationContract] void UpdateSoftwareVersion(Garvifen.BusinessObjects.SoftwareVersion.SoftwareVersion version);
         [OperationContract] void SendSoftwareUpdateProgress(SoftwareUpdateProgress progress);
         [OperationContract] DateTime SynchronizeTime();
         [OperationContract] PlannedConnectResult DoPlannedConnect(PlannedConnectArgs args);

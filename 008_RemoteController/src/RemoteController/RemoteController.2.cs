@@ -1,14 +1,9 @@
 using AutoMapper;
-using CnBConnection;
 using log4net;
-using NetFwTypeLib;
 using Garvifen.BusinessObjects;
 using Garvifen.BusinessObjects.Kiosk;
 using Garvifen.BusinessObjects.PR;
-using Garvifen.BusinessObjects.PR.Enums;
-using Garvifen.BusinessObjects.Softkey;
 using Garvifen.TerminalServer.UpdatesService;
-using RemoteController.UpdateTerminal;
 using SettingsConfig;
 using System;
 using System.Collections.Generic;
@@ -22,19 +17,12 @@ using Garvifen.BusinessObjects.Commands;
 using Garvifen.BusinessObjects.Media;
 using Garvifen.BusinessObjects.Exceptions;
 using Garvifen.BusinessObjects.Ad;
-using Utilities.NetHelper;
-using Garvifen.BusinessObjects.Plugins;
 using Interfaces.Network;
 using Garvifen.Terminal.Modules;
 using Garvifen.BusinessObjects.Printers;
 using Interfaces.Network.Loader;
 using Newtonsoft.Json;
 using Interfaces;
-using Interfaces.DB.Statistics;
-using Garvifen.Terminal.Modules.Logging;
-using Garvifen.BusinessObjects.Printers.Fiscals;
-using Interfaces.Fiscal;
-using Garvifen.BusinessObjects.Helpers;
 using Utilities;
 using Utilities.ExtensionHelpers;
 
@@ -55,7 +43,7 @@ namespace RemoteController
         {
             Logger = LogManager.GetLogger("RemoteController");
             UpdateEvent = new ManualResetEvent(true);
-            AutoMapper.Mapper.CreateMap<Model.PrinterTypeSettings, Garvifen.BusinessObjects.Printers.PrinterTypeSettings>();
+            AutoMapper.Mapper.Initialize(cfg => cfg.CreateMap<Model.PrinterTypeSettings, Garvifen.BusinessObjects.Printers.PrinterTypeSettings>());
         }
         private string _directoryPath = Garvifen.Lj.DispatcherPathProvider.AppFolder;
         /// <summary>

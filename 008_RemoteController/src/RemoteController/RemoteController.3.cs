@@ -353,7 +353,7 @@ namespace RemoteController
                         ComputerInfo = _computerInfo.CurrentData,
                         LastTouchDate = _touchTime,
                         MachineName = currentIdentity.Name,
-                        UserId = currentIdentity.User == null ? (string)null : currentIdentity.User.Value
+                        UserId = UserSidOf(currentIdentity)
                     };
                     string balance = null, locationStr = null, phoneNumber = null;
                     var networkInterface = ConnectionManager.CurrentInterface;
@@ -394,7 +394,7 @@ namespace RemoteController
                         {
                             posManager.Open();
                         }
-                        var kiosk = DependencyManager.Resolve<IDBKioskDeviceManager>().GetKioskDevicesBySerial(Garvifen.BusinessObjects.Kiosk.Enums.KioskDeviceType.CardPayment, posManager.LastSerial);
+                        var kiosk = DependencyManager.Resolve<IDBKioskDeviceManager>().GetKioskDevicesBySerial((int)Interfaces.Device.DeviceType.Pos, posManager.LastSerial);
                         // An empty POS serial field is sent only when the device is unknown, no
                         // serial is known and opening the device fails.
                         if (kiosk == null && string.IsNullOrEmpty(posManager.LastSerial) && !posManager.Open())
@@ -435,6 +435,7 @@ namespace RemoteController
                     }
                     else
                     {
+                        serverAllowReceivePayments = plannedConnectResult.AllowReceivePayments;
                         SetTechnicalBreaks(plannedConnectResult?.TechnicalBreaksServices);
 
                         Logger.InfoFormat("Плановый выход на связь успешен. Обьем трафика после завершения операции: {0}",

@@ -2,33 +2,21 @@ using Interfaces;
 using Interfaces.DB;
 using Interfaces.DB.Enums;
 using Interfaces.Event;
-using Interfaces.Kiosk;
 using Interfaces.Modules;
 using Interfaces.PaymentReceiver;
-using Interfaces.StatisticsInterfaces;
 using log4net;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using BusinessObjects;
-using BusinessObjects.Enums;
-using CommandResultManager;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
-using RemoteController.Etities;
-using RemoteController.Etities.DailyCommission;
 using SettingsConfig;
 using Utilities;
-using Utilities.Extensions;
 using System.Xml.Serialization;
-using NavigationStructureBuilder;
 using AutoReinstallerLibrary;
-using AutoReinstallerLibrary.Entities;
-using RemoteController.Etities.DB;
-using Utilities.ZipHelper;
 using System.Linq;
-using BusinessObjects.UIDataObjects;
 
 namespace RemoteController
 {
@@ -522,9 +510,9 @@ namespace RemoteController
 			get { return _encashmentManager ?? (_encashmentManager = DependencyManager.Resolve<IEncashmentManager>()); }
 		}
 
-		protected IDBKioskEventManager EventManager
+		protected IDBEventManager EventManager
 		{
-			get { return _eventManager ?? (_eventManager = DependencyManager.Resolve<IDBKioskEventManager>()); }
+			get { return _eventManager ?? (_eventManager = DependencyManager.Resolve<IDBEventManager>()); }
 		}
 
 		protected Interfaces.Certificates.ICertificateManager CertificateManager

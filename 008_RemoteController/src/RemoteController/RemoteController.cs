@@ -9,16 +9,13 @@ using Interfaces.DB;
 using Interfaces.DB.Enums;
 using Interfaces.Device;
 using Interfaces.Device.Readers.Nfc;
-using Interfaces.Device.Readers.RfidUidReader;
 using Interfaces.Modules;
 using Interfaces.Network.Loader;
 using Interfaces.Event;
 using Interfaces.PosTerminal;
 using Garvifen.BusinessObjects;
-using Garvifen.BusinessObjects.Device.Enums;
 using Garvifen.BusinessObjects.Kiosk;
 using Garvifen.BusinessObjects.Media;
-using Garvifen.BusinessObjects.PosTerminal;
 using Garvifen.BusinessObjects.Service;
 using Garvifen.BusinessObjects.UiResources;
 using Garvifen.BusinessObjects.Archiver;
@@ -34,8 +31,6 @@ using GenericSkin.Interfaces;
 using log4net;
 using Newtonsoft.Json;
 using Utilities.Evaluation;
-using Garvifen.BusinessObjects.Fiscal;
-using Garvifen.BusinessObjects.License;
 
 #endregion
 

@@ -182,6 +182,15 @@ namespace Interfaces.Event
 
         TerminalNotOnServicesPage = 1802,
 
-        TerminalOnDefaultPage = 1803
+        TerminalOnDefaultPage = 1803,
+
+        /// <summary>
+        /// Names the remote controller uses for the members above.
+        /// </summary>
+        Controller_MultimediaFile = ServiceImageNotLoaded,
+        Controller_MultimediaNotFaund = ServiceImagesFilesNotFound,
+        PerformKioskReRegister = SoftwareCertificate,
+        ReCryptDBSuccess = DataBaseChangePassword,
+        ReCryptDBFailed = DataBaseError
     }
 }

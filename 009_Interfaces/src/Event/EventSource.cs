@@ -26,5 +26,13 @@ namespace Interfaces.Event
         /// The spelling of this name is used as is.
         /// </summary>
         Cretificate = 19,
+        RemoteController = 20,
+
+        /// <summary>
+        /// Names the remote controller uses for the members above.
+        /// </summary>
+        BaseController = RemoteController,
+        Certificate = Cretificate,
+        DB = DataBase,
     }
 }

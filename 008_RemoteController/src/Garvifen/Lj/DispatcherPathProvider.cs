@@ -39,7 +39,7 @@ namespace Garvifen.Lj
             {
                 // Folders sit at the root of the system drive. Every path ends with a backslash so
                 // callers can append file names.
-                return CheckDirectory(Path.GetPathRoot(Environment.SystemDirectory) + @"Dispatcher\");
+                return CheckDirectory(Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory) + @"Dispatcher\");
             }
         }
 
@@ -47,7 +47,7 @@ namespace Garvifen.Lj
         {
             get
             {
-                return CheckDirectory(Path.GetPathRoot(Environment.SystemDirectory) + @"WatchDog\");
+                return CheckDirectory(Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory) + @"WatchDog\");
             }
         }
 

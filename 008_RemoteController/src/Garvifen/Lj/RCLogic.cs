@@ -2,7 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using Garvifen.BusinessObjects.Kiosk;
 using Garvifen.TerminalServer.UpdatesService;
-using Garvifen.TerminalServer.Cryptography.HashCalc;
 using log4net;
 using System.IO;
 

@@ -8,8 +8,8 @@ namespace RemoteController.Model {
         public Boolean? NeedToSendUndeliveredPaymentsBeforeValidation { get; set; }
 
         /// <summary>
-        /// Not nullable, so an unset value reads as 0.
+        /// Nullable like the other server values, so an unset value leaves the local key size.
         /// </summary>
-        public Int32 PaymentSignKeySize { get; set; }
+        public Int32? PaymentSignKeySize { get; set; }
     }
 }

@@ -360,5 +360,25 @@ namespace Interfaces.DB.Enums
         /// When "1", card numbers are masked in the interop logs.
         /// </summary>
         HideCardNumberOnInterop,
+
+        /// <summary>
+        /// Kiosk data left out when the server's and the kiosk's properties are compared.
+        /// </summary>
+        Timezone,
+        Currency,
+        ColourScheme,
+
+        /// <summary>
+        /// The name of a skin; while that skin is installed, the server may not change the skin.
+        /// </summary>
+        BlockChangingSkin,
+
+        /// <summary>
+        /// Names the remote controller reads for members above (aliases keep the stored names).
+        /// </summary>
+        TECH_GET_SRV_COMMANDS_SENDING_PERIOD_SEC = PingFrequency,
+        FORCE_TRANSITION_TO_SERVICES = ForceGoToServicesBeforeAllCommandsAreExecuted,
+        VirtualTokensBinsFrequency = VirtualTokensBinsListUpdateFrequency,
+        KioskRestartOSAfterPropertyUpdate = DisableOSRebootAfterUpdatingKioskProperties,
     }
 }
