@@ -27,6 +27,7 @@ using Garvifen.BusinessObjects.ATCommands;
 using SerialPortLib;
 
 using SettingsConfig;
+using PPPSettings = SettingsConfig.PPPSettings;
 
 using Utilities;
 using Utilities.ExtensionHelpers;

@@ -1,7 +1,14 @@
+using System.Collections.Generic;
+using SettingsConfig.PPPSettings;
+
 namespace SettingsConfig.Sections
 {
   /// <summary>
   /// Connection settings. ResetConnectionTimeout is in seconds, BalanceCheckInterval in minutes.
+  /// TerminalServerAddress is the base address of the terminal server's services (each service
+  /// at the base plus its name, e.g. ".../UpdatesService"); GprsSettings are the modem dial-up
+  /// profiles by operator (MCC/MNC); IsConfiguredManually leaves the modem's dial-up entry as
+  /// it was set up by hand.
   /// </summary>
   public class NetworkSettings
   {
@@ -11,5 +18,8 @@ namespace SettingsConfig.Sections
     public int ResetConnectionTimeout { get; set; } = 30;
     public int BalanceCheckInterval { get; set; } = 60;
     public bool NeedGetPhoneNumberFromOperator { get; set; }
+    public string TerminalServerAddress { get; set; }
+    public bool IsConfiguredManually { get; set; }
+    public List<GprsSetting> GprsSettings { get; set; } = new List<GprsSetting>();
   }
 }

@@ -12,6 +12,10 @@ namespace Interfaces.Network.Enums
         PortError,
         ConnectionError,
         Disconnected,
-        Active
+        Active,
+        Unavailable,
+        NotAvaialable = PortError,
+        Error = ConnectionError,
+        Connected = Active
     }
 }

@@ -1,0 +1,43 @@
+// Stand-in for the terminal server (the real server is not part of this project): a WCF
+// ServiceHost on 127.0.0.1 (BasicHttpBinding) serving the updates service at
+// http://127.0.0.1:<port>/TerminalServer/UpdatesService from a data folder (see DataFolder).
+//   mono TerminalServer.exe <data folder> [port, 8733 if left out]
+using System;
+using System.ServiceModel;
+using System.Threading;
+using System.Xml;
+using Garvifen.TerminalServer.UpdatesService;
+
+namespace TerminalServer
+{
+    public static class Program
+    {
+        public const int DefaultPort = 8733;
+
+        public static int Main(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.Error.WriteLine("usage: TerminalServer.exe <data folder> [port]");
+                return 1;
+            }
+
+            var host = Start(args[0], args.Length > 1 ? int.Parse(args[1]) : DefaultPort);
+            Console.WriteLine($"Terminal server stand-in at {host.BaseAddresses[0]}UpdatesService, data: {((UpdatesService)host.SingletonInstance).Folder.Root}");
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+
+        /// <summary>
+        /// Opens the updates service on 127.0.0.1 at the port; the caller closes the host.
+        /// </summary>
+        public static ServiceHost Start(string dataFolder, int port)
+        {
+            var host = new ServiceHost(new UpdatesService(new DataFolder(dataFolder)), new Uri($"http://127.0.0.1:{port}/TerminalServer/"));
+            var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = XmlDictionaryReaderQuotas.Max };
+            host.AddServiceEndpoint(typeof(IUpdatesService), binding, "UpdatesService");
+            host.Open();
+            return host;
+        }
+    }
+}
