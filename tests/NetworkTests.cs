@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using Garvifen.BusinessObjects.Media;
+using Interfaces;
+using Interfaces.Modules;
+using Interfaces.Network.Loader;
+using log4net.Appender;
+using log4net.Config;
+using Network;
+using Network.Helpers;
+using Network.Tools;
+using Newtonsoft.Json;
+using SerialPortLib;
+using Utilities;
+using Xunit;
+
+namespace Kiosk.Tests
+{
+    /// <summary>
+    /// The tests that start the program run one at a time, next to the terminal server stand-in
+    /// (the program waits for the server's connection while it starts).
+    /// </summary>
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<TerminalServerFixture>
+    {
+    }
+
+    public sealed class TerminalServerFixture : IDisposable
+    {
+        private readonly ServiceHost _host;
+
+        public TerminalServerFixture()
+        {
+            Folder = NetworkTests.TempFolder();
+            var port = NetworkTests.FreePort();
+            _host = TerminalServer.Program.Start(Folder, port);
+            Address = $"http://127.0.0.1:{port}/TerminalServer/";
+            ConnectionManager.NetworkSettings.TerminalServerAddress = Address;
+        }
+
+        public string Folder { get; }
+        public string Address { get; }
+
+        public void Dispose() => _host.Close();
+    }
+
+    [Collection("Program")]
+    public class NetworkTests
+    {
+        private readonly TerminalServerFixture _server;
+
+        public NetworkTests(TerminalServerFixture server)
+        {
+            _server = server;
+        }
+
+        internal static string TempFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        }
+
+        internal static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static bool WaitFor(Func<bool> condition, int seconds = 15)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < until)
+                Thread.Sleep(100);
+            return condition();
+        }
+
+        [Fact]
+        public void TheStartedProgramConnectsToTheTerminalServerAndItsClientReachesIt()
+        {
+            var log = new MemoryAppender();
+            BasicConfigurator.Configure(log);
+            var manager = DependencyManager.Resolve<IConnectionManager>();
+            var established = 0;
+            EventHandler onEstablished = (s, e) => established++;
+            manager.ConnectionEstablished += onEstablished;
+            var started = Program.Start();
+            try
+            {
+                Assert.Contains(started, m => m is ConnectionManager);
+                Assert.True(WaitFor(() => established > 0));
+                Assert.Contains(log.GetEvents(), e => e.RenderedMessage.Contains("установлено") && e.RenderedMessage.Contains(_server.Address));
+
+                using (var client = manager.UpdatesService)
+                    client.UpdateSoftwareVersion("1.2.3");
+                var received = Directory.GetFiles(Path.Combine(_server.Folder, "received"), "*UpdateSoftwareVersion.json").Single();
+                Assert.Contains("1.2.3", File.ReadAllText(received));
+            }
+            finally
+            {
+                manager.ConnectionEstablished -= onEstablished;
+                Program.Stop(started);
+                log4net.LogManager.GetRepository().ResetConfiguration();
+            }
+        }
+
+        [Fact]
+        public void QueuedActionsRunWhenTheServerComesUpAndRunAtOnceWhileItIsUp()
+        {
+            var port = FreePort();
+            ConnectionManager.NetworkSettings.TerminalServerAddress = $"http://127.0.0.1:{port}/TerminalServer/";
+            var manager = DependencyManager.Resolve<IConnectionManager>();
+            var queue = DependencyManager.Resolve<IConnectionActionQueue>();
+            manager.Initialize();
+            ((IInitializable)queue).Initialize();
+            var broken = 0;
+            EventHandler onBroken = (s, e) => broken++;
+            manager.ConnectionBroken += onBroken;
+            try
+            {
+                manager.IsConnected = true;
+                Assert.False(manager.CheckConnectionExists());
+                Assert.Equal(1, broken);
+
+                var ran = new ManualResetEvent(false);
+                queue.ExecuteOrEnqueueAction(() => ran.Set());
+                Assert.False(ran.WaitOne(500));
+
+                var host = TerminalServer.Program.Start(TempFolder(), port);
+                try
+                {
+                    manager.Start();
+                    Assert.True(manager.IsConnected);
+                    Assert.True(ran.WaitOne(TimeSpan.FromSeconds(10)));
+
+                    var ranAtOnce = false;
+                    queue.ExecuteOrEnqueueAction(() => ranAtOnce = true);
+                    Assert.True(ranAtOnce);
+                }
+                finally
+                {
+                    host.Close();
+                }
+            }
+            finally
+            {
+                manager.ConnectionBroken -= onBroken;
+                ((IInitializable)queue).Uninitialize();
+                manager.Uninitialize();
+                ConnectionManager.NetworkSettings.TerminalServerAddress = _server.Address;
+            }
+        }
+
+        [Fact]
+        public void DownloadManagerKeepsAFileWithTheRightMd5AndRetriesOnceOnAWrongOne()
+        {
+            var content = Encoding.UTF8.GetBytes("media " + Guid.NewGuid());
+            var md5 = string.Concat(MD5.Create().ComputeHash(content).Select(b => b.ToString("x2")));
+            var port = FreePort();
+            var requests = 0;
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    try
+                    {
+                        var context = listener.GetContext();
+                        Interlocked.Increment(ref requests);
+                        context.Response.OutputStream.Write(content, 0, content.Length);
+                        context.Response.Close();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                }
+            }) { IsBackground = true }.Start();
+
+            try
+            {
+                Multimedia.MediaFolder = TempFolder();
+                var manager = DependencyManager.Resolve<IMultimediaDownloadManager>();
+                var good = new Multimedia { FtpUrl = $"http://127.0.0.1:{port}/", MultimediaCatalog = "services", MultimediaName = Guid.NewGuid() + ".png", MultimediaMd5 = md5 };
+
+                Assert.True(manager.BeginDownload(good));
+                Assert.Equal(content, File.ReadAllBytes(good.LocalPath));
+                Assert.Equal(DownloadResults.Success, good.DownloadResultId);
+                Assert.True(manager.ValidateMediaFile(good));
+
+                requests = 0;
+                var bad = new Multimedia { FtpUrl = good.FtpUrl, MultimediaCatalog = "services", MultimediaName = Guid.NewGuid() + ".png", MultimediaMd5 = new string('0', 32) };
+                Assert.False(manager.BeginDownload(bad));
+                Assert.Equal(2, requests);
+                Assert.NotEqual(DownloadResults.Success, bad.DownloadResultId);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        [Fact]
+        public void AtCommandsAndUssdRequestsGetTheModemsAnswers()
+        {
+            var folder = TempFolder();
+            var table = Path.Combine(folder, "table.json");
+            File.WriteAllText(table, JsonConvert.SerializeObject(new Dictionary<string, string[]>
+            {
+                ["ATI"] = new[] { "^RSSI: 20", "Manufacturer: TEST", "OK" },
+                ["AT+CUSD=1,\"AA180C3602\",15"] = new[] { "OK", "+CUSD: 0,\"" + PduConverter.ToPdu("Balance 10.50") + "\",15" },
+                ["AT+CUSD=1,\"*101#\",15"] = new[] { "OK", "+CUSD: 0,\"04110430043B0430043D0441\",72" },
+                ["AT+CUSD=2"] = new[] { "OK" }
+            }));
+
+            var modem = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modem.py")}\" \"{table}\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            try
+            {
+                var path = modem.StandardOutput.ReadLine();
+                using (var port = new SerialPortIO(new SerialPortConfig(path, 115200, 8, StopBits.One, Parity.None, false, false)))
+                {
+                    string result;
+                    Assert.True(ATCommandSender.SendCommand(port.InternalPort, "ATI", out result));
+                    Assert.Equal("ATI Manufacturer: TEST OK", result);
+
+                    Assert.False(ATCommandSender.SendCommand(port.InternalPort, "AT+CSQ", out result));
+                    Assert.Null(result);
+
+                    Assert.True(ATCommandSender.SendUSSDCommand(port.InternalPort, "*100#", true, out result));
+                    Assert.Equal("Balance 10.50", result);
+
+                    Assert.True(ATCommandSender.SendUSSDCommand(port.InternalPort, "*101#", false, out result));
+                    Assert.Equal("Баланс", result);
+                }
+            }
+            finally
+            {
+                modem.StandardInput.Close();
+                if (!modem.WaitForExit(5000))
+                    modem.Kill();
+            }
+        }
+
+        [Fact]
+        public void PduConverterPacksAndUnpacksGsmSevenBitAndReadsUcs2()
+        {
+            Assert.Equal("AA180C3602", PduConverter.ToPdu("*100#"));
+            Assert.Equal("*100#", PduConverter.FromPdu("AA180C3602"));
+            // Seven septets leave seven spare bits: they carry a CR, which reading drops.
+            Assert.Equal("1234567", PduConverter.FromPdu(PduConverter.ToPdu("1234567")));
+            Assert.EndsWith("1A", PduConverter.ToPdu("1234567"));
+            Assert.Equal("[€] {x}", PduConverter.FromPdu(PduConverter.ToPdu("[€] {x}")));
+
+            Assert.Equal("Баланс: 5 грн", PduConverter.DetectEncodingAndDecode("04110430043B0430043D0441003A00200035002004330440043D"));
+            Assert.Equal("1234", PduConverter.DetectEncodingAndDecode("1234"));
+            Assert.Equal("Balance 5", PduConverter.DetectEncodingAndDecode("Balance 5"));
+        }
+    }
+}
