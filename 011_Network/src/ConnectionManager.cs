@@ -81,7 +81,7 @@ namespace Network
 
             IsInitialized = true;
             _initializationHandle.Set();
-            _checkTimer = new Timer(o => CheckConnectionExists(true), null, TimeSpan.Zero, CheckInterval);
+            _checkTimer = new Timer(o => CheckConnection(), null, TimeSpan.Zero, CheckInterval);
             return true;
         }
 
@@ -152,6 +152,18 @@ namespace Network
             }
             IsConnected = connected;
             return connected;
+        }
+
+        private void CheckConnection()
+        {
+            try
+            {
+                CheckConnectionExists(true);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message, ex);
+            }
         }
 
         /// <summary>
@@ -227,7 +239,24 @@ namespace Network
 
         #region IConnectionCommunicator
 
-        public RasPhoneBook PhoneBook { get; } = new RasPhoneBook();
+        private RasPhoneBook _phoneBook;
+
+        /// <summary>
+        /// The default phone book, the one RasDialer dials from when it is given no path.
+        /// </summary>
+        public RasPhoneBook PhoneBook
+        {
+            get
+            {
+                if (_phoneBook == null)
+                {
+                    var phoneBook = new RasPhoneBook();
+                    phoneBook.Open();
+                    _phoneBook = phoneBook;
+                }
+                return _phoneBook;
+            }
+        }
 
         public WindowsRoute[] InitialRoutes => throw new NotSupportedException();
 

@@ -147,6 +147,13 @@ namespace DotRas
     {
         public ICollection<RasEntry> Entries { get; } = new List<RasEntry>();
 
+        /// <summary>
+        /// Opens the default phone book: an empty one here.
+        /// </summary>
+        public void Open()
+        {
+        }
+
         public void Dispose()
         {
         }
