@@ -228,14 +228,15 @@ namespace RemoteController
         }
 
         /// <summary>
-        /// Hands the command to its handler, which reports its status. When a handler throws
-        /// before it has reported (ExecutedTime is set on each report), the failure is reported
-        /// here.
+        /// Hands the command to its handler, which reports its status. A command succeeds unless
+        /// its handler says otherwise. When a handler throws before it has reported (ExecutedTime
+        /// is set on each report), the failure is reported here.
         /// </summary>
         private void ExecuteCommand(IUpdatesService client, KioskCommand kioskCommand)
         {
             command = kioskCommand;
             command.ReceivedTime = DateTime.UtcNow;
+            command.ExecutedSuccess = true;
             var commandType = (KioskCommandType)command.CommandID;
             Logger.InfoFormat("Выполнение команды {0} ({1}): {2}", commandType, command.KioskCommandID, command);
             try
