@@ -10,6 +10,20 @@ namespace Garvifen.BusinessObjects.Bills
     [DataContract]
     public class BillAcceptInfo
     {
+        [DataMember]
+        public int Denomination { get; set; }
+
+        /// <summary>
+        /// The kiosk takes bills of this denomination.
+        /// </summary>
+        [DataMember]
+        public bool Accept { get; set; }
+
+        /// <summary>
+        /// Bills of this denomination are routed to the payout rather than the cashbox.
+        /// </summary>
+        [DataMember]
+        public bool Routing { get; set; }
     }
 
     /// <summary>

@@ -283,7 +283,7 @@ namespace Interfaces.DB
     /// </summary>
     public interface IDBEventManager
     {
-        void AddToEventLog(EventSource eventSource, EventCode eventCode, string binData);
+        void AddToEventLog(EventSource eventSource, EventCode eventCode, string binData = null);
         /// <summary>
         /// Safe variant, for use where a failure to write the event must not stop the caller.
         /// </summary>

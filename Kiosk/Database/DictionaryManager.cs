@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Garvifen.BusinessObjects;
+using Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Update;
+using Garvifen.BusinessObjects.Service;
+using Garvifen.BusinessObjects.Statistic;
+using Interfaces.DB;
+
+namespace Kiosk.Database
+{
+    /// <summary>
+    /// Reference data the server hands out whole: payment-details dictionary and its blacklist,
+    /// language texts, payment method types and statistics types. Each update replaces the
+    /// stored set.
+    /// </summary>
+    internal class DictionaryManager : IDBDetailsManager, IDBLanguageManager, IDBPaymentMethodManager, IDBStatisticManager
+    {
+        #region IDBDetailsManager
+
+        public void UpadateDetailsDictionary(IEnumerable<PaymentDetailsDictionaryInfo> displayDetails)
+        {
+            Sql.InTransaction(connection =>
+            {
+                Sql.Execute(connection, "DELETE FROM payment_details_dictionary");
+                foreach (var details in displayDetails)
+                    Sql.Execute(connection, "INSERT OR REPLACE INTO payment_details_dictionary (key, data) VALUES (@key, @data)",
+                                ("@key", details.Key), ("@data", Sql.ToJson(details)));
+            });
+        }
+
+        public PaymentDetailsDictionaryInfo GetUidForDetailsKey(string key)
+        {
+            return Sql.Query("SELECT data FROM payment_details_dictionary WHERE key = @key", r => Sql.FromJson<PaymentDetailsDictionaryInfo>(r, "data"),
+                             ("@key", key)).FirstOrDefault();
+        }
+
+        public IEnumerable<string> GetBlacklistDetailsKeys() => Sql.Query("SELECT key FROM blacklist_details_dictionary ORDER BY key", r => Sql.Text(r, "key"));
+
+        public void UpdateBlacklistDetailsKeys(IEnumerable<string> keys)
+        {
+            Sql.InTransaction(connection =>
+            {
+                Sql.Execute(connection, "DELETE FROM blacklist_details_dictionary");
+                foreach (var key in keys)
+                    Sql.Execute(connection, "INSERT OR IGNORE INTO blacklist_details_dictionary (key) VALUES (@key)", ("@key", key));
+            });
+        }
+
+        public List<string> BlackListOfPaymentDetailsDefault => throw new NotSupportedException();
+
+        #endregion
+
+        #region IDBLanguageManager
+
+        public int LanguagesCount => Sql.Count("languages");
+
+        public void UpdateLanguages(List<ServicePageLangParam> languages)
+        {
+            Sql.InTransaction(connection =>
+            {
+                Sql.Execute(connection, "DELETE FROM languages");
+                foreach (var text in languages)
+                    Sql.Execute(connection, "INSERT INTO languages (lang_dict_id, lang_id, lang_serv_id, sub_item, value) VALUES (@dict, @lang, @serv, @sub, @value)",
+                                ("@dict", text.LangDictID), ("@lang", text.LangID), ("@serv", text.LangServID), ("@sub", text.SubItem), ("@value", text.Value));
+            });
+        }
+
+        /// <summary>
+        /// The texts of one language: language id → sub item (page, "" when none) → dictionary id
+        /// → text.
+        /// </summary>
+        public Dictionary<int, Dictionary<string, Dictionary<int, string>>> FillLanguageDictionary(int langId)
+        {
+            var result = new Dictionary<int, Dictionary<string, Dictionary<int, string>>>();
+            var rows = Sql.Query("SELECT lang_id, lang_dict_id, sub_item, value FROM languages WHERE lang_id = @lang",
+                                 r => new { Lang = Convert.ToInt32(r["lang_id"]), Dict = Convert.ToInt32(r["lang_dict_id"]), Page = Sql.Text(r, "sub_item") ?? string.Empty, Value = Sql.Text(r, "value") },
+                                 ("@lang", langId));
+            foreach (var row in rows)
+            {
+                if (!result.TryGetValue(row.Lang, out var pages))
+                    result[row.Lang] = pages = new Dictionary<string, Dictionary<int, string>>();
+                if (!pages.TryGetValue(row.Page, out var texts))
+                    pages[row.Page] = texts = new Dictionary<int, string>();
+                texts[row.Dict] = row.Value;
+            }
+            return result;
+        }
+
+        public int GetLanguageId(string name) => throw new NotSupportedException();
+
+        #endregion
+
+        #region IDBPaymentMethodManager
+
+        public int PaymentMethodsCount => Sql.Count("payment_method_types");
+
+        public int UpdatePaymentMethodTypes(IList<PaymentMethodType> paymentMethodTypes)
+        {
+            Sql.InTransaction(connection =>
+            {
+                Sql.Execute(connection, "DELETE FROM payment_method_types");
+                foreach (var type in paymentMethodTypes)
+                    Sql.Execute(connection, "INSERT INTO payment_method_types (data) VALUES (@data)", ("@data", Sql.ToJson(type)));
+            });
+            return paymentMethodTypes.Count;
+        }
+
+        public IList<PaymentMethodType> GetPaymentMethodTypes() => Sql.Query("SELECT data FROM payment_method_types ORDER BY id", r => Sql.FromJson<PaymentMethodType>(r, "data"));
+
+        public void UpdatePosPaymentMethodId(int posPaymentMethodId) => throw new NotSupportedException();
+
+        #endregion
+
+        #region IDBStatisticManager
+
+        public void UpdateStatisticsTypes(List<StatisticType> info)
+        {
+            Sql.InTransaction(connection =>
+            {
+                Sql.Execute(connection, "DELETE FROM statistic_types");
+                foreach (var type in info)
+                    Sql.Execute(connection, "INSERT OR REPLACE INTO statistic_types (statistic_type_id, statistic_author_id, data) VALUES (@type, @author, @data)",
+                                ("@type", type.StatisticTypeID), ("@author", type.StatisticAuthorID), ("@data", Sql.ToJson(type)));
+            });
+        }
+
+        public StatisticType GetStatisticType(StatisticEventArgs e)
+        {
+            return Sql.Query("SELECT data FROM statistic_types WHERE statistic_type_id = @type AND statistic_author_id = @author",
+                             r => Sql.FromJson<StatisticType>(r, "data"), ("@type", e.TypeID), ("@author", e.AuthorID)).FirstOrDefault();
+        }
+
+        public List<KioskStatistics> StatisticsToSend => throw new NotSupportedException();
+        public void MarkStatisticsAsSend(List<KioskStatistics> kStatistics) => throw new NotSupportedException();
+        public KioskStatistics GetKioskStatistic(int statisticTypeId, int? objId, DateTime accountingTime) => throw new NotSupportedException();
+        public void UpdateKioskStatistic(int kioskStatisticId, decimal addStatisticValue) => throw new NotSupportedException();
+        public void InsertKioskStatistic(KioskStatistics kioskStatistic) => throw new NotSupportedException();
+        public int AddServiceStatistic(ServiceStatisticType transitionFrom, int servId, int? buttonId = null, int? servGroupId = null,
+            bool isMulticontext = false) => throw new NotSupportedException();
+        public List<ServiceStatistic> ServiceStatisticsToSend => throw new NotSupportedException();
+        public void MarkServiceStatisticsAsSend(List<ServiceStatistic> serviceStatistics) => throw new NotSupportedException();
+        public void DeleteServiceStatistic(DateTime period) => throw new NotSupportedException();
+        public void IncreaseNumberOfPayments(IEnumerable<int> serviceStatisticIds) => throw new NotSupportedException();
+
+        #endregion
+    }
+}

@@ -1,0 +1,371 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using Garvifen.BusinessObjects;
+using Garvifen.BusinessObjects.Ad;
+using Garvifen.BusinessObjects.Bills;
+using Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Update;
+using Garvifen.BusinessObjects.Media;
+using Garvifen.BusinessObjects.PlayList;
+using Garvifen.BusinessObjects.Service;
+using Garvifen.BusinessObjects.Statistic;
+using Garvifen.BusinessObjects.Survey;
+using Garvifen.BusinessObjects.UiResources;
+using Garvifen.BusinessObjects.User;
+using Garvifen.Common.BusinessObjects;
+using Interfaces;
+using Interfaces.DB;
+using Interfaces.DB.Enums;
+using Interfaces.Event;
+using Interfaces.Exceptions;
+using Kiosk.Database;
+using Newtonsoft.Json;
+using Utilities;
+using Xunit;
+using EvaluationConfig = Garvifen.BusinessObjects.СustomerRatings.EvaluationConfig;
+using Service = Garvifen.BusinessObjects.Service.Service;
+
+namespace Kiosk.Tests
+{
+    /// <summary>
+    /// Each test works on a database of its own in a temp folder, created as on first start.
+    /// </summary>
+    public class DatabaseTests
+    {
+        public DatabaseTests()
+        {
+            DBManager.DbPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "DB", "kiosk.db");
+            Assert.True(Db<IDBManager>().Initialize());
+        }
+
+        private static T Db<T>() => DependencyManager.Resolve<T>();
+
+        private static void AssertSame(object expected, object actual) => Assert.Equal(JsonConvert.SerializeObject(expected), JsonConvert.SerializeObject(actual));
+
+        [Fact]
+        public void ProgramStartCreatesTheDatabaseAndTheNextStartReadsWhatWasStored()
+        {
+            DBManager.DbPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "DB", "kiosk.db");
+            var started = Program.Start();
+            Assert.Contains(started, m => m is DBManager && m.IsInitialized);
+            Assert.True(File.Exists(DBManager.DbPath));
+            Assert.Equal(0, Db<IDBTerminalDataProvider>().KioskPropertiesCount);
+            Db<IDBKioskData>().UpdateKioskProperties(new Dictionary<string, string> { ["KioskID"] = "42" });
+            Program.Stop(started);
+
+            started = Program.Start();
+            Assert.Equal("42", Db<IDBKioskData>().GetKioskProperty(KioskPropertyKeys.KioskID));
+            Assert.Equal(1, Db<IDBTerminalDataProvider>().KioskPropertiesCount);
+            Program.Stop(started);
+        }
+
+        [Fact]
+        public void KioskDataIsStoredAndReadBack()
+        {
+            var kioskData = Db<IDBKioskData>();
+            var updated = 0;
+            kioskData.KioskPropertiesUpdated += (s, e) => updated++;
+            kioskData.UpdateKioskProperties(new Dictionary<string, string> { ["KioskID"] = "7", ["PingFrequency"] = "60" });
+            kioskData.UpdateKioskProperties(new Dictionary<string, string> { ["PingFrequency"] = "30" });
+            Assert.Equal(2, updated);
+            Assert.Equal(new Dictionary<string, string> { ["KioskID"] = "7", ["PingFrequency"] = "30" }, kioskData.GetAllKioskProperties());
+            Assert.True(kioskData.HasKey("KioskID"));
+            Assert.False(kioskData.HasKey("HeaderLicense"));
+
+            kioskData.UpdateKioskProperty(KioskPropertyKeys.VirtualTokensBinsList.ToString(), "4111;5168");
+            Assert.Equal("4111;5168", kioskData.GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsList, out var stamp));
+            Assert.Null(stamp);
+            kioskData.UpdateKioskPropertyTimeStamp(KioskPropertyKeys.VirtualTokensBinsList);
+            kioskData.GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsList, out stamp);
+            Assert.InRange(stamp.Value, DateTime.Now.AddMinutes(-1), DateTime.Now);
+            Assert.Null(kioskData.GetKioskProperty(KioskPropertyKeys.HeaderLicense));
+
+            var config = Db<IDBSettingsConfig>();
+            Assert.Null(config.GetConfigValue(KioskConfigParameters.VirtualPortSecurity));
+            config.AddToKioskConfigSettings(KioskConfigParameters.VirtualPortSecurity, "False");
+            config.AddToKioskConfigSettings(KioskConfigParameters.VirtualPortSecurity, "True", 5);
+            Assert.Equal("True", config.GetConfigValue(KioskConfigParameters.VirtualPortSecurity));
+
+            var addresses = new List<Address>
+            {
+                new Address(2, "backup", "https://127.0.0.1:8443/", ServiceTypes.KioskApi, true, "kiosk", 2, 30),
+                new Address(1, "main", "https://127.0.0.1:443/", ServiceTypes.KioskApi, "kiosk", 1, null),
+                new Address(3, "other", "http://127.0.0.1/", ServiceTypes.Updates, "updates", 1, null)
+            };
+            var addressManager = Db<IDBServerAddressManager>();
+            addressManager.RefreshAddressesList(addresses);
+            addressManager.RefreshAddressesList(addresses.Take(2).ToList());
+            Assert.Equal(2, addressManager.AddressesCount);
+            AssertSame(new[] { addresses[1], addresses[0] }, addressManager.GetAddressesList(ServiceTypes.KioskApi));
+
+            var users = new List<User> { new User(1, "Collector", "col", "5F4DCC3B5AA765D61D8327DEB882CF99") { UserGroupProfileId = 3 } };
+            Db<IDBUserManager>().UpdateUsers(users);
+            AssertSame(users[0], Db<IDBUserManager>().GetUser("col", "5f4dcc3b5aa765d61d8327deb882cf99"));
+            Assert.Null(Db<IDBUserManager>().GetUser("col", "0"));
+        }
+
+        [Fact]
+        public void ServiceIsStoredWithItsMediaAndStaysNotValidUntilMarked()
+        {
+            var media = new Multimedia { MultimediaId = 501, MultimediaTypeId = 1, MultimediaName = "logo.png", MultimediaCatalog = "services/10", MultimediaMd5 = "ab", FtpUrl = "ftp://127.0.0.1/" };
+            var info = NewService(10, ("EntryPage", "Pages/Mobile", null), ("Logo", null, media));
+            var services = Db<IDBServiceManager>();
+            services.UpdateServicesInfo(info, "hash-10");
+
+            AssertSame(info, services.GetServiceInfo(10));
+            Assert.Equal(new Dictionary<int, string> { [10] = "hash-10" }, services.ExistingServices);
+            Assert.Equal(new[] { 10 }, services.NotValidServicesList);
+            AssertSame(new[] { media }, Db<IDBMultimediaManager>().MultimediasForService(10));
+            Assert.Empty(Db<IDBMultimediaManager>().MultimediasForService(11));
+            services.UpdateServiceIntegrity(10, true);
+            Assert.Empty(services.NotValidServicesList);
+
+            var button = new ButtonInfo { ID = 3, Name = "Mobile", Hash = Guid.NewGuid(), NormalImage = media, ServiceIds = new List<int> { 10 } };
+            services.UpdateButtonsInfo(button);
+            AssertSame(button, services.GetButtonInfo(3));
+            AssertSame(new[] { new ButtonHash { ButtonId = 3, Hash = button.Hash } }, Db<IDBButtonsManager>().GetButtonHashes());
+            Db<IDBButtonsManager>().DeleteButton(3);
+            Assert.Empty(Db<IDBButtonsManager>().GetButtonHashes());
+
+            var now = DateTime.Now;
+            services.UpdateServicesInTechnicalBrake(new[]
+            {
+                new ServiceTechnicalBreak { Id = 10, BreakStart = now.AddHours(-1), BreakEnd = now.AddHours(1) },
+                new ServiceTechnicalBreak { Id = 11, BreakStart = now.AddHours(1), BreakEnd = now.AddHours(2) }
+            });
+            Assert.Equal(new[] { 10 }, services.GetServicesInTechnicalBrake());
+        }
+
+        [Fact]
+        public void ServicesAreFoundByIdentityAndCardBinWithThePayMethodFilter()
+        {
+            var services = Db<IDBServiceManager>();
+            services.UpdateServicesInfo(NewService(1, ("Identity", "UTILITY", null), ("CardBIN", "4149", null)), "h1");
+            services.UpdateServicesInfo(NewService(2, ("CardBIN", "414962", null), ("PayMethod", "1", null)), "h2");
+
+            Assert.Equal(1, services.ServiceByIdentity("UTILITY").ID);
+            Assert.Null(services.ServiceByIdentity("4149"));
+            Assert.Equal(2, services.ServiceByCardBIN("414962").ID);
+            Assert.Equal(2, services.ServiceByCardBIN("414962", 2).ID);
+            Assert.Null(services.ServiceByCardBIN("414962", 1));
+            // The longest BIN that starts the card number wins, unless the filter rules it out.
+            Assert.Equal(2, services.ServiceByCardNumberBIN("4149621234567890").ID);
+            Assert.Equal(1, services.ServiceByCardNumberBIN("4149621234567890", 1).ID);
+            Assert.Equal(1, services.ServiceByCardNumberBIN("4149001234567890").ID);
+            Assert.Null(services.ServiceByCardNumberBIN("5168001234567890"));
+        }
+
+        [Fact]
+        public void DeletedServicesLeaveNoMediaBehindButUiResourceMediaStays()
+        {
+            var serviceMedia = new Multimedia { MultimediaId = 1, MultimediaName = "a.png" };
+            var resourceMedia = new Multimedia { MultimediaId = 2, MultimediaName = "b.png" };
+            var services = Db<IDBServiceManager>();
+            var multimedia = Db<IDBMultimediaManager>();
+            services.UpdateServicesInfo(NewService(5, ("Logo", null, serviceMedia)), "h5");
+            var resources = new[] { new UiResource { Id = 1, Key = "Background", MultimediaId = 2, Multimedia = resourceMedia, SkinName = "Default" } };
+            Db<IDBUiResourcesManager>().UpdateOverrideResources(resources);
+            multimedia.UpdateMultimedia(resources.Select(r => r.Multimedia).ToList());
+            Assert.Equal(2, multimedia.MultimediasCount);
+
+            services.DeleteServiceInfoById(5);
+            services.ClearUnusedData();
+
+            Assert.Null(services.GetServiceInfo(5));
+            Assert.Null(multimedia.GetMultimedia(1));
+            AssertSame(resourceMedia, multimedia.GetMultimedia(2));
+            AssertSame(resources, Db<IDBUiResourcesManager>().GetOverrideResources());
+            Db<IDBUiResourcesManager>().ClearOverrideResources();
+            Assert.Empty(Db<IDBUiResourcesManager>().GetOverrideResources());
+        }
+
+        [Fact]
+        public void DictionariesAreReplacedAndReadBack()
+        {
+            var details = Db<IDBDetailsManager>();
+            var info = new PaymentDetailsDictionaryInfo { Key = "account", Uid = 2185, Priority = 1, ShowOnlyOnFullDetails = true };
+            details.UpadateDetailsDictionary(new[] { new PaymentDetailsDictionaryInfo { Key = "old" } });
+            details.UpadateDetailsDictionary(new[] { info });
+            AssertSame(info, details.GetUidForDetailsKey("account"));
+            Assert.Null(details.GetUidForDetailsKey("old"));
+            details.UpdateBlacklistDetailsKeys(new[] { "pin", "cvv" });
+            Assert.Equal(new[] { "cvv", "pin" }, details.GetBlacklistDetailsKeys());
+
+            var languages = Db<IDBLanguageManager>();
+            languages.UpdateLanguages(new List<ServicePageLangParam>
+            {
+                new ServicePageLangParam(1, 100, null, "Main", "Оплатить"),
+                new ServicePageLangParam(1, 101, 10, null, "Телефон"),
+                new ServicePageLangParam(2, 100, null, "Main", "Pay")
+            });
+            Assert.Equal(3, languages.LanguagesCount);
+            var texts = languages.FillLanguageDictionary(1);
+            Assert.Equal(new[] { 1 }, texts.Keys);
+            Assert.Equal("Оплатить", texts[1]["Main"][100]);
+            Assert.Equal("Телефон", texts[1][""][101]);
+
+            var methods = new List<PaymentMethodType> { new PaymentMethodType { PayMethodTypeId = 1 }, new PaymentMethodType { PayMethodTypeId = 3 } };
+            Assert.Equal(2, Db<IDBPaymentMethodManager>().UpdatePaymentMethodTypes(methods));
+            AssertSame(methods, Db<IDBPaymentMethodManager>().GetPaymentMethodTypes());
+
+            var type = new StatisticType { StatisticTypeID = 4, StatisticAuthorID = 2, GroupByObjectID = true, GroupPeriodType = 1, SendingFrequency = 60 };
+            Db<IDBStatisticManager>().UpdateStatisticsTypes(new List<StatisticType> { type });
+            AssertSame(type, Db<IDBStatisticManager>().GetStatisticType(new StatisticEventArgs(4, 10, 1m) { AuthorID = 2 }));
+            Assert.Null(Db<IDBStatisticManager>().GetStatisticType(new StatisticEventArgs(4, 10, 1m) { AuthorID = 1 }));
+        }
+
+        [Fact]
+        public void ScreenContentIsStoredAndReadBack()
+        {
+            var playList = new List<PlayListItem> { new PlayListItem { PlayListId = 2, FileName = "b.mp4", SortOrder = 1 }, new PlayListItem { PlayListId = 1, FileName = "a.jpg", ImageDisplayDuration = 5, SortOrder = 2 } };
+            Db<IDBAdvertisementManager>().UpdatePlayList(playList);
+            AssertSame(playList, Db<IDBAdvertisementManager>().PlayListFiles);
+
+            var ads = Db<IDbAdManager>();
+            var adsUpdated = 0;
+            ads.UpdatedAds += (s, e) => adsUpdated++;
+            var first = new TerminalAd { AdId = 1, IsActive = true, Tags = "a;b", DateFrom = DateTime.Today, DateTo = DateTime.Today.AddDays(7), Services = { 10 } };
+            ads.UpdateAds(new[] { first });
+            ads.DeactivateAllAds();
+            var second = new TerminalAd { AdId = 2, IsActive = true, NumberOfShowing = 100, Data = { new AdData() } };
+            ads.UpdateAds(new[] { second });
+            Assert.Equal(2, adsUpdated);
+            AssertSame(new[] { second }, ads.Ads);
+
+            var surveys = Db<IDBSurveyManager>();
+            var question = new SurveyQuestion { QuestionId = 7, QuestionText = "Как дела?", Answers = new List<SurveyAnswer> { new SurveyAnswer { AnswerID = 1, QuestionID = 7, AnswerText = "Хорошо", SortOrder = 1 } } };
+            surveys.UpdateSurveyProfile(new[] { new SurveyProfiles { SurveyProfileId = 1, UserGroupProfileId = 3, IsOnlySurvey = true } }, new[] { question },
+                                        new[] { new SurveyProfileQuestion { SurveyProfileId = 1, SurveyQuestionId = 7 } });
+            AssertSame(question, surveys.GetSurveyQuestion(7));
+            Assert.Equal(1, surveys.ClearSurveyProfiles());
+            Assert.Equal(1, surveys.ClearSurveyQuestions());
+            Assert.Equal(0, surveys.SurveyQuestionCount);
+
+            var evaluation = new EvaluationConfig { RatingType = 1, IntervalBetweenClients = 5, IsEnabled = true };
+            Db<IDBTerminalEvaluations>().UpdateEvaluationConfig(new List<EvaluationConfig> { evaluation });
+            var stored = Db<IDBTerminalEvaluations>().GetCofigs().Single();
+            Assert.Equal((1, 5, true, 0), (stored.RatingType, stored.IntervalBetweenClients, stored.IsEnabled, stored.CientIntervalCounter));
+        }
+
+        [Fact]
+        public void DeviceDataAndEventsAreStoredAndReadBack()
+        {
+            var bills = Db<IDBBillsManager>();
+            var updated = 0;
+            bills.BillAcceptInfosUtpdated += (s, e) => updated++;
+            var infos = new List<BillAcceptInfo>
+            {
+                new BillAcceptInfo { Denomination = 500, Accept = true, Routing = false },
+                new BillAcceptInfo { Denomination = 50, Accept = true, Routing = true },
+                new BillAcceptInfo { Denomination = 1000, Accept = false, Routing = false }
+            };
+            Assert.Equal(3, bills.UpdateBillAcceptInfos(infos));
+            Assert.Equal(1, updated);
+            Assert.Equal(new[] { 50, 500 }, bills.GetAcceptedBills());
+            Assert.True(bills.CanAcceptBill(50m));
+            Assert.False(bills.CanAcceptBill(1000m));
+            Assert.Equal(new Dictionary<int, bool> { [500] = false, [50] = true, [1000] = false }, bills.GetBanknoteRouting());
+
+            var locks = Db<IDBKioskLockManager>();
+            locks.InsertKioskLock(1, 10);
+            locks.InsertKioskLock(2, 11);
+            Assert.Equal(2, locks.CloseAllKioskLocks());
+            Assert.Equal(0, locks.CloseAllKioskLocks());
+
+            // Rows that no called member writes come in through IExecuteQuery, as on a kiosk.
+            var query = Db<IExecuteQuery>();
+            Assert.Equal(0, Db<IDBCassetteManager>().LastOpenCassetteId);
+            Assert.Equal(2, query.ExecuteOtherQuery("INSERT INTO cassettes (capacity, time_open) VALUES (1000, '2026-01-01'), (1000, '2026-02-01')"));
+            Assert.Equal(2, Db<IDBCassetteManager>().LastOpenCassetteId);
+            query.ExecuteOtherQuery("UPDATE cassettes SET time_close = '2026-03-01' WHERE cass_id = 2");
+            Assert.Equal(1, Db<IDBCassetteManager>().LastOpenCassetteId);
+
+            query.ExecuteOtherQuery("INSERT INTO dispenser_products (product_id, value) VALUES (4, 12); INSERT INTO dispenser_cells (cell, product_id) VALUES (1, 4)");
+            Assert.Equal((4, 12), (Db<IDBDispenserManager>().GetCellProduct(1).Id, Db<IDBDispenserManager>().GetCellProduct(1).Value));
+            Assert.Null(Db<IDBDispenserManager>().GetCellProduct(2));
+
+            query.ExecuteOtherQuery("INSERT INTO kiosk_devices (device_type_id, device_model, device_serial, time_installed, last_interaction_time) VALUES (12, 'POS', 'SN1', '2026-01-01', '2026-01-02 10:00:00')");
+            var device = Db<IDBKioskDeviceManager>().GetKioskDevicesBySerial(12, "SN1");
+            Assert.Equal(("POS", new DateTime(2026, 1, 2, 10, 0, 0)), (device.DeviceModel, device.LastInteractionTime.Value));
+            Assert.Null(Db<IDBKioskDeviceManager>().GetKioskDevicesBySerial(12, "SN2"));
+
+            var events = Db<IDBEventManager>();
+            events.AddToEventLog(EventSource.DataBase, EventCode.ValidatorOnline, "first");
+            events.AddToEventLog(EventSource.DataBase, EventCode.ValidatorNotFound);
+            Assert.Equal("first", events.GetLastEvent(EventSource.DataBase, EventCode.ValidatorOnline).BinData);
+            Assert.Equal((int)EventCode.ValidatorNotFound, events.GetLastEvent(EventSource.DataBase).EventID);
+            Assert.Null(events.GetLastEvent(EventSource.Printer));
+        }
+
+        [Fact]
+        public void RowCountsReadTheTables()
+        {
+            var counts = Db<IDBTerminalDataProvider>();
+            Assert.Equal(new long[12], new long[] { counts.ServicesCount, counts.LanguagesCount, counts.ServiceUsersCount, counts.KioskPropertiesCount, counts.PlayListFilesCount,
+                counts.AddressesCount, counts.SurveyQuestionCount, counts.PaymentMethodsCount, counts.BillAcceptInfosCuont, counts.MultimediasCount,
+                counts.DetailsDictionaryCount, counts.BlacklistDetailsDictionaryCount });
+
+            Db<IDBServiceManager>().UpdateServicesInfo(NewService(1, ("Logo", null, new Multimedia { MultimediaId = 1 })), "h");
+            Db<IDBLanguageManager>().UpdateLanguages(new List<ServicePageLangParam> { new ServicePageLangParam(1, 1, null, null, "x") });
+            Db<IDBUserManager>().UpdateUsers(new List<User> { new User(1, "u", "u", "p") });
+            Db<IDBKioskData>().UpdateKioskProperty("KioskID", "1");
+            Db<IDBAdvertisementManager>().UpdatePlayList(new List<PlayListItem> { new PlayListItem { PlayListId = 1 } });
+            Db<IDBServerAddressManager>().RefreshAddressesList(new List<Address> { new Address(1, "a", "http://127.0.0.1/", ServiceTypes.KioskApi, null, 1, null) });
+            Db<IDBSurveyManager>().UpdateSurveyProfile(new SurveyProfiles[0], new[] { new SurveyQuestion { QuestionId = 1 } }, new SurveyProfileQuestion[0]);
+            Db<IDBPaymentMethodManager>().UpdatePaymentMethodTypes(new List<PaymentMethodType> { new PaymentMethodType() });
+            Db<IDBBillsManager>().UpdateBillAcceptInfos(new List<BillAcceptInfo> { new BillAcceptInfo { Denomination = 10 } });
+            Db<IDBDetailsManager>().UpadateDetailsDictionary(new[] { new PaymentDetailsDictionaryInfo { Key = "k" } });
+            Db<IDBDetailsManager>().UpdateBlacklistDetailsKeys(new[] { "k" });
+
+            Assert.Equal(Enumerable.Repeat(1L, 12), new long[] { counts.ServicesCount, counts.LanguagesCount, counts.ServiceUsersCount, counts.KioskPropertiesCount, counts.PlayListFilesCount,
+                counts.AddressesCount, counts.SurveyQuestionCount, counts.PaymentMethodsCount, counts.BillAcceptInfosCuont, counts.MultimediasCount,
+                counts.DetailsDictionaryCount, counts.BlacklistDetailsDictionaryCount });
+        }
+
+        [Fact]
+        public void QueriesRunAsGivenAndReturnTheirResultAsText()
+        {
+            var query = Db<IExecuteQuery>();
+            Assert.Equal(1, query.ExecuteOtherQuery("INSERT INTO kiosk_properties (name, value) VALUES ('KioskID', '7')"));
+            Assert.Equal(0, query.ExecuteOtherQuery("DELETE FROM kiosk_properties WHERE name = 'none'"));
+            var nl = Environment.NewLine;
+            Assert.Equal("name\tvalue\ttime_stamp" + nl + "KioskID\t7\tNULL" + nl, query.ExecuteSelectQuery("SELECT * FROM kiosk_properties"));
+            Assert.ThrowsAny<Exception>(() => query.ExecuteSelectQuery("SELECT * FROM no_such_table"));
+        }
+
+        [Fact]
+        public void ChangingThePasswordFailsWithoutAnEncryptingSqliteAndRecreateEmptiesTheDatabase()
+        {
+            Db<IDBKioskData>().UpdateKioskProperty("KioskID", "7");
+            var error = Assert.Throws<SqliteCryptoExeption>(() => Db<IDBManager>().ChangePassword(new X509Certificate2(Convert.FromBase64String(KioskCertificate))));
+            Assert.IsType<EntryPointNotFoundException>(error.InnerException);
+            Assert.Equal("7", Db<IDBKioskData>().GetKioskProperty("KioskID"));
+
+            Db<IDBManager>().Recreate(false);
+            Assert.True(Db<IDBManager>().DbExists());
+            Assert.Equal(0, Db<IDBTerminalDataProvider>().KioskPropertiesCount);
+        }
+
+        // A self-signed certificate (CN=kiosk), as the server hands out on re-registration.
+        private const string KioskCertificate =
+            "MIIB/DCCAWWgAwIBAgIUYVIQM1tBfQFkhYw3of6+LDPDJSAwDQYJKoZIhvcNAQELBQAwEDEOMAwGA1UEAwwFa2lvc2swHhcNMjYxMjEzMTgyMTU4WhcNMzYxMjEwMTgyMTU4WjAQMQ4wDAYDVQQDDAVraW9zazCBnzANBgkqhkiG9w0BAQEFAAOBjQAwgYkCgYEArnV+Qpp6afjjGSzhrMdM+wX54PW4gqRK92oh174q1DeOAfgRhlpHMHZUa5umHDxX76q8Lc+AuVzDOjusbXhDGcKHPZ7iB3F1BMwbMsKnqoFrvEURaKrAoNxkwsoWf/iaZEqnZoITbC+JL6LYCe" +
+            "arZ7VoDTxb+0ulLxg73fjGaYMCAwEAAaNTMFEwHQYDVR0OBBYEFOcI0yrX5FM3nNmwG2Wdd3U6dMTqMB8GA1UdIwQYMBaAFOcI0yrX5FM3nNmwG2Wdd3U6dMTqMA8GA1UdEwEB/wQFMAMBAf8wDQYJKoZIhvcNAQELBQADgYEAC+M7dL8jQg/Xd2X42ZtewXrfk0fE3AqWz5cZckeEuKwec7/nsSGK7mG924c76K6nqnkOVthGJSjkOFM9wQYUJtA5x4YfppVjo6IHvG7V1w0QiVJzNgxYP9dhQMeg4Af6IjJbTQ4Hmh+8xQtC+3vRa8FRRvTNJcFxoTXfNqSwEVg=";
+
+        private static ServiceInfo NewService(int id, params (string Name, string Text, Multimedia Media)[] parameters)
+        {
+            return new ServiceInfo
+            {
+                Service = new Service
+                {
+                    ServiceID = id,
+                    ServiceName = "Service " + id,
+                    PayMax = 4999m,
+                    Activated = true,
+                    ServiceParams = parameters.Select((p, i) => new ServiceParams { PageParamId = i + 1, PageParamName = p.Name, VarcharValue = p.Text, Multimedia = p.Media }).ToList()
+                }
+            };
+        }
+    }
+}
