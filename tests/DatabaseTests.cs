@@ -30,8 +30,10 @@ using Service = Garvifen.BusinessObjects.Service.Service;
 namespace Kiosk.Tests
 {
     /// <summary>
-    /// Each test works on a database of its own in a temp folder, created as on first start.
+    /// Each test works on a database of its own in a temp folder, created as on first start. The
+    /// tests that start the program share one collection, so they do not run at the same time.
     /// </summary>
+    [Collection("Program")]
     public class DatabaseTests
     {
         public DatabaseTests()

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Kiosk.Tests
 {
+    [Collection("Program")]
     public class StartTests
     {
         [Fact]
