@@ -238,9 +238,11 @@ namespace Kiosk.Tests
 
             var surveys = Db<IDBSurveyManager>();
             var question = new SurveyQuestion { QuestionId = 7, QuestionText = "Как дела?", Answers = new List<SurveyAnswer> { new SurveyAnswer { AnswerID = 1, QuestionID = 7, AnswerText = "Хорошо", SortOrder = 1 } } };
+            surveys.UpdateSurveyProfile(new[] { new SurveyProfiles { SurveyProfileId = 2 } }, new[] { new SurveyQuestion { QuestionId = 6 } }, new SurveyProfileQuestion[0]);
             surveys.UpdateSurveyProfile(new[] { new SurveyProfiles { SurveyProfileId = 1, UserGroupProfileId = 3, IsOnlySurvey = true } }, new[] { question },
                                         new[] { new SurveyProfileQuestion { SurveyProfileId = 1, SurveyQuestionId = 7 } });
             AssertSame(question, surveys.GetSurveyQuestion(7));
+            Assert.Null(surveys.GetSurveyQuestion(6));
             Assert.Equal(1, surveys.ClearSurveyProfiles());
             Assert.Equal(1, surveys.ClearSurveyQuestions());
             Assert.Equal(0, surveys.SurveyQuestionCount);

@@ -127,11 +127,15 @@ namespace Kiosk.Database
             return deleted;
         }
 
+        /// <summary>
+        /// Replaces the stored survey (profiles, questions and their links) with the given one.
+        /// </summary>
         public void UpdateSurveyProfile(IEnumerable<SurveyProfiles> surveyProfilequestions, IEnumerable<SurveyQuestion> questions,
             IEnumerable<SurveyProfileQuestion> surveyProfileQuestions)
         {
             Sql.InTransaction(connection =>
             {
+                Sql.Execute(connection, "DELETE FROM survey_profile_questions; DELETE FROM survey_profiles; DELETE FROM survey_questions");
                 foreach (var profile in surveyProfilequestions)
                     Sql.Execute(connection, "INSERT OR REPLACE INTO survey_profiles (survey_profile_id, user_group_profile_id, data) VALUES (@id, @group, @data)",
                                 ("@id", profile.SurveyProfileId), ("@group", profile.UserGroupProfileId), ("@data", Sql.ToJson(profile)));
