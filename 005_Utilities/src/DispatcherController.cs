@@ -17,7 +17,7 @@ namespace Utilities
         private static readonly ILog Logger = LogManager.GetLogger("DispatcherController");
 
         /// <summary>
-        /// What reached this class, in order.
+        /// What reached this class, in order (the last 100).
         /// </summary>
         public static readonly List<KeyValuePair<ExitReason, bool>> Requests = new List<KeyValuePair<ExitReason, bool>>();
 
@@ -30,7 +30,11 @@ namespace Utilities
         public static void ShutdownDispatcher(ExitReason reason, bool runDelayStart)
         {
             lock (Requests)
+            {
                 Requests.Add(new KeyValuePair<ExitReason, bool>(reason, runDelayStart));
+                if (Requests.Count > 100)
+                    Requests.RemoveAt(0);
+            }
             Logger.InfoFormat("Завершение работы: {0}{1}", reason, IsWindows ? string.Empty : " (не Windows: программа и ОС не останавливаются, запрос только записан)");
             if (!IsWindows)
                 return;

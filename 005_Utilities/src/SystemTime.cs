@@ -37,7 +37,8 @@ namespace Utilities
         }
 
         /// <summary>
-        /// What reached this class, in order: "SetSystemTime ..." or "SetSystemTimeZone ...".
+        /// What reached this class, in order (the last 100): "SetSystemTime ..." or
+        /// "SetSystemTimeZone ...".
         /// </summary>
         public static readonly List<string> Requests = new List<string>();
 
@@ -72,7 +73,11 @@ namespace Utilities
         private static void Record(string request)
         {
             lock (Requests)
+            {
                 Requests.Add(request);
+                if (Requests.Count > 100)
+                    Requests.RemoveAt(0);
+            }
             Logger.Info(IsWindows ? request : request + " (не Windows: системное время не меняется, запрос только записан)");
         }
     }

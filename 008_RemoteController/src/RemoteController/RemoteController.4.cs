@@ -403,7 +403,7 @@ namespace RemoteController
 			{
 				// Period for fetching server commands, in seconds. It falls back to 600 when the
 				// value is missing, not numeric, or reading it throws.
-				string pingFrequencyStr = KioskData.GetKioskProperty(KioskPropertyKeys.TECH_GET_SRV_COMMANDS_SENDING_PERIOD_SEC);
+				string pingFrequencyStr = KioskData.GetKioskProperty(KioskPropertyKeys.PingFrequency);
 				int newPingFrequency;
 				if (!string.IsNullOrEmpty(pingFrequencyStr) && int.TryParse(pingFrequencyStr, out newPingFrequency))
 					pingFrequency = newPingFrequency;
@@ -425,7 +425,7 @@ namespace RemoteController
             {
                 // Read from the database once and cached; only the value "1" turns it on.
                 if (!_forceTransitionToServices.HasValue)
-                    _forceTransitionToServices = KioskData.GetKioskProperty(KioskPropertyKeys.FORCE_TRANSITION_TO_SERVICES) == "1";
+                    _forceTransitionToServices = KioskData.GetKioskProperty(KioskPropertyKeys.ForceGoToServicesBeforeAllCommandsAreExecuted) == "1";
                 return _forceTransitionToServices.Value;
             }
         }

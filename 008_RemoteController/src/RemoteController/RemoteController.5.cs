@@ -143,12 +143,11 @@ namespace RemoteController
                 DateTime to;
                 if (!XDateTime.TryParse(kioskArguments["dateTo"], cultureInfoNames, out to))
                 {
-                    to = DateTime.MaxValue;
+                    to = DateTime.MaxValue.Date.AddDays(-1);
                 }
                 // Raising the upper bound to the last millisecond of its day makes "dateTo"
-                // inclusive, so a bare date covers that whole day. When "dateTo" fails to parse,
-                // "to" is DateTime.MaxValue and AddDays(1) throws ArgumentOutOfRangeException; the
-                // catch below then records it as the command's error and nothing is sent.
+                // inclusive, so a bare date covers that whole day. Without "dateTo" the bound is
+                // the day before the last one DateTime holds, so that AddDays(1) stays in range.
                 to = to.AddDays(1).AddMilliseconds(-1);
                 string isScreenshotEnable = kioskArguments["TakeScreenshot"];
                 string isSystemEventLogsEnable = kioskArguments["systemEventLog"];
@@ -553,7 +552,7 @@ namespace RemoteController
 
                 // The value is written both to the database config and to local settings, so the
                 // two agree after the restart.
-                SettingDbConfig.AddToKioskConfigSettings(Interfaces.DB.Enums.KioskConfigParameters.EnableRouteUpdating, value.ToString(), userId);
+                SettingDbConfig.AddToKioskConfigSettings(Interfaces.DB.Enums.KioskConfigParameters.EnableRoute, value.ToString(), userId);
                 Settings.NetworkSettings.EnableRouteUpdating = value;
                 SettingsManager.Save();
 
@@ -644,9 +643,9 @@ namespace RemoteController
 
                         SetCommandStatus(client);
 
-                        // The names look reversed: a value of "1" restarts only the application,
-                        // and any other value reboots the operating system.
-                        if (kioskData.GetKioskProperty(Interfaces.DB.Enums.KioskPropertyKeys.KioskRestartOSAfterPropertyUpdate) == "1")
+                        // A value of "1" (no OS reboot after a property update) restarts only the
+                        // application; any other value reboots the operating system.
+                        if (kioskData.GetKioskProperty(Interfaces.DB.Enums.KioskPropertyKeys.DisableOSRebootAfterUpdatingKioskProperties) == "1")
                         {
                             DispatcherController.ShutdownDispatcher(Interfaces.ExitReason.ApplicationReboot, true);
                         }

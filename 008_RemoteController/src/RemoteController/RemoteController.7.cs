@@ -627,7 +627,7 @@ namespace RemoteController
             }
         }
 
-        private int UpdateFrequency => _updateFrequency ??= DbKioskPropertiesProvider.GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsFrequency).GetValueOrDefault<int>();
+        private int UpdateFrequency => _updateFrequency ??= DbKioskPropertiesProvider.GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsListUpdateFrequency).GetValueOrDefault<int>();
 
         private DateTime? NextUpdateVirtualTokensBinsList
         {

@@ -163,12 +163,22 @@ namespace RemoteController
         }
 
         /// <summary>
+        /// Whether a step planned for next is still to wait. A time further away than one period
+        /// was planned with a longer period than the one now read (a new start, new kiosk
+        /// properties), and is not waited for.
+        /// </summary>
+        private bool IsAhead(DateTime next)
+        {
+            return next > DateTime.Now && next <= DateTime.Now.AddSeconds(pingFrequency);
+        }
+
+        /// <summary>
         /// Syncs the time zone and the clock with the server once a period (pingFrequency), or
         /// at once after UpdateTime.
         /// </summary>
         private void SynchronizeTime()
         {
-            if (_nextTimeSynchronize > DateTime.Now)
+            if (IsAhead(_nextTimeSynchronize))
                 return;
 
             _nextTimeSynchronize = DateTime.Now.AddSeconds(pingFrequency);
@@ -179,12 +189,16 @@ namespace RemoteController
         /// Once a period (pingFrequency), or at once after ForceCommandFetch/UpdateTime: the
         /// required downloads, then the server's pending commands, each carried out by its handler
         /// and reported back with SetCommandStatus. After a failure the next try comes after a tenth
-        /// of the period. Each pass, even a failed one, releases the planned connect.
+        /// of the period. Each pass, even a failed one, releases the planned connect, and so does
+        /// a step with no pass due.
         /// </summary>
         private void ExecuteServerCommands()
         {
-            if (_nextGetCommands > DateTime.Now)
+            if (IsAhead(_nextGetCommands))
+            {
+                _pauseCommandExecutingEvent.Set();
                 return;
+            }
 
             _nextGetCommands = DateTime.Now.AddSeconds(Math.Max(1, pingFrequency / 10));
             try

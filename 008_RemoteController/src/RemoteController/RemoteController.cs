@@ -782,18 +782,18 @@ namespace RemoteController
             {
                 Logger.InfoFormat("Выполнение команды на обновление безопасности работы с портами");
 
-                var secureState = SettingDbConfig.GetConfigValue(KioskConfigParameters.BlockActionByProccess);
+                var secureState = SettingDbConfig.GetConfigValue(KioskConfigParameters.VirtualPortSecurity);
                 // With no stored value, the setting is written as "False" rather than toggled.
                 if (String.IsNullOrEmpty(secureState))
                 {
-                    SettingDbConfig.AddToKioskConfigSettings(KioskConfigParameters.BlockActionByProccess, "False");
+                    SettingDbConfig.AddToKioskConfigSettings(KioskConfigParameters.VirtualPortSecurity, "False");
                 }
                 else
                 {
                     // Each command flips the stored flag. A value that is not "True" or "False"
                     // makes Convert.ToBoolean throw, and that is reported as a failure.
                     var currentValue = Convert.ToBoolean(secureState);
-                    SettingDbConfig.AddToKioskConfigSettings(KioskConfigParameters.BlockActionByProccess, (!currentValue).ToString());
+                    SettingDbConfig.AddToKioskConfigSettings(KioskConfigParameters.VirtualPortSecurity, (!currentValue).ToString());
                 }
 
                 if (command != null)

@@ -23,12 +23,6 @@ namespace Interfaces.DB.Enums
 
         NfcCardReader = 8,
 
-        NetworkAddress = 9,
-
-        /// <summary>
-        /// Names the remote controller uses for the members above.
-        /// </summary>
-        BlockActionByProccess = VirtualPortSecurity,
-        EnableRouteUpdating = EnableRoute
+        NetworkAddress = 9
     }
 }

@@ -372,13 +372,5 @@ namespace Interfaces.DB.Enums
         /// The name of a skin; while that skin is installed, the server may not change the skin.
         /// </summary>
         BlockChangingSkin,
-
-        /// <summary>
-        /// Names the remote controller reads for members above (aliases keep the stored names).
-        /// </summary>
-        TECH_GET_SRV_COMMANDS_SENDING_PERIOD_SEC = PingFrequency,
-        FORCE_TRANSITION_TO_SERVICES = ForceGoToServicesBeforeAllCommandsAreExecuted,
-        VirtualTokensBinsFrequency = VirtualTokensBinsListUpdateFrequency,
-        KioskRestartOSAfterPropertyUpdate = DisableOSRebootAfterUpdatingKioskProperties,
     }
 }
