@@ -211,6 +211,17 @@ namespace Kiosk.Tests
         }
 
         [Fact]
+        public void AQueryCommandWhoseConditionHoldsAnEqualsSignSendsItsResult()
+        {
+            var id = PutCommand("ExecuteQuery", "query=SELECT 6*7 AS answer WHERE 1=1");
+
+            Assert.True((bool)StatusOf(id)["ExecutedSuccess"]);
+            var sent = Received("SendLogs").Single(o => (int)o["kioskCommandId"] == id);
+            Assert.Equal("query_" + id + ".txt", (string)sent["fileName"]);
+            Assert.Equal("answer" + Environment.NewLine + "42" + Environment.NewLine, System.Text.Encoding.UTF8.GetString((byte[])sent["data"]));
+        }
+
+        [Fact]
         public void AnUnknownCommandIsReportedAsFailed()
         {
             var status = StatusOf(PutCommand("999"));

@@ -697,6 +697,7 @@ namespace RemoteController
                     var errorMsg = @"Installation failed to start.";
                     Logger.Info(errorMsg);
                     command.ErrorMessage = errorMsg;
+                    command.ExecutedSuccess = false;
                 }
 
                 command.ExecutedTime = DateTime.Now;

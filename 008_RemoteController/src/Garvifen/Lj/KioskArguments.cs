@@ -46,11 +46,10 @@ namespace Garvifen.Lj
             parsedArgs = new Dictionary<string, string>();
             foreach (var item in args)
             {
-                // RemoveEmptyEntries means "a=" gives one part and throws. "a=b=c" gives three
-                // parts and throws too, so values cannot contain '='.
-                string[] keyValue = item.Split(new char[] { '=' },
-                    StringSplitOptions.RemoveEmptyEntries);
-                if (keyValue.Length != 2)
+                // Split at the first '=' only, so a value may contain '=' (a URL's query, an SQL
+                // condition) or be empty ("a="); a pair without a name or without '=' throws.
+                string[] keyValue = item.Split(new char[] { '=' }, 2);
+                if (keyValue.Length != 2 || string.IsNullOrWhiteSpace(keyValue[0]))
                 {
                     throw new KioskArgumentsTokenException(
                         "Формат пары аргументов должен быть <Имя>=<Значение>", _rawArg, item);
