@@ -2,18 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using SettingsConfig;
+using Utilities;
 
 namespace DependencyModule
 {
     public static class DependencyProperties
     {
-        public const string FTPServerUrl = @"http://download.provider.example/dispatcher/archive/";
+        public static string FTPServerUrl => DependencyManager.Resolve<SettingsManager>().Settings.NetworkSettings.DependencyServerUrl;
         public const string DependenciesCatalog = "Dependencies";
         public const string CipherLibsDir = "CipherLibsV3";
         public static string LocalDirectory { get { return SystemDirectory + $"Dispatcher\\Dependencies\\"; } }
-        public static readonly string SystemDirectory = Path.GetPathRoot(Environment.SystemDirectory);
+        public static readonly string SystemDirectory = Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory);
         public static bool Is_x64_Process = IntPtr.Size == 8;
-        public static string CurrentDirectory = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+        // Under a test host there is no entry assembly: then the folder of this assembly.
+        public static string CurrentDirectory = Path.GetDirectoryName((Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).Location);
 
         public static Dictionary<string, List<string>> DependenciesCache { get; } = new Dictionary<string, List<string>>()
         {

@@ -38,30 +38,23 @@ namespace Garvifen.Terminal.Modules
         public static X509Certificate2 ImportFromPFX(byte[] rawData, String password)
         {
             X509Certificate2 termeralCert = null;
-            IntPtr hStore = IntPtr.Zero;
-     
-            CRYPT_DATA_BLOB cdb;
-            cdb.cbData = rawData.Length;
-            cdb.pbData = Marshal.AllocHGlobal(rawData.Length);
-            Marshal.Copy(rawData, 0, cdb.pbData, rawData.Length);
 
-            hStore = Win32.PFXImportCertStore(ref cdb, password, CRYPT_USER_KEYSET);
-
-            Marshal.FreeHGlobal(cdb.pbData);
-
-            X509Store importedCertsStore = new X509Store(hStore);
+            // The framework's PFX import in place of crypt32's PFXImportCertStore (absent under Mono).
+            X509Certificate2Collection importedCerts = new X509Certificate2Collection();
+            importedCerts.Import(rawData, password, X509KeyStorageFlags.UserKeySet | X509KeyStorageFlags.PersistKeySet);
             X509Store caCertStore        = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
             X509Store termeralStore      = new X509Store(storeName, StoreLocation.CurrentUser);
 
             caCertStore.Open(OpenFlags.ReadWrite);
             termeralStore.Open(OpenFlags.ReadWrite);
 
-            foreach (X509Certificate2 cert in importedCertsStore.Certificates)
+            foreach (X509Certificate2 cert in importedCerts)
             {
                 // Шукаємо термінальйсний сертифікат по наявності PrivateKey
                 if (cert.HasPrivateKey)
                 {
-                    termeralStore.RemoveRange(termeralStore.Certificates);
+                    // A copy: under Mono, Certificates is the store's own list, which RemoveRange changes while walking it.
+                    termeralStore.RemoveRange(new X509Certificate2Collection(termeralStore.Certificates));
                     termeralStore.Add(cert);
                     termeralCert = cert;
                 }
@@ -73,7 +66,6 @@ namespace Garvifen.Terminal.Modules
 
             caCertStore.Close();
             termeralStore.Close();
-            importedCertsStore.Close();
             
             
             OnTerminalCertificateChanged(termeralCert);
@@ -88,7 +80,8 @@ namespace Garvifen.Terminal.Modules
 
             X509Store termeralStore = new X509Store(storeName, StoreLocation.CurrentUser);
             termeralStore.Open(OpenFlags.ReadWrite);
-            termeralStore.RemoveRange(termeralStore.Certificates);
+            // A copy: under Mono, Certificates is the store's own list, which RemoveRange changes while walking it.
+            termeralStore.RemoveRange(new X509Certificate2Collection(termeralStore.Certificates));
             termeralStore.Close();
         }
 
@@ -126,7 +119,7 @@ namespace Garvifen.Terminal.Modules
             }
             else
             {
-                string filePath = Path.GetPathRoot(Environment.SystemDirectory) + @"Dispatcher\Certificate\14551.pfx";
+                string filePath = Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory) + @"Dispatcher\Certificate\14551.pfx";
                 if (File.Exists(filePath))
                 {
                     certificate = Certificates.ImportFromPFX(Certificates.FileToByteArray(filePath), "<PFX_PASSWORD>");

@@ -9,8 +9,10 @@ namespace LocalStorage
     using System.Xml.Linq;
     using System.Xml.Serialization;
     using System.ComponentModel;
+    using Garvifen.BusinessObjects.Enums;
+    using Interfaces;
 
-    public class StorageManager : IDisposable, INotifyPropertyChanged
+    public class StorageManager : IDisposable, INotifyPropertyChanged, IInitializable
     {
         private const string StorageName = "garvifen_storage.xml"; 
         private readonly static ILog Logger = LogManager.GetLogger(typeof(StorageManager));
@@ -18,10 +20,17 @@ namespace LocalStorage
         /// Root of the system drive, e.g. C:\Dispatcher\LocalStorage\ when the system directory is
         /// C:\Windows\system32.
         /// </summary>
-        public static readonly string StoragePath = Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), @"Dispatcher\LocalStorage\");
+        public static readonly string StoragePath = Path.Combine(Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory), @"Dispatcher\LocalStorage\");
         private Storage _storage;
 
         public string FullStoragePath => Path.Combine(StoragePath, StorageName);
+
+        // Joined to the start: the storage is loaded (created, migrated) before the other parts start.
+        public InitializePriority InitPriority => InitializePriority.Critical;
+
+        public bool IsInitialized => Storage != null;
+
+        public void Uninitialize() => Dispose();
 
         /// <summary>
         /// Saves only when the stored version was lower or migration threw. Always returns true;
