@@ -73,7 +73,7 @@ namespace Kiosk.Tests
         }
 
         [Fact]
-        public void StartRunsTheDependencyCheckAgainstTheDependencyServerAndGoesOn()
+        public void StartRunsTheDependencyCheckToItsEndAndGoesOn()
         {
             using (new DependencyServer())
             {
