@@ -1147,7 +1147,7 @@ namespace ClientServices
             // they were.
             if (payId != 0)
             {
-                VarsForAnalytics.AddWithReplace("pay_id", payId.ToString());
+                VarsForAnalytics.SetValue("pay_id", payId.ToString());
                 _latestPayId = payId;
             }
 
@@ -1155,7 +1155,7 @@ namespace ClientServices
             {
                 var val = AllVariables.ValueFor<string>(var);
                 if (val != null)
-                    VarsForAnalytics.AddWithReplace(var, ValueFormatter.Trim(var, val));
+                    VarsForAnalytics.SetValue(var, ValueFormatter.Trim(var, val));
             }
         }
 

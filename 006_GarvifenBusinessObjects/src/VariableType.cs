@@ -27,6 +27,24 @@ namespace Garvifen.BusinessObjects {
 		ValidateOnly = 4,
 		
 		[EnumMember] 
-		DisplayOnly = 5
+		DisplayOnly = 5,
+
+		/// <summary>
+		/// Kinds the client services give the variables they copy and filter by.
+		/// </summary>
+		[EnumMember]
+		OldVar = 6,
+
+		[EnumMember]
+		String = 7,
+
+		[EnumMember]
+		Int = 8,
+
+		[EnumMember]
+		Long = 9,
+
+		// The name the client services use for the user's input.
+		User = UserInput
 	}
 }

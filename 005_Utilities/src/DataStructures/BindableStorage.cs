@@ -21,7 +21,7 @@ namespace Utilities.DataStructures
 		/// </summary>
 		private static object lockObj = new object();
 
-		public IList<Variable> Variables { get; private set; } = new List<Variable>();
+		public IList<Variable> Variables { get; protected set; } = new List<Variable>();
 
 		public object this[string name]
 		{

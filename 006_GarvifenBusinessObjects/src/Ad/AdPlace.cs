@@ -78,6 +78,11 @@ namespace Garvifen.BusinessObjects.Ad
         /// Highest value. New places must take new numbers so that stored values keep their
         /// meaning.
         /// </summary>
-        CardLinkedSuccessfullyQr = 15
+        CardLinkedSuccessfullyQr = 15,
+
+        /// <summary>
+        /// Ad shown while a validation is waited for; the basket waits until it has shown its full time.
+        /// </summary>
+        Preload = 16
     }
 }

@@ -33,6 +33,16 @@ namespace Garvifen.BusinessObjects.Payments
         /// <summary>
         /// Расчетные счета
         /// </summary>
-        Cashless
+        Cashless,
+
+        /// <summary>
+        /// Web payment (the phone of the client is confirmed)
+        /// </summary>
+        Web,
+
+        /// <summary>
+        /// The name the client services use for non-cash payments
+        /// </summary>
+        NoCashPayment = Cashless
     }
 }

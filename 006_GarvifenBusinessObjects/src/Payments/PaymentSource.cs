@@ -38,6 +38,14 @@ namespace Garvifen.BusinessObjects.Payments
 		[EnumMember]
 		AdBanner = 2048,
 		[EnumMember]
-		NFC = 4096
+		NFC = 4096,
+		/// <summary>
+		/// A payment made without identifying the client.
+		/// </summary>
+		[EnumMember]
+		NonIdentification = 8192,
+		// Names the client services use for the change ("сдача") paid into a service.
+		Change = MoneyChange,
+		ServiceCanPayout = MoneyChange
 	}
 }

@@ -12,5 +12,14 @@ namespace Garvifen.BusinessObjects.Service
 		PrinterNotWorking = 2,
 
 		ExceededExpirationDate = 3,
+
+		/// <summary>
+		/// The dispenser cell the service sells from is empty.
+		/// </summary>
+		SoldOut = 4,
+
+		// Names ClientServiceContext uses for the states above.
+		Available = Active,
+		ExpirationDatePassed = ExceededExpirationDate,
 	}
 }

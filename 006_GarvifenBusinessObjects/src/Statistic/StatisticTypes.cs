@@ -16,6 +16,8 @@ namespace Garvifen.BusinessObjects.Statistic
 		NewServiceEnter = 9,
 		ServiceSearch = 10,
 		MultiServiceButton = 11,
-		MultiServicePayment = 12
+		MultiServicePayment = 12,
+		// The name ClientServiceContext uses for a service being opened.
+		ServiceOpenned = ServiceEnter
 	}
 }

@@ -380,6 +380,11 @@ namespace Interfaces.ClientService
         
         long ParentPayId { get; set; }
 
+        /// <summary>
+        /// The payment id the service is paid under: its parent's when it has one, else its own.
+        /// </summary>
+        long GetServiceMainPayId();
+
         int? AllowedVerificationTypeId { get; set; }
 
         long? PaymentBatchId { get; set; }

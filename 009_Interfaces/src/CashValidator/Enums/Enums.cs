@@ -109,6 +109,12 @@ namespace Interfaces.CashValidator.Enums
         BillTransferedToStacker = 0x99,
 
         #endregion
+
+        // Names ClientServiceContext uses for the states above.
+        Ready = Idling,
+        BillStacking = Stacking,
+        HoldingBill = Holding,
+        Unitialized = Undefined,
     }
 
     /// <summary>
