@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
@@ -69,6 +70,39 @@ namespace Utilities
         /// Application.Current to be set.
         /// </summary>
         public static void OnUiThread(this object context, Action action, DispatcherPriority dispatcherPriority = DispatcherPriority.Normal)
+        {
+            // Without a WPF application (as under Mono, which has no PresentationFramework) there is
+            // no UI thread to go to: the action runs in place, as it does on the UI thread itself.
+            if (!(context is DispatcherObject) && !HasApplication())
+            {
+                action();
+                return;
+            }
+
+            OnApplicationUiThread(context, action, dispatcherPriority);
+        }
+
+        private static bool _noPresentationFramework;
+
+        private static bool HasApplication()
+        {
+            if (_noPresentationFramework)
+                return false;
+            try
+            {
+                return ApplicationExists();
+            }
+            catch (FileNotFoundException)
+            {
+                _noPresentationFramework = true;
+                return false;
+            }
+        }
+
+        // Kept apart so that a missing PresentationFramework fails here, where HasApplication catches it.
+        private static bool ApplicationExists() => Application.Current != null;
+
+        private static void OnApplicationUiThread(object context, Action action, DispatcherPriority dispatcherPriority)
         {
             var access = context as DispatcherObject;
 

@@ -5,6 +5,8 @@ namespace Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Update
     /// </summary>
     public class PaymentMethodType
     {
+        public int PayMethodId { get; set; }
+
         public int PayMethodTypeId { get; set; }
     }
 }

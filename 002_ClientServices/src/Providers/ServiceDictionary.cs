@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Garvifen.BusinessObjects;
+using Garvifen.BusinessObjects.Service;
+using Interfaces;
+using Interfaces.ClientService.Data;
+using Interfaces.DB;
+using log4net;
+using Utilities;
+using Utilities.ExtensionHelpers;
+
+namespace ClientServices.Providers
+{
+    /// <summary>
+    /// The services' parameters (service id → parameters, as the local database holds them; id 0
+    /// holds the kiosk-wide ones) and the additional services offered beside a payment.
+    /// A parameter is read by its name; with a target name, it is read among the inner parameters
+    /// of the complex parameter of that name. Additional services are those whose parameter
+    /// IsAdditionalService is "1"; their parameters MobileCodes and CardBins (lists separated by
+    /// ',' or ';') name the phone operator codes and card BINs they top up, and
+    /// IsDefaultCashToCard "1" marks the default cash-to-card one.
+    /// </summary>
+    internal class ServiceDictionary : IServiceDictionary
+    {
+        private static readonly ILog Logger = LogManager.GetLogger("ServiceDictionary");
+        private const int KioskParametersId = 0;
+
+        private IDictionary<int, IServiceParameter[]> _data;
+        private IDBServiceManager _serviceManager;
+        private IDBServiceManager ServiceManager => _serviceManager ?? (_serviceManager = DependencyManager.Resolve<IDBServiceManager>());
+
+        public IDictionary<int, IServiceParameter[]> Data
+        {
+            get
+            {
+                if (_data == null)
+                    Load();
+                return _data;
+            }
+            set { _data = value; }
+        }
+
+        public IDictionary<int, bool> ServicesWithoutCommissions { get; set; } = new Dictionary<int, bool>();
+        public IDictionary<int, bool> ServiceButtonWithoutCommissions { get; set; } = new Dictionary<int, bool>();
+        public IDictionary<int, IEnumerable<Commission>> ServicesCommissions { get; set; } = new Dictionary<int, IEnumerable<Commission>>();
+
+        public void Load()
+        {
+            _data = new Dictionary<int, IServiceParameter[]>(ServiceManager?.ServiceDataDictionary ?? new Dictionary<int, IServiceParameter[]>());
+            Logger.InfoFormat("Загружены параметры {0} сервисов", _data.Count);
+        }
+
+        /// <summary>
+        /// The parameters are read again from the database; a partial update reads them the same way.
+        /// </summary>
+        public void Reload(bool needFullUpdate = true)
+        {
+            Load();
+        }
+
+        public void Unload()
+        {
+            _data = null;
+        }
+
+        #region Parameters
+
+        public T GetValue<T>(string property) => GetValue(KioskParametersId, null, property, default(T));
+
+        public T GetValue<T>(string property, T defaultValue) => GetValue(KioskParametersId, null, property, defaultValue);
+
+        public T GetValue<T>(int serviceId, string property) => GetValue(serviceId, null, property, default(T));
+
+        public T GetValue<T>(string targetName, string property) => GetValue(KioskParametersId, targetName, property, default(T));
+
+        public T GetValue<T>(int serviceId, string targetName, string property) => GetValue(serviceId, targetName, property, default(T));
+
+        public T GetValue<T>(string targetName, string propertyName, T defaultValue) => GetValue(KioskParametersId, targetName, propertyName, defaultValue);
+
+        public T GetValue<T>(int serviceId, string targetName, string propertyName, T defaultValue)
+        {
+            return (T)GetValue(serviceId, targetName, propertyName, defaultValue, typeof(T));
+        }
+
+        /// <summary>
+        /// defaultValue when the service has no such parameter or its value does not convert to type.
+        /// </summary>
+        public object GetValue(int serviceId, string targetName, string propertyName, object defaultValue, Type type)
+        {
+            var parameter = FindParameter(serviceId, targetName, propertyName);
+            if (parameter == null)
+                return defaultValue;
+
+            var valueType = Nullable.GetUnderlyingType(type) ?? type;
+            if (valueType == typeof(string) || valueType == typeof(object))
+                return parameter.StringValue;
+            if (valueType == typeof(decimal) && parameter.NumberValue.HasValue)
+                return parameter.NumberValue.Value;
+            if (string.IsNullOrEmpty(parameter.StringValue))
+                return defaultValue;
+            try
+            {
+                return valueType.IsEnum
+                    ? Enum.Parse(valueType, parameter.StringValue, true)
+                    : Convert.ChangeType(parameter.StringValue, valueType, CultureInfo.InvariantCulture);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException)
+            {
+                Logger.WarnFormat("Параметр {0} сервиса {1} = '{2}' не приводится к {3}", propertyName, serviceId, parameter.StringValue, valueType.Name);
+                return defaultValue;
+            }
+        }
+
+        private IServiceParameter FindParameter(int serviceId, string targetName, string propertyName)
+        {
+            IServiceParameter[] parameters;
+            if (!Data.TryGetValue(serviceId, out parameters) || parameters == null)
+                return null;
+
+            IEnumerable<IServiceParameter> scope = parameters;
+            if (targetName != null)
+                scope = parameters.FirstOrDefault(p => p.Name == targetName)?.InnerParameters ?? Enumerable.Empty<IServiceParameter>();
+            return scope.FirstOrDefault(p => p.Name == propertyName);
+        }
+
+        #endregion
+
+        #region Additional services
+
+        private IEnumerable<int> AdditionalServiceIds => Data.Keys.Where(id => id != KioskParametersId && GetValue<string>(id, "IsAdditionalService") == "1");
+
+        public IEnumerable<ServiceInfo> AdditionalServices => AdditionalServiceIds.Select(id => ServiceManager.GetServiceInfo(id)).Where(s => s != null).ToList();
+
+        public ServiceInfo DefaultCashToCardAdditionalService => AdditionalServices.FirstOrDefault(s => GetValue<string>(s.ID, "IsDefaultCashToCard") == "1");
+
+        /// <summary>
+        /// The additional service of the phone's operator: its code (the national number's first three
+        /// digits, e.g. 067) is one of the service's MobileCodes, or, unless isExactCode, starts with one.
+        /// </summary>
+        public ServiceInfo FindMobileAdditionalService(string phoneNumber, bool isExactCode = false, decimal? needAddAmount = null)
+        {
+            var digits = new string((phoneNumber ?? string.Empty).Where(char.IsDigit).ToArray());
+            if (digits.Length == 12 && digits.StartsWith("38"))
+                digits = digits.Substring(2);
+            if (digits.Length < 3)
+                return null;
+
+            var code = digits.Substring(0, 3);
+            return FindAdditionalService("MobileCodes", codes => isExactCode ? codes.Contains(code) : codes.Any(c => code.StartsWith(c)), needAddAmount);
+        }
+
+        public ServiceInfo FindCreditCardAdditionalService(string bin, decimal? needAddAmount = null)
+        {
+            return string.IsNullOrEmpty(bin) ? null : FindAdditionalService("CardBins", bins => bins.Any(bin.StartsWith), needAddAmount);
+        }
+
+        public ServiceInfo FindCreditCardAdditionalServiceByCardNumber(string cardNumber, decimal? needAddAmount = null)
+        {
+            var digits = new string((cardNumber ?? string.Empty).Where(char.IsDigit).ToArray());
+            return digits.Length < 6 ? null : FindCreditCardAdditionalService(digits.Substring(0, 6), needAddAmount);
+        }
+
+        private ServiceInfo FindAdditionalService(string listParameter, Func<List<string>, bool> matches, decimal? needAddAmount)
+        {
+            return AdditionalServices.FirstOrDefault(s =>
+            {
+                var list = GetValue<string>(s.ID, listParameter).GetList();
+                return list != null && matches(list) && (needAddAmount == null || Allows(s.Service, needAddAmount.Value));
+            });
+        }
+
+        private static bool Allows(Service service, decimal amount)
+        {
+            return service != null && (service.PayMin == null || service.PayMin <= amount) && (service.PayMax == null || amount <= service.PayMax);
+        }
+
+        #endregion
+
+        public bool CheckIfTheServiceIsFree(int srviceId)
+        {
+            bool free;
+            return ServicesWithoutCommissions.TryGetValue(srviceId, out free) && free;
+        }
+
+        public bool CheckIfTheServiceButtonIsFree(int buttonId)
+        {
+            bool free;
+            return ServiceButtonWithoutCommissions.TryGetValue(buttonId, out free) && free;
+        }
+    }
+}

@@ -1,0 +1,152 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using Garvifen.BusinessObjects;
+using Garvifen.BusinessObjects.NonCashPayments;
+using Garvifen.BusinessObjects.Payments;
+using Garvifen.BusinessObjects.Validation;
+using Interfaces.ClientService;
+using Interfaces.DB;
+using Interfaces.RequisitesValidation;
+using log4net;
+using Utilities;
+
+namespace ClientServices.Validation
+{
+    /// <summary>
+    /// Checks a service's payment details before it is paid. A service without online validation
+    /// passes as entered; one with it takes the answer the payment gateway gave the same request
+    /// before (kept in the local database's request cache) and fails while none is there, as no
+    /// gateway client is in the build yet. A passed check puts the variables of the answer into the
+    /// service, and its pay_max_override becomes the service's PayMaxOverride.
+    /// </summary>
+    internal class RequisitesValidator : IRequisitesValidator
+    {
+        private static readonly ILog Logger = LogManager.GetLogger("RequisitesValidator");
+
+        private IDBRequestCacheManager _requestCache;
+        private IDBRequestCacheManager RequestCache => _requestCache ?? (_requestCache = DependencyManager.Resolve<IDBRequestCacheManager>());
+
+        private IClientServiceManager _clientServiceManager;
+        private IClientServiceManager ClientServiceManager => _clientServiceManager ?? (_clientServiceManager = DependencyManager.Resolve<IClientServiceManager>());
+
+        public event EventHandler ValidationStarted;
+        public event EventHandler<ValidationEventArgs> ValidationCompleted;
+        public event EventHandler<ValidationEventArgs> ValidationFailed;
+        public event EventHandler<ValidationEventArgs> AdvertisementValidation;
+        public event EventHandler<RequisiteValidationArgs> ValidationChanged;
+        public event EventHandler<RequisiteValidationArgs> ValidationFinished;
+
+        public bool ValidationInProgress { get; private set; }
+        public ValidationParam CurrentValidationData { get; private set; }
+        public bool NeedOnlineValidation => ClientServiceManager?.CurrentItem?.Service?.Service?.OnlineValidation ?? false;
+        public bool IsLastServiceValid { private get; set; }
+
+        public OutValidateArgs Validate(IClientService var)
+        {
+            var service = var?.Service?.Service;
+            if (service == null)
+                return new OutValidateArgs { ValidateMessage = "Сервис не выбран" };
+
+            if (!service.OnlineValidation)
+                return new OutValidateArgs { ValidateResult = true };
+
+            var request = new InValidateArgs(var.PayId, var.ServiceId, var.Properties, ValidationParam.DefaultRequestType, payMethodId: var.PaymentMethod)
+            {
+                PayAmount = var.UserMoneyInput
+            };
+            var cached = RequestCache?.GetCachedRequest(request);
+            if (cached != null)
+                return cached;
+
+            Logger.WarnFormat("Сервис #{0}: онлайн-проверка реквизитов недоступна", var.ServiceId);
+            return new OutValidateArgs { ValidateMessage = "Онлайн-проверка реквизитов недоступна" };
+        }
+
+        public OutValidateArgs ValidateAndSetOverrideParams(IClientService var)
+        {
+            var result = Validate(var);
+            if (!result.ValidateResult)
+                return result;
+
+            foreach (var variable in result.Vars)
+                var[variable.Name, variable.VarType] = variable.Value;
+
+            var payMaxOverride = result.Vars.FirstOrDefault(v => v.Name == ValidationDataKey.PayMaxOverride)?.Value;
+            decimal payMax;
+            if (payMaxOverride != null && decimal.TryParse(Convert.ToString(payMaxOverride, CultureInfo.InvariantCulture), NumberStyles.Number, CultureInfo.InvariantCulture, out payMax))
+                var.PayMaxOverride = payMax;
+
+            var.IsValid = true;
+            return result;
+        }
+
+        /// <summary>
+        /// The financial monitoring check is the gateway's part of its answer.
+        /// </summary>
+        public OutValidateArgs ValidateWithCheckFinmon(IClientService clientService)
+        {
+            return Validate(clientService);
+        }
+
+        public void BeginValidate(ValidationParam validationParam = null)
+        {
+            Run.OnBackgroundThread(() => ValidationThreadProcess(validationParam ?? new ValidationParam()));
+        }
+
+        /// <summary>
+        /// Checks the basket's current service and reports the result through the events.
+        /// </summary>
+        public void ValidationThreadProcess(ValidationParam validationParam)
+        {
+            CurrentValidationData = validationParam;
+            ValidationInProgress = true;
+            try
+            {
+                ValidationStarted?.Invoke(this, EventArgs.Empty);
+                var result = ValidateAndSetOverrideParams(ClientServiceManager.CurrentItem);
+                var args = new ValidationEventArgs(result, validationParam);
+                if (result.ValidateResult)
+                    ValidationCompleted?.Invoke(this, args);
+                else
+                    ValidationFailed?.Invoke(this, args);
+                ValidationFinished?.Invoke(this, new RequisiteValidationArgs());
+            }
+            finally
+            {
+                ValidationInProgress = false;
+            }
+        }
+
+        /// <summary>
+        /// The checks run locally and end on their own; there is no gateway call to break off.
+        /// </summary>
+        public void Abort()
+        {
+        }
+
+        // The members below work with the payment gateway's kiosk locks, the NFC card debts and the
+        // phone verification service. Nothing in the build calls them, and none of those services
+        // has a client in the build yet.
+
+        public void SetNewKioskLock(IClientService serviceVariable = null)
+        {
+            throw new NotSupportedException("Блокировки шлюза: клиента шлюза нет в сборке");
+        }
+
+        public void CloseKioskLock(IClientService serviceVariable = null)
+        {
+            throw new NotSupportedException("Блокировки шлюза: клиента шлюза нет в сборке");
+        }
+
+        public void CheckingNfcCardNumber(IClientService clientService = null)
+        {
+            throw new NotSupportedException("Проверка NFC-карты: клиента шлюза нет в сборке");
+        }
+
+        public void PhoneNumberVerificationRequest(Action<OutValidateArgs> success, Action<OutValidateArgs> failed, ValidationParam validationParam, IClientService service = null)
+        {
+            throw new NotSupportedException("Проверка телефона: клиента сервиса нет в сборке");
+        }
+    }
+}
