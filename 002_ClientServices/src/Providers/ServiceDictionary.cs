@@ -94,21 +94,25 @@ namespace ClientServices.Providers
                 return defaultValue;
 
             var valueType = Nullable.GetUnderlyingType(type) ?? type;
-            if (valueType == typeof(string) || valueType == typeof(object))
-                return parameter.StringValue;
             if (valueType == typeof(decimal) && parameter.NumberValue.HasValue)
                 return parameter.NumberValue.Value;
-            if (string.IsNullOrEmpty(parameter.StringValue))
+            // A parameter holds either a text or a number.
+            var text = string.IsNullOrEmpty(parameter.StringValue) ? parameter.NumberValue?.ToString(CultureInfo.InvariantCulture) : parameter.StringValue;
+            if (valueType == typeof(string) || valueType == typeof(object))
+                return text;
+            if (string.IsNullOrEmpty(text))
                 return defaultValue;
             try
             {
-                return valueType.IsEnum
-                    ? Enum.Parse(valueType, parameter.StringValue, true)
-                    : Convert.ChangeType(parameter.StringValue, valueType, CultureInfo.InvariantCulture);
+                if (valueType.IsEnum)
+                    return Enum.Parse(valueType, text, true);
+                return string.IsNullOrEmpty(parameter.StringValue)
+                    ? Convert.ChangeType(parameter.NumberValue.Value, valueType, CultureInfo.InvariantCulture)
+                    : Convert.ChangeType(text, valueType, CultureInfo.InvariantCulture);
             }
             catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException)
             {
-                Logger.WarnFormat("Параметр {0} сервиса {1} = '{2}' не приводится к {3}", propertyName, serviceId, parameter.StringValue, valueType.Name);
+                Logger.WarnFormat("Параметр {0} сервиса {1} = '{2}' не приводится к {3}", propertyName, serviceId, text, valueType.Name);
                 return defaultValue;
             }
         }
