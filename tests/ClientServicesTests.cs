@@ -1,9 +1,17 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Garvifen.BusinessObjects;
+using Garvifen.BusinessObjects.Payments;
 using Garvifen.BusinessObjects.Service;
+using Garvifen.BusinessObjects.Statistic;
 using Garvifen.BusinessObjects.Verification;
+using Interfaces;
 using Interfaces.ClientService;
+using Interfaces.DB;
+using Interfaces.UI;
+using Kiosk.Database;
 using Utilities;
 using Xunit;
 
@@ -12,10 +20,20 @@ namespace Kiosk.Tests
     /// <summary>
     /// The customer's basket (ClientServiceManager) and the payment context (ClientServiceContext),
     /// as the program finds them. They are one instance each for the whole run, so each test starts
-    /// by clearing the context.
+    /// by clearing the context. Each test has a database of its own in a temp folder, and the
+    /// tests share the collection of the other tests that set the database's path.
     /// </summary>
+    [Collection("Program")]
     public class ClientServicesTests
     {
+        public ClientServicesTests()
+        {
+            DBManager.DbPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "DB", "kiosk.db");
+            Assert.True(DependencyManager.Resolve<IDBManager>().Initialize());
+        }
+
+        private static Screens.UIManager Screens => (Screens.UIManager)DependencyManager.Resolve<IUIManager>();
+
         private static IClientServiceContext Context => DependencyManager.Resolve<IClientServiceContext>();
 
         private static IClientServiceManager Basket => Context.ClientServiceManager;
@@ -29,6 +47,20 @@ namespace Kiosk.Tests
                     ServiceCategory = new ServiceCategory { CommonServiceCategoryId = category }
                 }
             };
+        }
+
+        /// <summary>
+        /// Stores the service as RemoteController does when the server sends it: with a commission for
+        /// cash and the page parameters given.
+        /// </summary>
+        private static void StoreService(int id, params (string Name, string Value)[] parameters)
+        {
+            var info = NewService(id, 1000);
+            info.PayCommissions.Add(new Commission { ServiceID = id, PaymentMethod = PaymentMethod.Cash.GetId() });
+            info.Service.ServiceParams = parameters.Select(p => new ServiceParams { PageParamName = p.Name, VarcharValue = p.Value }).ToList();
+            var services = DependencyManager.Resolve<IDBServiceManager>();
+            services.UpdateServicesInfo(info, "hash" + id);
+            services.UpdateServiceIntegrity(id, true);
         }
 
         private static IClientService NewClientService(string entryPage, params (string Name, object Value)[] variables)
@@ -119,6 +151,46 @@ namespace Kiosk.Tests
             Assert.True(Basket.CheckCountCommonCategoryLimit(out message, service: next));
             Assert.True(Basket.CheckAmountCommonCategoryLimit(out message, next));
             Assert.Equal(string.Empty, message);
+        }
+    
+
+        [Fact]
+        public void LoadingAServiceByIdReadsItFromTheDatabaseAndAsksForItsPage()
+        {
+            StoreService(31, ("EntryPage", "Mobile/PhoneEnter"));
+            StoreService(32, ("EntryPage", "WebWindow/WebStart"));
+
+            Context.LoadService(31);
+
+            Assert.Equal(31, Context.CurrentServiceID);
+            Assert.Equal("Mobile/PhoneEnter", Basket.CurrentItem.EntryPage);
+            Assert.Equal(1000, Basket.CurrentItem.PayMax);
+            // Paid in cash, so the payment method is chosen first.
+            Assert.Equal("MultiplyServices/ChoosePaymentMethod", Screens.ScreenPageName);
+            var opened = DependencyManager.Resolve<IDBStatisticManager>().GetKioskStatistic((int)StatisticTypes.ServiceOpenned, 31, DateTime.Now);
+            Assert.Equal(1, opened.StatisticCount);
+
+            // A page opened without a payment method is shown at once.
+            Context.LoadService(32);
+            Assert.Equal("WebWindow/WebStart", Screens.ScreenPageName);
+            Assert.Single(Basket.ClientServices);
+        }
+
+        [Fact]
+        public void AnExpiredOrSoldOutServiceGoesToTheDisabledPage()
+        {
+            StoreService(33, ("EntryPage", "Mobile/PhoneEnter"), ("ExpirationDate", "2000-01-01"));
+            StoreService(34, ("EntryPage", "Mobile/PhoneEnter"), ("DispenserOpeningCell", "3"));
+
+            Context.LoadService(33);
+            Assert.Equal(ServiceStatus.ExpirationDatePassed, Context.CurrentServiceStatus);
+            Assert.Equal(global::Screens.UIManager.ServiceDisabledPage, Screens.ScreenPageName);
+
+            Context.LoadChoosePaymentMethodPage();
+            // Cell 3 of the dispenser holds nothing.
+            Context.LoadService(34);
+            Assert.Equal(ServiceStatus.SoldOut, Context.CurrentServiceStatus);
+            Assert.Equal(global::Screens.UIManager.ServiceDisabledPage, Screens.ScreenPageName);
         }
     }
 }

@@ -133,9 +133,42 @@ namespace Kiosk.Database
 
         public List<KioskStatistics> StatisticsToSend => throw new NotSupportedException();
         public void MarkStatisticsAsSend(List<KioskStatistics> kStatistics) => throw new NotSupportedException();
-        public KioskStatistics GetKioskStatistic(int statisticTypeId, int? objId, DateTime accountingTime) => throw new NotSupportedException();
-        public void UpdateKioskStatistic(int kioskStatisticId, decimal addStatisticValue) => throw new NotSupportedException();
-        public void InsertKioskStatistic(KioskStatistics kioskStatistic) => throw new NotSupportedException();
+        /// <summary>
+        /// The statistic of the type and object for the day of accountingTime.
+        /// </summary>
+        public KioskStatistics GetKioskStatistic(int statisticTypeId, int? objId, DateTime accountingTime)
+        {
+            return Sql.Query("SELECT * FROM kiosk_statistics WHERE statistic_type_id = @type AND statistic_object_id IS @obj AND accounting_date = @day",
+                             r => new KioskStatistics
+                             {
+                                 KioskStatisticID = Convert.ToInt32(r["kiosk_statistic_id"]),
+                                 StatisticTypeID = Convert.ToInt32(r["statistic_type_id"]),
+                                 StatisticObjectID = r["statistic_object_id"] is DBNull ? (int?)null : Convert.ToInt32(r["statistic_object_id"]),
+                                 AccountingDate = Sql.Date(r, "accounting_date").GetValueOrDefault(),
+                                 StatisticValue = Convert.ToDecimal(r["statistic_value"]),
+                                 StatisticCount = Convert.ToInt32(r["statistic_count"]),
+                                 NeedToSend = Convert.ToInt32(r["need_to_send"]) != 0,
+                                 LastSendDate = Sql.Date(r, "last_send_date")
+                             },
+                             ("@type", statisticTypeId), ("@obj", objId), ("@day", accountingTime.Date)).FirstOrDefault();
+        }
+
+        public void UpdateKioskStatistic(int kioskStatisticId, decimal addStatisticValue)
+        {
+            Sql.Execute("UPDATE kiosk_statistics SET statistic_value = statistic_value + @value, statistic_count = statistic_count + 1, need_to_send = 1 WHERE kiosk_statistic_id = @id",
+                        ("@value", addStatisticValue), ("@id", kioskStatisticId));
+        }
+
+        /// <summary>
+        /// Stored for the day of its AccountingDate.
+        /// </summary>
+        public void InsertKioskStatistic(KioskStatistics kioskStatistic)
+        {
+            Sql.Execute("INSERT INTO kiosk_statistics (statistic_type_id, statistic_object_id, accounting_date, statistic_value, statistic_count, need_to_send) " +
+                        "VALUES (@type, @obj, @day, @value, @count, @send)",
+                        ("@type", kioskStatistic.StatisticTypeID), ("@obj", kioskStatistic.StatisticObjectID), ("@day", kioskStatistic.AccountingDate.Date),
+                        ("@value", kioskStatistic.StatisticValue), ("@count", kioskStatistic.StatisticCount), ("@send", kioskStatistic.NeedToSend ? 1 : 0));
+        }
         public int AddServiceStatistic(ServiceStatisticType transitionFrom, int servId, int? buttonId = null, int? servGroupId = null,
             bool isMulticontext = false) => throw new NotSupportedException();
         public List<ServiceStatistic> ServiceStatisticsToSend => throw new NotSupportedException();

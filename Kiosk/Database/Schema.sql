@@ -106,6 +106,18 @@ CREATE TABLE IF NOT EXISTS statistic_types (
     PRIMARY KEY (statistic_type_id, statistic_author_id)
 );
 
+-- Kiosk statistics: one row per type, object and day; each event adds its value and counts one.
+CREATE TABLE IF NOT EXISTS kiosk_statistics (
+    kiosk_statistic_id  INTEGER PRIMARY KEY AUTOINCREMENT,
+    statistic_type_id   INTEGER NOT NULL,
+    statistic_object_id INTEGER,
+    accounting_date     DATETIME NOT NULL,
+    statistic_value     NUMERIC NOT NULL DEFAULT 0,
+    statistic_count     INTEGER NOT NULL DEFAULT 0,
+    need_to_send        INTEGER NOT NULL DEFAULT 1,
+    last_send_date      DATETIME
+);
+
 CREATE TABLE IF NOT EXISTS play_list (
     play_list_id    INTEGER PRIMARY KEY,
     sort_order      INTEGER,

@@ -170,7 +170,15 @@ namespace Kiosk.Database
             bool enablePayoutService = false) => throw new NotSupportedException();
         public List<ServicesGroup> Groups => throw new NotSupportedException();
         public List<ServiceInfo> GetServiceForMainButton(IEnumerable<int> ServIds, int payMethodId = 0, bool enablePayoutService = false) => throw new NotSupportedException();
-        public IDictionary<int, IServiceParameter[]> ServiceDataDictionary => throw new NotSupportedException();
+        /// <summary>
+        /// The page parameters of every stored service, by service id.
+        /// </summary>
+        public IDictionary<int, IServiceParameter[]> ServiceDataDictionary =>
+            Sql.Query("SELECT serv_id, page_param_name, varchar_value, number_value, multimedia_id FROM service_params ORDER BY serv_id, rowid",
+                      r => new ServiceParameter(Convert.ToInt32(r["serv_id"]), Sql.Text(r, "page_param_name"), Sql.Text(r, "varchar_value"),
+                                                r["number_value"] is DBNull ? (decimal?)null : Convert.ToDecimal(r["number_value"]), !(r["multimedia_id"] is DBNull)))
+               .GroupBy(p => p.ServiceId)
+               .ToDictionary(g => g.Key, g => g.Cast<IServiceParameter>().ToArray());
         public List<ServiceInfo> ServicesForSearch => throw new NotSupportedException();
         public List<ServiceInfo> GetServicesForGroup(int groupid, int payMethodId = 0, int withoutPayMethodId = 0, bool includePayoutService = false,
             bool enablePayoutService = false) => throw new NotSupportedException();

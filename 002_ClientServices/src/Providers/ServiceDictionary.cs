@@ -15,7 +15,9 @@ namespace ClientServices.Providers
 {
     /// <summary>
     /// The services' parameters (service id → parameters, as the local database holds them; id 0
-    /// holds the kiosk-wide ones) and the additional services offered beside a payment.
+    /// holds the kiosk-wide ones) and the additional services offered beside a payment. The
+    /// parameters are read from the database as it is now, so services the server sends later are
+    /// seen at once; Load keeps what it read until Reload or Unload.
     /// A parameter is read by its name; with a target name, it is read among the inner parameters
     /// of the complex parameter of that name. Additional services are those whose parameter
     /// IsAdditionalService is "1"; their parameters MobileCodes and CardBins (lists separated by
@@ -33,12 +35,7 @@ namespace ClientServices.Providers
 
         public IDictionary<int, IServiceParameter[]> Data
         {
-            get
-            {
-                if (_data == null)
-                    Load();
-                return _data;
-            }
+            get { return _data ?? ServiceManager?.ServiceDataDictionary ?? new Dictionary<int, IServiceParameter[]>(); }
             set { _data = value; }
         }
 
@@ -89,7 +86,7 @@ namespace ClientServices.Providers
         /// </summary>
         public object GetValue(int serviceId, string targetName, string propertyName, object defaultValue, Type type)
         {
-            var parameter = FindParameter(serviceId, targetName, propertyName);
+            var parameter = FindParameter(Data, serviceId, targetName, propertyName);
             if (parameter == null)
                 return defaultValue;
 
@@ -117,10 +114,10 @@ namespace ClientServices.Providers
             }
         }
 
-        private IServiceParameter FindParameter(int serviceId, string targetName, string propertyName)
+        private static IServiceParameter FindParameter(IDictionary<int, IServiceParameter[]> data, int serviceId, string targetName, string propertyName)
         {
             IServiceParameter[] parameters;
-            if (!Data.TryGetValue(serviceId, out parameters) || parameters == null)
+            if (!data.TryGetValue(serviceId, out parameters) || parameters == null)
                 return null;
 
             IEnumerable<IServiceParameter> scope = parameters;
@@ -133,7 +130,14 @@ namespace ClientServices.Providers
 
         #region Additional services
 
-        private IEnumerable<int> AdditionalServiceIds => Data.Keys.Where(id => id != KioskParametersId && GetValue<string>(id, "IsAdditionalService") == "1");
+        private IEnumerable<int> AdditionalServiceIds
+        {
+            get
+            {
+                var data = Data;
+                return data.Keys.Where(id => id != KioskParametersId && FindParameter(data, id, null, "IsAdditionalService")?.StringValue == "1").ToList();
+            }
+        }
 
         public IEnumerable<ServiceInfo> AdditionalServices => AdditionalServiceIds.Select(id => ServiceManager.GetServiceInfo(id)).Where(s => s != null).ToList();
 
