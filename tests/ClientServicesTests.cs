@@ -73,14 +73,18 @@ namespace Kiosk.Tests
         }
 
         [Fact]
-        public void TheProgramFindsTheBasketAndTheContextAndTheBasketStartsWithItsPlaceholder()
+        public void TheStartedProgramFindsTheBasketAndTheContextAndTheBasketStartsWithItsPlaceholder()
         {
+            var started = Program.Start();
             Context.Clear(false);
 
             Assert.Same(DependencyManager.Resolve<IClientServiceManager>(), Basket);
+            Assert.NotNull(Context.ServiceParametersProvider);
+            Assert.IsType<global::Screens.UIManager>(DependencyManager.Resolve<IUIManager>());
             Assert.True(Basket.IsDefaultState);
             Assert.Single(Basket.ClientServices);
             Assert.Equal(0, Context.CurrentServiceID);
+            Program.Stop(started);
         }
 
         [Fact]
