@@ -37,13 +37,13 @@ namespace Kiosk.Tests
 
     public sealed class TerminalServerFixture : IDisposable
     {
-        private readonly ServiceHost _host;
+        private readonly TerminalServerProcess _host;
 
         public TerminalServerFixture()
         {
             Folder = NetworkTests.TempFolder();
             var port = NetworkTests.FreePort();
-            _host = TerminalServer.Program.Start(Folder, port);
+            _host = new TerminalServerProcess(Folder, port);
             Address = $"http://127.0.0.1:{port}/TerminalServer/";
             ConnectionManager.NetworkSettings.TerminalServerAddress = Address;
         }
@@ -51,7 +51,31 @@ namespace Kiosk.Tests
         public string Folder { get; }
         public string Address { get; }
 
-        public void Dispose() => _host.Close();
+        public void Dispose() => _host.Dispose();
+    }
+
+    /// <summary>
+    /// The terminal-server stand-in run as a process of its own, as beside the real program (in
+    /// the test process, Mono's ServiceHost would leave finished TransactionScopes on the pool
+    /// threads it dispatches on, which break the tests' SQLite connections).
+    /// </summary>
+    internal sealed class TerminalServerProcess : IDisposable
+    {
+        private readonly Process _process;
+
+        public TerminalServerProcess(string folder, int port)
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TerminalServer.exe");
+            _process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" \"{folder}\" {port}") { UseShellExecute = false, RedirectStandardOutput = true });
+            _process.StandardOutput.ReadLine(); // printed once the host is open
+        }
+
+        public void Dispose()
+        {
+            _process.Kill();
+            _process.WaitForExit();
+            _process.Dispose();
+        }
     }
 
     [Collection("Program")]
@@ -137,7 +161,7 @@ namespace Kiosk.Tests
                 queue.ExecuteOrEnqueueAction(() => ran.Set());
                 Assert.False(ran.WaitOne(500));
 
-                var host = TerminalServer.Program.Start(TempFolder(), port);
+                var host = new TerminalServerProcess(TempFolder(), port);
                 try
                 {
                     manager.Start();
@@ -150,7 +174,7 @@ namespace Kiosk.Tests
                 }
                 finally
                 {
-                    host.Close();
+                    host.Dispose();
                 }
             }
             finally

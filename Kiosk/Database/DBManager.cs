@@ -29,7 +29,11 @@ namespace Kiosk.Database
             Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory),
             "Dispatcher", "DB", "kiosk.db");
 
-        internal static string ConnectionStringFor(string path) => new SQLiteConnectionStringBuilder { DataSource = path }.ConnectionString;
+        /// <summary>
+        /// Connections take no part in an ambient transaction: under Mono, WCF leaves one
+        /// (Transaction.Current) on threads that opened a service host or called a service.
+        /// </summary>
+        internal static string ConnectionStringFor(string path) => new SQLiteConnectionStringBuilder { DataSource = path, Enlist = false }.ConnectionString;
 
         public InitializePriority InitPriority => InitializePriority.Critical;
 
