@@ -28,6 +28,7 @@ namespace Kiosk.Tests
     /// 010 LocalStorage, 003 DependencyModule, 001 CipherWrapperNET and 007 GarvifenTerminalModules
     /// as the start joins them.
     /// </summary>
+    [Collection("Program")]
     public class ModulesTests
     {
         [Fact]
