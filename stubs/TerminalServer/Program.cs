@@ -36,25 +36,7 @@ namespace TerminalServer
             var host = new ServiceHost(new UpdatesService(new DataFolder(dataFolder)), new Uri($"http://127.0.0.1:{port}/TerminalServer/"));
             var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = XmlDictionaryReaderQuotas.Max };
             host.AddServiceEndpoint(typeof(IUpdatesService), binding, "UpdatesService");
-            // Mono's ServiceHost.Open leaves a completed TransactionScope as the opening thread's
-            // ambient transaction (Transaction.Current then throws, and a SQLite connection opened
-            // on that thread enlists in it), so the host is opened on a thread of its own.
-            Exception error = null;
-            var opener = new Thread(() =>
-            {
-                try
-                {
-                    host.Open();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            opener.Start();
-            opener.Join();
-            if (error != null)
-                throw error;
+            host.Open();
             return host;
         }
     }
