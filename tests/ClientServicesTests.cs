@@ -24,13 +24,19 @@ namespace Kiosk.Tests
     /// tests share the collection of the other tests that set the database's path.
     /// </summary>
     [Collection("Program")]
-    public class ClientServicesTests
+    public class ClientServicesTests : IDisposable
     {
         public ClientServicesTests()
         {
             DBManager.DbPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "DB", "kiosk.db");
             Assert.True(DependencyManager.Resolve<IDBManager>().Initialize());
         }
+
+        /// <summary>
+        /// The basket goes back to its starting state, so that the program's remote commands,
+        /// which wait for it, are not held up by a test's session.
+        /// </summary>
+        public void Dispose() => Basket.Clear();
 
         private static Screens.UIManager Screens => (Screens.UIManager)DependencyManager.Resolve<IUIManager>();
 
