@@ -35,7 +35,14 @@ namespace Interfaces
         /// </summary>
         /// <returns></returns>
 		bool PrintEncashCheck(int userId, string userName, string userLogin, long cassetteId);
+    }
 
+	/// <summary>
+	/// The encashment check as an image. Split from IEncashmentManager: its WPF return type is
+	/// absent from Mono, where a class implementing it does not load (README).
+	/// </summary>
+	public interface IEncashCheckImageProvider
+	{
 		/// <summary>
 		/// Получить изображение чека инкассации
 		/// </summary>

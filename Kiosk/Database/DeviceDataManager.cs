@@ -67,8 +67,27 @@ namespace Kiosk.Database
         /// </summary>
         public long LastOpenCassetteId => Convert.ToInt64(Sql.Scalar("SELECT coalesce(max(cass_id), 0) FROM cassettes WHERE time_close IS NULL"));
 
-        public long OpenCassette(int capacity, int kioskId) => throw new NotSupportedException();
-        public long CloseCassette(int userId, DateTime dateTime, bool isPartialEncashment = false) => throw new NotSupportedException();
+        /// <summary>
+        /// A new cassette, open from now; returns its id.
+        /// </summary>
+        public long OpenCassette(int capacity, int kioskId)
+        {
+            return Convert.ToInt64(Sql.Scalar("INSERT INTO cassettes (kiosk_id, capacity, time_open) VALUES (@kiosk, @capacity, @time); SELECT last_insert_rowid()",
+                                              ("@kiosk", kioskId), ("@capacity", capacity), ("@time", DateTime.Now)));
+        }
+
+        /// <summary>
+        /// Seals the open cassette, by the user and at the time given; returns its id (0 when no
+        /// cassette was open).
+        /// </summary>
+        public long CloseCassette(int userId, DateTime dateTime, bool isPartialEncashment = false)
+        {
+            var cassId = LastOpenCassetteId;
+            Sql.Execute("UPDATE cassettes SET time_close = @time, user_id = @user, is_partial_encashment = @partial WHERE cass_id = @id",
+                        ("@time", dateTime), ("@user", userId), ("@partial", isPartialEncashment ? 1 : 0), ("@id", cassId));
+            return cassId;
+        }
+
         public List<BillsInfo> GetCassetteBillsInfo(long cassetteId, bool? includePayoutBills = null) => throw new NotSupportedException();
         public List<BillsInfo> GetLastCassetteBillsInfo(long cassetteId, bool? includePayoutBills = null) => throw new NotSupportedException();
         public List<BillsInfo> GetCassetteBillsInfoEx(long cassetteId, bool? includePayoutBills = null) => throw new NotSupportedException();

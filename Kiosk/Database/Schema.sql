@@ -173,7 +173,8 @@ CREATE TABLE IF NOT EXISTS cassettes (
     capacity    INTEGER,
     time_open   DATETIME NOT NULL,
     time_close  DATETIME,
-    user_id     INTEGER
+    user_id     INTEGER,
+    is_partial_encashment INTEGER NOT NULL DEFAULT 0
 );
 
 CREATE TABLE IF NOT EXISTS dispenser_products (

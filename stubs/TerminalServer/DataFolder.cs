@@ -9,6 +9,7 @@
 //                     gzipped when the operation's name ends in "Zip". An operation with plain
 //                     arguments first looks for data/<Operation>/<arg>[_<arg>...].*, e.g.
 //                     data/GetLanguagesBatchZip/0.json. No file: the answer is empty (null).
+//   data/api/         the kiosk API's answers (see KioskApi).
 //   received/         each call that carries arguments, as JSON of its arguments by name
 //                     (command statuses, logs, software version and progress, planned connects).
 using System;
@@ -136,7 +137,14 @@ namespace TerminalServer
             var call = new Dictionary<string, object>();
             for (var i = 0; i < args.Length; i++)
                 call[parameters[i].Name] = args[i];
+            Record(operation, call);
+        }
 
+        /// <summary>
+        /// Writes the call to received/ as the JSON of its arguments by name.
+        /// </summary>
+        public void Record(string operation, Dictionary<string, object> call)
+        {
             var received = Directory.CreateDirectory(Path.Combine(Root, "received")).FullName;
             var name = $"{DateTime.Now:yyyyMMdd-HHmmss-fff}-{Interlocked.Increment(ref _received):D4}-{operation}.json";
             File.WriteAllText(Path.Combine(received, name), JsonConvert.SerializeObject(call, Json));

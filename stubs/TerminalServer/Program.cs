@@ -1,6 +1,7 @@
 // Stand-in for the terminal server (the real server is not part of this project): a WCF
 // ServiceHost on 127.0.0.1 (BasicHttpBinding) serving the updates service at
-// http://127.0.0.1:<port>/TerminalServer/UpdatesService from a data folder (see DataFolder).
+// http://127.0.0.1:<port>/TerminalServer/UpdatesService from a data folder (see DataFolder), and
+// the kiosk API's REST routes at http://127.0.0.1:<port + 1>/KioskApi/ (see KioskApi).
 //   mono TerminalServer.exe <data folder> [port, 8733 if left out]
 using System;
 using System.ServiceModel;
@@ -22,8 +23,12 @@ namespace TerminalServer
                 return 1;
             }
 
-            var host = Start(args[0], args.Length > 1 ? int.Parse(args[1]) : DefaultPort);
-            Console.WriteLine($"Terminal server stand-in at {host.BaseAddresses[0]}UpdatesService, data: {((UpdatesService)host.SingletonInstance).Folder.Root}");
+            var port = args.Length > 1 ? int.Parse(args[1]) : DefaultPort;
+            var folder = new DataFolder(args[0]);
+            // Mono's ServiceHost and a second HttpListener can't share a port.
+            var api = new KioskApi(folder).Start(port + 1);
+            var host = Start(folder, port);
+            Console.WriteLine($"Terminal server stand-in at {host.BaseAddresses[0]}UpdatesService, kiosk API at {api}, data: {folder.Root}");
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }
@@ -31,9 +36,9 @@ namespace TerminalServer
         /// <summary>
         /// Opens the updates service on 127.0.0.1 at the port; the caller closes the host.
         /// </summary>
-        public static ServiceHost Start(string dataFolder, int port)
+        public static ServiceHost Start(DataFolder folder, int port)
         {
-            var host = new ServiceHost(new UpdatesService(new DataFolder(dataFolder)), new Uri($"http://127.0.0.1:{port}/TerminalServer/"));
+            var host = new ServiceHost(new UpdatesService(folder), new Uri($"http://127.0.0.1:{port}/TerminalServer/"));
             var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = XmlDictionaryReaderQuotas.Max };
             host.AddServiceEndpoint(typeof(IUpdatesService), binding, "UpdatesService");
             host.Open();
