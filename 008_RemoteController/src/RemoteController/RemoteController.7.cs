@@ -592,7 +592,7 @@ namespace RemoteController
                     if (!string.IsNullOrEmpty(newBins?.VirtualTokensBinsList))
                     {
                         Logger.InfoFormat("Список бінів віртуальних токенів отримано з сервера");
-                        dbKiosk.UpdateKioskProperty(KioskPropertyKeys.VirtualTokensBinsList.ToString(), newBins.VirtualTokensBinsList);
+                        dbKiosk.UpdateKioskProperty(KioskPropertyKeys.VirtualTokensBinsList.ToString(), newBins.VirtualTokensBinsList, true);
                         Logger.InfoFormat("Список бінів віртуальних токенів оновлено");
 
                         if (callEventsAsync)
