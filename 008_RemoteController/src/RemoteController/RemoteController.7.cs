@@ -609,6 +609,11 @@ namespace RemoteController
                     }
                     VirtualTokensBinsListUpdated();
                 }
+                else
+                {
+                    dbKiosk.UpdateKioskPropertyTimeStamp(KioskPropertyKeys.VirtualTokensBinsList);
+                    VirtualTokensBinsListUpdated();
+                }
 
                 Logger.Info(resultMessage);
                 if (command != null)
