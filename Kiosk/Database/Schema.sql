@@ -204,4 +204,14 @@ CREATE TABLE IF NOT EXISTS kiosk_locks (
     time_close      DATETIME
 );
 
+CREATE TABLE IF NOT EXISTS payment_sign_certificates (
+    payment_sign_certificate_id INTEGER PRIMARY KEY AUTOINCREMENT,
+    cert_type           INTEGER NOT NULL,
+    private_key         TEXT NOT NULL,
+    public_key          TEXT NOT NULL,
+    cert_thumbprint     TEXT,
+    time_created        DATETIME NOT NULL,
+    sent_time           DATETIME
+);
+
 PRAGMA user_version = 1;

@@ -1,8 +1,18 @@
 // STAND-IN for the unavailable native Windows cipher library CipherWrapperCppLib
 // (CipherLibsV3\x64\CipherWrapperCppLib_x64.dll / CipherLibsV3\x86\CipherWrapperCppLib.dll)
-// that 001_CipherWrapperNET P/Invokes. It is not the original: it exports only the two
-// functions any caller uses and hands the real cipher work on to Debian's Crypto++
-// (libcrypto++, Kalyna = DSTU 7624).
+// that 001_CipherWrapperNET P/Invokes. It is not the original: it exports only the functions
+// some caller uses (the DSTU 7624 pair, and generateRSAKeys for the payment-signing keys of
+// the program's certificate manager) and hands the real work on to Debian's Crypto++
+// (libcrypto++, Kalyna = DSTU 7624; RSA).
+//
+// RSA key blobs (the original's format is not known; this layout is the stand-in's own, sized
+// as CipherWrapper.GetKeySize reads the blobs: a private blob of keyBitLength / 4 bytes):
+//   generateRSAKeys(out priv, out privLen, out pub, out pubLen, keyBitLength)
+//   private : modulus n || private exponent d, keyBitLength / 8 bytes each
+//   public  : modulus n, keyBitLength / 8 bytes (public exponent 65537)
+//   each number little-endian (least significant byte first). keyBitLength: 1024..16384, a
+//   multiple of 8. On failure both outputs are valid empty buffers (the C# side copies them
+//   before it looks at the status).
 //
 // Cipher layout (the original's mode/IV/padding cannot be derived from the callers, so this
 // is this stand-in's own choice; data encrypted by the original library will NOT decrypt here):
@@ -23,6 +33,8 @@
 #include <crypto++/modes.h>
 #include <crypto++/filters.h>
 #include <crypto++/osrng.h>
+#include <crypto++/rsa.h>
+#include <algorithm>
 #include <cstdlib>
 #include <cstring>
 #include <string>
@@ -92,6 +104,46 @@ int dstu7624256Decrypt(const unsigned char* key, const unsigned char* encMsg, in
         clear(msg, msgLen);
         return E_CRYPTO;
     }
+}
+
+// int generateRSAKeys(out IntPtr privKey, out int privKeySize, out IntPtr pubKey, out int pubKeySize, int keyBitLength)
+__attribute__((visibility("default")))
+int generateRSAKeys(unsigned char** privKey, int* privKeySize, unsigned char** pubKey, int* pubKeySize,
+                    int keyBitLength)
+{
+    if (!privKey || !privKeySize || !pubKey || !pubKeySize) return E_ARGS;
+    clear(privKey, privKeySize);
+    clear(pubKey, pubKeySize);
+    int status = OK;
+    std::string priv, pub;
+    if (keyBitLength < 1024 || keyBitLength > 16384 || keyBitLength % 8 != 0) {
+        status = E_LENGTH;
+    } else {
+        try {
+            AutoSeededRandomPool rng;
+            InvertibleRSAFunction key;
+            key.Initialize(rng, static_cast<unsigned int>(keyBitLength), Integer(65537));
+            const size_t k = static_cast<size_t>(keyBitLength) / 8;
+            std::string n(k, '\0'), d(k, '\0');
+            key.GetModulus().Encode(reinterpret_cast<byte*>(&n[0]), k);
+            key.GetPrivateExponent().Encode(reinterpret_cast<byte*>(&d[0]), k);
+            std::reverse(n.begin(), n.end());
+            std::reverse(d.begin(), d.end());
+            priv = n + d;
+            pub = n;
+        } catch (...) {
+            status = E_CRYPTO;
+            priv.clear();
+            pub.clear();
+        }
+    }
+    if (give(priv, privKey, privKeySize) != OK) return E_NOMEM;
+    if (give(pub, pubKey, pubKeySize) != OK) {
+        std::free(*privKey);
+        clear(privKey, privKeySize);
+        return E_NOMEM;
+    }
+    return status;
 }
 
 } // extern "C"

@@ -8,7 +8,8 @@
 //                     into the operation's return type; a byte[] answer is the file's bytes,
 //                     gzipped when the operation's name ends in "Zip". An operation with plain
 //                     arguments first looks for data/<Operation>/<arg>[_<arg>...].*, e.g.
-//                     data/GetLanguagesBatchZip/0.json. No file: the answer is empty (null).
+//                     data/GetLanguagesBatchZip/0.json. No file: the answer is empty (null),
+//                     but GenerateCertificate issues a certificate (CertificateIssuer).
 //   received/         each call that carries arguments, as JSON of its arguments by name
 //                     (command statuses, logs, software version and progress, planned connects).
 using System;

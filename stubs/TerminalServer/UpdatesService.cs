@@ -39,7 +39,7 @@ namespace TerminalServer
         public void SendSoftwareUpdateProgress(SoftwareUpdateProgress progress) => _folder.Answer<object>(progress);
         public DateTime SynchronizeTime() => _folder.Answer<DateTime?>() ?? DateTime.UtcNow;
         public PlannedConnectResult DoPlannedConnect(PlannedConnectArgs args) => _folder.Answer<PlannedConnectResult>(args);
-        public byte[] GenerateCertificate(CertificateGenerationArgs args) => _folder.Answer<byte[]>(args);
+        public byte[] GenerateCertificate(CertificateGenerationArgs args) => _folder.Answer<byte[]>(args) ?? CertificateIssuer.Issue(args);
         public void SendLogs(int kioskCommandId, string fileName, byte[] data) => _folder.Answer<object>(kioskCommandId, fileName, data);
 
         public IEnumerable<PaymentDetailsDictionaryInfo> GetDetailsDictionary() => _folder.Answer<List<PaymentDetailsDictionaryInfo>>();
