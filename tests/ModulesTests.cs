@@ -182,7 +182,7 @@ namespace Kiosk.Tests
         /// fills (stubs/CipherWrapperCppLib/bin/DependencyServer, copied beside the tests), with the
         /// settings pointed at it while it runs.
         /// </summary>
-        private sealed class DependencyServer : IDisposable
+        internal sealed class DependencyServer : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
             private readonly string _folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DependencyServer");

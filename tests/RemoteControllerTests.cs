@@ -62,7 +62,7 @@ namespace Kiosk.Tests
             }
         }
 
-        private static bool WaitFor(Func<bool> condition, int seconds = 30)
+        internal static bool WaitFor(Func<bool> condition, int seconds = 30)
         {
             var until = DateTime.Now.AddSeconds(seconds);
             while (!condition() && DateTime.Now < until)
@@ -70,7 +70,7 @@ namespace Kiosk.Tests
             return condition();
         }
 
-        private int PutCommand(string command, string rawArgs = null)
+        internal int PutCommand(string command, string rawArgs = null)
         {
             var id = Interlocked.Increment(ref _lastCommandId);
             var commands = Directory.CreateDirectory(Path.Combine(_server.Folder, "commands")).FullName;
@@ -78,7 +78,7 @@ namespace Kiosk.Tests
             return id;
         }
 
-        private IEnumerable<JObject> Received(string operation)
+        internal IEnumerable<JObject> Received(string operation)
         {
             var received = Path.Combine(_server.Folder, "received");
             return Directory.Exists(received)
@@ -89,7 +89,7 @@ namespace Kiosk.Tests
         /// <summary>
         /// The status the program reported for the command.
         /// </summary>
-        private JToken StatusOf(int commandId)
+        internal JToken StatusOf(int commandId)
         {
             JToken status = null;
             Assert.True(WaitFor(() => (status = Received("SetCommandStatus").Select(o => o["command"]).LastOrDefault(o => (int)o["KioskCommandID"] == commandId)) != null),
@@ -97,7 +97,7 @@ namespace Kiosk.Tests
             return status;
         }
 
-        private static bool Reached(ExitReason reason, bool runDelayStart)
+        internal static bool Reached(ExitReason reason, bool runDelayStart)
         {
             lock (DispatcherController.Requests)
                 return DispatcherController.Requests.Contains(new KeyValuePair<ExitReason, bool>(reason, runDelayStart));
@@ -106,7 +106,7 @@ namespace Kiosk.Tests
         /// <summary>
         /// The stand-in answers the operation with the JSON until the returned object is disposed.
         /// </summary>
-        private IDisposable PutAnswer(string operation, string json)
+        internal IDisposable PutAnswer(string operation, string json)
         {
             var file = Path.Combine(Directory.CreateDirectory(Path.Combine(_server.Folder, "data")).FullName, operation + ".json");
             File.WriteAllText(file, json);

@@ -172,9 +172,10 @@ namespace RemoteController
 					_shutdownCommandExecutingEvent.Set();
 					_pauseCommandExecutingEvent.Set();
 					
-					// Threads are joined only when both are alive; if either has already ended,
-					// neither is joined before the events are closed below.
-					if (controllerThread != null && controllerThread.IsAlive && statusSenderThread != null && statusSenderThread.IsAlive)
+					// Both threads are joined (a thread that has ended returns at once): one left
+					// running would go on working after the stop, into the next start. Mono's
+					// IsAlive may be false for a thread that is still running.
+					if (controllerThread != null && statusSenderThread != null)
 					{
                         // Ждём пока закончит работу текущая команда сервера
              
