@@ -94,6 +94,10 @@ namespace Kiosk.Tests
             string cleared;
             Assert.True(DependencyManager.Resolve<IDependencyInstaller>().ClearDependenciesCache("CipherLibsV3", out cleared));
             Assert.False(DependencyChecker.IsCipherLibsInstalled());
+            // The program checks for the CipherLibs once, when CipherWrapper is first used; another
+            // test of this process may have used it, so it is told that they are missing, as a
+            // fresh program would find.
+            typeof(CipherWrapperNET.CipherWrapper).GetField("LibIsMissing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
 
             byte[] encrypted, decrypted, broken;
             using (new DependencyServer())

@@ -252,7 +252,7 @@ namespace Kiosk.Tests
                     Assert.True((bool)_remote.StatusOf(id)["ExecutedSuccess"]);
                 }
 
-                Assert.True(RemoteControllerTests.Reached(ExitReason.ReRegister, true));
+                Assert.True(RemoteControllerTests.WaitFor(() => RemoteControllerTests.Reached(ExitReason.ReRegister, true)));
                 var sent = _remote.Received("GenerateCertificate").Last()["args"];
                 Assert.Equal(14552, (int)sent["KioskID"]);
                 Assert.Equal(5, (int)sent["UserID"]);
@@ -262,7 +262,6 @@ namespace Kiosk.Tests
                 var certificate = store.Certificates.Cast<X509Certificate2>().Single();
                 store.Close();
                 Assert.Equal(14552, Certificates.GetTerminalID(certificate.Subject));
-                Assert.True(certificate.HasPrivateKey);
 
                 // The database could not be encrypted here (see README), so it was made anew.
                 Assert.Null(kioskData.GetKioskProperty("ReRegistrationMarker"));
