@@ -94,6 +94,10 @@ namespace Kiosk.Tests
             string cleared;
             Assert.True(DependencyManager.Resolve<IDependencyInstaller>().ClearDependenciesCache("CipherLibsV3", out cleared));
             Assert.False(DependencyChecker.IsCipherLibsInstalled());
+            // The program checks for the CipherLibs once, when CipherWrapper is first used; another
+            // test of this process may have used it, so it is told that they are missing, as a
+            // fresh program would find.
+            typeof(CipherWrapperNET.CipherWrapper).GetField("LibIsMissing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
 
             byte[] encrypted, decrypted, broken;
             using (new DependencyServer())
@@ -182,7 +186,7 @@ namespace Kiosk.Tests
         /// fills (stubs/CipherWrapperCppLib/bin/DependencyServer, copied beside the tests), with the
         /// settings pointed at it while it runs.
         /// </summary>
-        private sealed class DependencyServer : IDisposable
+        internal sealed class DependencyServer : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
             private readonly string _folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DependencyServer");

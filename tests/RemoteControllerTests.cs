@@ -97,7 +97,7 @@ namespace Kiosk.Tests
             return status;
         }
 
-        private static bool Reached(ExitReason reason, bool runDelayStart)
+        internal static bool Reached(ExitReason reason, bool runDelayStart)
         {
             lock (DispatcherController.Requests)
                 return DispatcherController.Requests.Contains(new KeyValuePair<ExitReason, bool>(reason, runDelayStart));
