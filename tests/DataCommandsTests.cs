@@ -202,9 +202,9 @@ namespace Kiosk.Tests
             {
                 // The first pass after the start downloads what the new database lacks; the data
                 // goes in once that pass has reported this command, so the commands store it.
-                rc.StatusOf(rc.PutCommand("UpdatePlayList"));
-                _data.Write(server);
                 _commandsFolder = Path.Combine(server.Folder, "commands");
+                Assert.True(Reported(_commandsFolder, rc.PutCommand("UpdatePlayList")), "the first pass did not end");
+                _data.Write(server);
                 Ids = new[]
                 {
                     "UpdateAddressTable", "UpdateDetailsDictionary", "UpdateBillAcceptInfos", "UpdatePlayList", "UpdateStatisticsTypes", "UpdateSurvey",
@@ -224,8 +224,20 @@ namespace Kiosk.Tests
 
         private static T Db<T>() => DependencyManager.Resolve<T>();
 
+        /// <summary>
+        /// Whether the stand-in got the command's status (it then moves the command to
+        /// commands/done/). The statuses are read only once all are in: a status file is read
+        /// while the program writes another may be half written.
+        /// </summary>
+        internal static bool Reported(string commandsFolder, int id)
+        {
+            return RemoteControllerTests.WaitFor(() => File.Exists(Path.Combine(commandsFolder, "done", id + ".json")), 60);
+        }
+
         private void AssertSucceeded(params string[] commands)
         {
+            var commandsFolder = Path.Combine(_server.Folder, "commands");
+            Assert.True(_commands.Ids.Values.All(id => Reported(commandsFolder, id)), "not every command was reported");
             foreach (var name in commands)
             {
                 var status = _rc.StatusOf(_commands.Ids[name]);
@@ -270,6 +282,24 @@ namespace Kiosk.Tests
         }
 
         [Fact]
+        public void TheBinsListGoesBackAsItsHashAndWhenUnchangedOnlyItsTimeIsRenewed()
+        {
+            AssertSucceeded("UpdateVirtualTokensBinsList");
+            Db<IDBKioskData>().GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsList, out var stored);
+            var hash = ServerData.Md5(Encoding.UTF8.GetBytes("400000,511111"));
+            Directory.CreateDirectory(Path.Combine(_server.Folder, "data", "GetVirtualTokensBinsListResponseZip"));
+
+            int id;
+            using (_rc.PutAnswer("GetVirtualTokensBinsListResponseZip/" + hash, "{\"ResponseCode\": 1}"))
+                Assert.True(Reported(Path.Combine(_server.Folder, "commands"), id = _rc.PutCommand("UpdateVirtualTokensBinsList")));
+
+            Assert.True((bool)_rc.StatusOf(id)["ExecutedSuccess"]);
+            Assert.Equal(hash, (string)_rc.Received("GetVirtualTokensBinsListResponseZip").Last()["currentListHash"]);
+            Assert.Equal("400000,511111", Db<IDBKioskData>().GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsList, out var renewed));
+            Assert.True(renewed > stored);
+        }
+
+        [Fact]
         public void ASecondStartReadsTheStoredDataBackAndDownloadsNoneOfItAgain()
         {
             AssertSucceeded(_commands.Ids.Keys.ToArray());
@@ -279,7 +309,7 @@ namespace Kiosk.Tests
             // The fixture stops these same parts at the end.
             Program.Start();
             DependencyManager.Resolve<IConnectionManager>().CheckConnectionExists();
-            _rc.StatusOf(_rc.PutCommand("UpdatePlayList"));
+            Assert.True(Reported(Path.Combine(_server.Folder, "commands"), _rc.PutCommand("UpdatePlayList")), "the first pass did not end");
 
             Assert.Equal(downloads, Downloads());
             AssertAddressesStored(_server);
