@@ -150,7 +150,8 @@ namespace Kiosk.Tests
             ConnectionManager.NetworkSettings.TerminalServerAddress = $"http://127.0.0.1:{port}/TerminalServer/";
             var manager = DependencyManager.Resolve<IConnectionManager>();
             var queue = DependencyManager.Resolve<IConnectionActionQueue>();
-            manager.Initialize();
+            // The manager is not initialized here: its timer's first check would race the checks
+            // this test makes.
             ((IInitializable)queue).Initialize();
             var broken = 0;
             EventHandler onBroken = (s, e) => broken++;

@@ -148,7 +148,10 @@ namespace TerminalServer
         {
             var received = Directory.CreateDirectory(Path.Combine(Root, "received")).FullName;
             var name = $"{DateTime.Now:yyyyMMdd-HHmmss-fff}-{Interlocked.Increment(ref _received):D4}-{operation}.json";
-            File.WriteAllText(Path.Combine(received, name), JsonConvert.SerializeObject(call, Json));
+            // Written aside and moved in, so that a reader never sees half a file.
+            var file = Path.Combine(received, name);
+            File.WriteAllText(file + ".tmp", JsonConvert.SerializeObject(call, Json));
+            File.Move(file + ".tmp", file);
             Console.WriteLine($"{DateTime.Now:HH:mm:ss} {operation} -> received/{name}");
         }
 
