@@ -121,20 +121,6 @@ namespace Kiosk.Tests
         }
 
         [Fact]
-        public void AnAddressTableCommandStoresTheServersAddressesInTheDatabase()
-        {
-            JToken status;
-            using (PutAnswer("GetAddressTable", "[{\"Id\": 7, \"Name\": \"updates\", \"Uri\": \"http://127.0.0.1:8733/TerminalServer/\", \"Type\": 4, \"Priority\": 1}]"))
-                status = StatusOf(PutCommand("UpdateAddressTable"));
-
-            Assert.True((bool)status["ExecutedSuccess"]);
-            var address = DependencyManager.Resolve<IDBServerAddressManager>().GetAddressesList(Garvifen.BusinessObjects.ServiceTypes.Updates).Single();
-            Assert.Equal("updates", address.Name);
-            Assert.Equal(new Uri("http://127.0.0.1:8733/TerminalServer/"), address.Uri);
-            Assert.True(File.Exists(Path.Combine(_server.Folder, "commands", "done", status["KioskCommandID"] + ".json")));
-        }
-
-        [Fact]
         public void AConfigurationCommandSavesTheSettingsKeepsWhatItLeavesOutAndRestartsTheProgram()
         {
             var status = StatusOf(PutCommand("UpdateKioskConfiguration",

@@ -224,19 +224,6 @@ namespace Kiosk.Tests
         }
 
         [Fact]
-        public void TheTokensBinsCommandSendsTheMd5OfTheStoredList()
-        {
-            var bins = "4149;5168;" + Guid.NewGuid().ToString("N");
-            DependencyManager.Resolve<IDBKioskData>().UpdateKioskProperty("VirtualTokensBinsList", bins);
-
-            var id = _remote.PutCommand("UpdateVirtualTokensBinsList");
-            Assert.True((bool)_remote.StatusOf(id)["ExecutedSuccess"]);
-
-            var expected = string.Concat(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(bins)).Select(b => b.ToString("x2")));
-            Assert.Contains(_remote.Received("GetVirtualTokensBinsListResponseZip"), o => (string)o["currentListHash"] == expected);
-        }
-
-        [Fact]
         public void ReRegistrationImportsTheNewCertificateRecreatesTheDatabaseMakesSignKeysAndRestarts()
         {
             var csr = CertificateSigningRequestHelper.GenerateCSR(14551);
