@@ -61,8 +61,13 @@ namespace Kiosk.Tests
         /// </summary>
         private static void StoreService(int id, params (string Name, string Value)[] parameters)
         {
+            StoreService(id, new[] { new Commission { ServiceID = id, PaymentMethod = PaymentMethod.Cash.GetId() } }, parameters);
+        }
+
+        private static void StoreService(int id, Commission[] commissions, params (string Name, string Value)[] parameters)
+        {
             var info = NewService(id, 1000);
-            info.PayCommissions.Add(new Commission { ServiceID = id, PaymentMethod = PaymentMethod.Cash.GetId() });
+            info.PayCommissions.AddRange(commissions);
             info.Service.ServiceParams = parameters.Select(p => new ServiceParams { PageParamName = p.Name, VarcharValue = p.Value }).ToList();
             var services = DependencyManager.Resolve<IDBServiceManager>();
             services.UpdateServicesInfo(info, "hash" + id);
@@ -184,6 +189,51 @@ namespace Kiosk.Tests
             Context.LoadService(32);
             Assert.Equal("WebWindow/WebStart", Screens.ScreenPageName);
             Assert.Single(Basket.ClientServices);
+        }
+
+        private static Commission CashRule(int id, decimal amountFrom, decimal amountTo, decimal sum, decimal rate = 0, decimal? min = null, decimal? max = null, decimal? grain = null)
+        {
+            return new Commission(id, 0, amountFrom, amountTo, rate, sum, min, max, null, null, grain) { PayMethodId = PaymentMethod.Cash.GetId() };
+        }
+
+        [Fact]
+        public void TheBasketsCommissionFollowsTheServicesCashRule()
+        {
+            StoreService(41, new[] { CashRule(1, 1, 5000, 2, 1, 3, 20, 0.5m) }, ("EntryPage", "Mobile/PhoneEnter"));
+            Context.Clear(false);
+
+            Context.LoadService(41);
+            var item = Basket.CurrentItem;
+            item.UserMoneyInput = 180;
+
+            // 2 + 1 % of 180 = 3.8, rounded up to the grain; 3.7 rounds down.
+            Assert.Equal(4m, item.CommissionByPaySum);
+            Assert.Equal(184m, item.CalculatedMoney);
+            Assert.Equal(3.5m, item.GetCommissionByPaySum(170));
+            // Held within the minimum and the maximum: the least payment, 1, needs 1 + 3.
+            Assert.Equal(4m, Basket.RequiredCash);
+            Assert.Equal(20m, item.GetCommissionByPaySum(4000));
+
+            item.TotalCashSum = 184;
+            Assert.Equal(4m, Basket.TotalCommission);
+            Assert.Equal(180m, item.TotalPaySum);
+        }
+
+        [Fact]
+        public void TheCommissionInsideCashIsTheRuleOfThePaySumItLeaves()
+        {
+            Context.Clear(false);
+            var info = NewService(42, 5000);
+            info.PayCommissions.AddRange(new[] { CashRule(1, 1, 100, 5), CashRule(2, 100.01m, 5000, 10) });
+            Basket.AddService(info);
+            var item = Basket.CurrentItem;
+            Commission used;
+
+            // 105 is in the second rule's range, but its 10 leaves 95, which the first rule covers.
+            Assert.Equal(5m, item.CommissionByCashSum(105, out used));
+            Assert.Equal(1m, used.CommissionID);
+            Assert.Equal(10m, item.CommissionByCashSum(130));
+            Assert.Equal(0m, item.CommissionByCashSum(0.5m));
         }
 
         [Fact]

@@ -85,7 +85,7 @@ namespace ClientServices
             set { _overrideService = value; }
         }
 
-        public CommissionProcessorBase CommissionProcessor { get; set; }
+        public CommissionProcessorBase CommissionProcessor { get; set; } = new CommissionProcessor();
 
         public int ServiceId => Info?.ServiceID ?? 0;
 
