@@ -10,6 +10,7 @@ using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Garvifen.BusinessObjects.Media;
 using Interfaces;
 using Interfaces.Modules;
@@ -17,6 +18,7 @@ using Interfaces.Network.Loader;
 using log4net.Appender;
 using log4net.Config;
 using Network;
+using Network.Commands;
 using Network.Helpers;
 using Network.Tools;
 using Newtonsoft.Json;
@@ -245,16 +247,50 @@ namespace Kiosk.Tests
         [Fact]
         public void AtCommandsAndUssdRequestsGetTheModemsAnswers()
         {
-            var folder = TempFolder();
-            var table = Path.Combine(folder, "table.json");
-            File.WriteAllText(table, JsonConvert.SerializeObject(new Dictionary<string, string[]>
+            WithModem(new Dictionary<string, string[]>
             {
                 ["ATI"] = new[] { "^RSSI: 20", "Manufacturer: TEST", "OK" },
                 ["AT+CUSD=1,\"AA180C3602\",15"] = new[] { "OK", "+CUSD: 0,\"" + PduConverter.ToPdu("Balance 10.50") + "\",15" },
                 ["AT+CUSD=1,\"*101#\",15"] = new[] { "OK", "+CUSD: 0,\"04110430043B0430043D0441\",72" },
                 ["AT+CUSD=2"] = new[] { "OK" }
-            }));
+            }, port =>
+            {
+                string result;
+                Assert.True(ATCommandSender.SendCommand(port, "ATI", out result));
+                Assert.Equal("ATI Manufacturer: TEST OK", result);
 
+                Assert.False(ATCommandSender.SendCommand(port, "AT+CSQ", out result));
+                Assert.Null(result);
+
+                Assert.True(ATCommandSender.SendUSSDCommand(port, "*100#", true, out result));
+                Assert.Equal("Balance 10.50", result);
+
+                Assert.True(ATCommandSender.SendUSSDCommand(port, "*101#", false, out result));
+                Assert.Equal("Баланс", result);
+            });
+        }
+
+        [Fact]
+        public void AnExchangeWithoutItsFinalLineEndsInNoAnswerAfterItsTimeout()
+        {
+            // The modem start's closing of the USSD session waits for a +CUSD line; this modem
+            // answers OK alone.
+            WithModem(new Dictionary<string, string[]> { ["AT+CUSD=2"] = new[] { "OK" } }, port =>
+            {
+                var exchange = Task.Run(() => ATCommand.Send(port, "AT+CUSD=2", true, TimeSpan.FromSeconds(1)));
+                Assert.True(exchange.Wait(TimeSpan.FromSeconds(10)));
+                Assert.Equal(ATCommandResult.NoResponse, exchange.Result.Status);
+            });
+        }
+
+        /// <summary>
+        /// Runs the modem stand-in with the given table and hands its terminal, opened as the modem
+        /// code opens its port, to the exchange.
+        /// </summary>
+        private static void WithModem(Dictionary<string, string[]> answers, Action<SerialPort> exchange)
+        {
+            var table = Path.Combine(TempFolder(), "table.json");
+            File.WriteAllText(table, JsonConvert.SerializeObject(answers));
             var modem = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modem.py")}\" \"{table}\"")
             {
                 UseShellExecute = false,
@@ -265,20 +301,7 @@ namespace Kiosk.Tests
             {
                 var path = modem.StandardOutput.ReadLine();
                 using (var port = new SerialPortIO(new SerialPortConfig(path, 115200, 8, StopBits.One, Parity.None, false, false)))
-                {
-                    string result;
-                    Assert.True(ATCommandSender.SendCommand(port.InternalPort, "ATI", out result));
-                    Assert.Equal("ATI Manufacturer: TEST OK", result);
-
-                    Assert.False(ATCommandSender.SendCommand(port.InternalPort, "AT+CSQ", out result));
-                    Assert.Null(result);
-
-                    Assert.True(ATCommandSender.SendUSSDCommand(port.InternalPort, "*100#", true, out result));
-                    Assert.Equal("Balance 10.50", result);
-
-                    Assert.True(ATCommandSender.SendUSSDCommand(port.InternalPort, "*101#", false, out result));
-                    Assert.Equal("Баланс", result);
-                }
+                    exchange(port.InternalPort);
             }
             finally
             {
