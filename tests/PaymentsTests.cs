@@ -48,11 +48,11 @@ namespace Kiosk.Tests
             Context.ClientServiceManager.Clear();
         }
 
-        private static IPaymentsReceiver Receiver => DependencyManager.Resolve<IPaymentsReceiver>();
+        internal static IPaymentsReceiver Receiver => DependencyManager.Resolve<IPaymentsReceiver>();
 
-        private static Devices.CashValidator Device => (Devices.CashValidator)Receiver.Validator;
+        internal static Devices.CashValidator Device => (Devices.CashValidator)Receiver.Validator;
 
-        private static IClientServiceContext Context => DependencyManager.Resolve<IClientServiceContext>();
+        internal static IClientServiceContext Context => DependencyManager.Resolve<IClientServiceContext>();
 
         private static void Connect(string validator, string pos)
         {
@@ -147,7 +147,7 @@ namespace Kiosk.Tests
             Assert.True(cassettes.LastOpenCassetteId > open);
         }
 
-        private static string KioskApiAddress(TerminalServerFixture server) => $"http://127.0.0.1:{new Uri(server.Address).Port + 1}/KioskApi/";
+        internal static string KioskApiAddress(TerminalServerFixture server) => $"http://127.0.0.1:{new Uri(server.Address).Port + 1}/KioskApi/";
 
         private void UseKioskApi()
         {
@@ -213,7 +213,7 @@ namespace Kiosk.Tests
             Assert.Equal(3, methods.GetPaymentMethodTypes().Single().PayMethodId);
         }
 
-        private static IClientService NewService(int id, decimal payMax)
+        internal static IClientService NewService(int id, decimal payMax)
         {
             return Context.ClientServiceManager.CreateVariable(new ServiceInfo
             {

@@ -215,4 +215,13 @@ CREATE TABLE IF NOT EXISTS payment_sign_certificates (
     sent_time           DATETIME
 );
 
+CREATE TABLE IF NOT EXISTS request_cache (
+    serv_id         INTEGER NOT NULL,
+    request_type    TEXT,
+    pay_method_id   INTEGER,
+    pay_amount      NUMERIC,
+    props           TEXT NOT NULL,
+    data            TEXT NOT NULL
+);
+
 PRAGMA user_version = 1;

@@ -1,9 +1,11 @@
 // Stand-in for the kiosk API (the REST server of KioskApiUrls; the real server is not part of
 // this project), in the terminal server stand-in's process: an HttpListener at
-// http://127.0.0.1:<the terminal server's port + 1>/KioskApi/ answering GETs from the data folder:
-//   data/api/<route>.json   the body of GET <route> (e.g. data/api/v1.0/Kiosk/Update/PaymentMethods/Types.json
+// http://127.0.0.1:<the terminal server's port + 1>/KioskApi/ answering GETs and POSTs from the
+// data folder:
+//   data/api/<route>.json   the answer to GET or POST <route> (e.g. data/api/v1.0/Kiosk/Update/PaymentMethods/Types.json
 //                           for /KioskApi/v1.0/Kiosk/Update/PaymentMethods/Types); no file: 404.
-//   received/               each request, as JSON {Method, Route, Query}, named ...-KioskApi.json.
+//   received/               each request, as JSON {Method, Route, Query, Body} (Body: the request's
+//                           body as text), named ...-KioskApi.json.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -65,11 +67,12 @@ namespace TerminalServer
             {
                 ["Method"] = context.Request.HttpMethod,
                 ["Route"] = "/" + route,
-                ["Query"] = query.AllKeys.ToDictionary(key => key, key => query[key])
+                ["Query"] = query.AllKeys.ToDictionary(key => key, key => query[key]),
+                ["Body"] = new StreamReader(context.Request.InputStream, context.Request.ContentEncoding).ReadToEnd()
             });
 
             var file = Path.Combine(_folder.Root, "data", "api", route.Replace('/', Path.DirectorySeparatorChar) + ".json");
-            if (context.Request.HttpMethod != "GET" || !File.Exists(file))
+            if ((context.Request.HttpMethod != "GET" && context.Request.HttpMethod != "POST") || !File.Exists(file))
             {
                 context.Response.StatusCode = 404;
                 return;

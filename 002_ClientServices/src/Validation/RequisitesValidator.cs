@@ -9,6 +9,9 @@ using Interfaces.ClientService;
 using Interfaces.DB;
 using Interfaces.RequisitesValidation;
 using log4net;
+using Network.Extensions;
+using Network.ServiceClients.Base;
+using RestSharp;
 using Utilities;
 
 namespace ClientServices.Validation
@@ -16,9 +19,10 @@ namespace ClientServices.Validation
     /// <summary>
     /// Checks a service's payment details before it is paid. A service without online validation
     /// passes as entered; one with it takes the answer the payment gateway gave the same request
-    /// before (kept in the local database's request cache) and fails while none is there, as no
-    /// gateway client is in the build yet. A passed check puts the variables of the answer into the
-    /// service, and its pay_max_override becomes the service's PayMaxOverride.
+    /// before (kept in the local database's request cache), else asks the kiosk API (route
+    /// KioskApiUrls.Validate at the first KioskApi address of the address table) and keeps its
+    /// answer. A passed check puts the variables of the answer into the service, and its
+    /// pay_max_override becomes the service's PayMaxOverride.
     /// </summary>
     internal class RequisitesValidator : IRequisitesValidator
     {
@@ -59,8 +63,34 @@ namespace ClientServices.Validation
             if (cached != null)
                 return cached;
 
-            Logger.WarnFormat("Сервис #{0}: онлайн-проверка реквизитов недоступна", var.ServiceId);
-            return new OutValidateArgs { ValidateMessage = "Онлайн-проверка реквизитов недоступна" };
+            try
+            {
+                var address = DependencyManager.Resolve<IDBServerAddressManager>().GetAddressesList(ServiceTypes.KioskApi).FirstOrDefault();
+                if (address == null)
+                    return Failed(var, "Адрес Kiosk API не найден в таблице адресов");
+
+                var restRequest = new RestRequest(KioskApiUrls.Validate, Method.POST) { JsonSerializer = NewtonsoftJsonSerializer.Default };
+                restRequest.AddJsonBody(request, false);
+                var response = new RestClient(address.Uri).Execute(restRequest).DecryptResponse();
+                if (!response.IsSuccessful)
+                    return Failed(var, $"Kiosk API: {(int)response.StatusCode} {response.StatusDescription ?? response.ErrorMessage}");
+
+                var result = NewtonsoftJsonSerializer.Default.Deserialize<OutValidateArgs>(response);
+                if (result == null)
+                    return Failed(var, "Kiosk API не дал ответа");
+                RequestCache?.SaveCachedRequest(request, result);
+                return result;
+            }
+            catch (Exception ex)
+            {
+                return Failed(var, ex.Message);
+            }
+        }
+
+        private static OutValidateArgs Failed(IClientService var, string reason)
+        {
+            Logger.WarnFormat("Сервис #{0}: онлайн-проверка реквизитов не выполнена: {1}", var.ServiceId, reason);
+            return new OutValidateArgs { ValidateMessage = reason };
         }
 
         public OutValidateArgs ValidateAndSetOverrideParams(IClientService var)
@@ -119,7 +149,8 @@ namespace ClientServices.Validation
         }
 
         /// <summary>
-        /// The checks run locally and end on their own; there is no gateway call to break off.
+        /// Nothing calls it; the kiosk API's call is made synchronously and ends on its own (the
+        /// client's timeout), so there is nothing kept to break off.
         /// </summary>
         public void Abort()
         {
