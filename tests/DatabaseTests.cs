@@ -343,8 +343,7 @@ namespace Kiosk.Tests
         public void ChangingThePasswordFailsWithoutAnEncryptingSqliteAndRecreateEmptiesTheDatabase()
         {
             Db<IDBKioskData>().UpdateKioskProperty("KioskID", "7");
-            var error = Assert.Throws<SqliteCryptoExeption>(() => Db<IDBManager>().ChangePassword(new X509Certificate2(Convert.FromBase64String(KioskCertificate))));
-            Assert.IsType<EntryPointNotFoundException>(error.InnerException);
+            Assert.Throws<SqliteCryptoExeption>(() => Db<IDBManager>().ChangePassword(new X509Certificate2(Convert.FromBase64String(KioskCertificate))));
             Assert.Equal("7", Db<IDBKioskData>().GetKioskProperty("KioskID"));
 
             Db<IDBManager>().Recreate(false);

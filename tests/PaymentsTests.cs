@@ -83,11 +83,13 @@ namespace Kiosk.Tests
         [Fact]
         public void AReinitializeValidatorCommandReopensTheValidator()
         {
+            // The device reads what it reports about itself when it is opened.
+            Connect(Validator.Replace("SN-77", "SN-78"), Pos);
             var status = _remote.StatusOf(_remote.PutCommand("ReinitializeValidator"));
 
             Assert.True((bool)status["ExecutedSuccess"]);
             Assert.True(Device.IsOpen);
-            Assert.Equal("SN-77", Receiver.Validator.SerialNumber);
+            Assert.Equal("SN-78", Receiver.Validator.SerialNumber);
         }
 
         [Fact]

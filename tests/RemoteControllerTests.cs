@@ -123,6 +123,9 @@ namespace Kiosk.Tests
         [Fact]
         public void AConfigurationCommandSavesTheSettingsKeepsWhatItLeavesOutAndRestartsTheProgram()
         {
+            // Other commands record the same request: only one that comes with this command counts.
+            lock (DispatcherController.Requests)
+                DispatcherController.Requests.Clear();
             var status = StatusOf(PutCommand("UpdateKioskConfiguration",
                 "{\"UserId\": 5, \"UiConfiguration\": {}, \"NetworkConfiguration\": {\"RetryCount\": 9}, \"PaymentsSettings\": {\"NeedToSendUndeliveredPaymentsBeforeValidation\": false}}"));
 

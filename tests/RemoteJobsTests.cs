@@ -224,6 +224,32 @@ namespace Kiosk.Tests
         }
 
         [Fact]
+        public void TheMediaCheckDownloadsMissingAndDamagedFilesAgainAndLeavesGoodOnes()
+        {
+            var content = Encoding.UTF8.GetBytes("logo " + Guid.NewGuid());
+            var md5 = string.Concat(MD5.Create().ComputeHash(content).Select(b => b.ToString("x2")));
+            var old = new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            using (var media = new MediaServer(content))
+            {
+                Multimedia.MediaFolder = NetworkTests.TempFolder();
+                var files = new[] { "good", "damaged", "missing" }.Select((name, i) => new Multimedia
+                {
+                    MultimediaId = 920000 + i, MultimediaCatalog = "check", MultimediaName = name + Guid.NewGuid().ToString("N") + ".png", MultimediaMd5 = md5, FtpUrl = media.Url
+                }).ToList();
+                DependencyManager.Resolve<IDBMultimediaManager>().UpdateMultimedia(files);
+                Directory.CreateDirectory(Path.Combine(Multimedia.MediaFolder, "check"));
+                File.WriteAllBytes(files[0].LocalPath, content);
+                File.SetLastWriteTimeUtc(files[0].LocalPath, old);
+                File.WriteAllText(files[1].LocalPath, "damaged");
+
+                DependencyManager.Resolve<IRemoteController>().DownloadVerificationMultimedia();
+
+                Assert.All(files, o => Assert.Equal(content, File.ReadAllBytes(o.LocalPath)));
+                Assert.Equal(old, File.GetLastWriteTimeUtc(files[0].LocalPath));
+            }
+        }
+
+        [Fact]
         public void ReRegistrationImportsTheNewCertificateRecreatesTheDatabaseMakesSignKeysAndRestarts()
         {
             var csr = CertificateSigningRequestHelper.GenerateCSR(14551);

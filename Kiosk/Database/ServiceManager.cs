@@ -239,13 +239,17 @@ namespace Kiosk.Database
 
         public Multimedia GetMultimedia(int id) => GetMultimedia((decimal)id);
 
+        public List<Multimedia> GetMultimedias()
+        {
+            return Sql.Query("SELECT data FROM multimedia ORDER BY multimedia_id", r => Sql.FromJson<Multimedia>(r, "data"));
+        }
+
         private static void StoreMultimedia(SQLiteConnection connection, IMultimedia multimedia)
         {
             Sql.Execute(connection, "INSERT OR REPLACE INTO multimedia (multimedia_id, data) VALUES (@id, @data)",
                         ("@id", multimedia.MultimediaId), ("@data", Sql.ToJson(multimedia)));
         }
 
-        public List<Multimedia> GetMultimedias() => throw new NotSupportedException();
         public void DeleteMultimedia() => throw new NotSupportedException();
         public void DisableServicesWithBrokenMultimedia() => throw new NotSupportedException();
         public Dictionary<int, Multimedia> GetMultimedias(int[] multIds) => throw new NotSupportedException();
