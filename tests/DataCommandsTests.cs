@@ -8,7 +8,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Garvifen.BusinessObjects;
-using Garvifen.BusinessObjects.Statistic;
 using Interfaces;
 using Interfaces.DB;
 using Interfaces.DB.Enums;
@@ -343,7 +342,7 @@ namespace Kiosk.Tests
         internal static void AssertUsersStored()
         {
             Assert.Equal(2, Db<IDBUserManager>().ServiceUsersCount);
-            Assert.Equal("Іван Коваль", Db<IDBUserManager>().GetUser("ivan", ServerData.Md5(Encoding.UTF8.GetBytes("1234"))).UserName);
+            Assert.Equal($"login{Environment.NewLine}ivan{Environment.NewLine}petro{Environment.NewLine}", PaymentsTests.Select("SELECT login FROM users ORDER BY login"));
         }
 
         internal static void AssertKioskPropertiesStored()
@@ -365,7 +364,7 @@ namespace Kiosk.Tests
         internal static void AssertDetailsStored()
         {
             Assert.Equal("Особовий рахунок", Db<IDBDetailsManager>().GetUidForDetailsKey("account").LocalizedUid);
-            Assert.Equal(new[] { "card_cvv" }, Db<IDBDetailsManager>().GetBlacklistDetailsKeys());
+            Assert.Equal($"key{Environment.NewLine}card_cvv{Environment.NewLine}", PaymentsTests.Select("SELECT key FROM blacklist_details_dictionary"));
         }
 
         internal static void AssertBillsStored()
@@ -377,13 +376,13 @@ namespace Kiosk.Tests
         internal static void AssertSurveyStored()
         {
             Assert.Equal(1, Db<IDBSurveyManager>().SurveyQuestionCount);
-            Assert.Equal("Так", Db<IDBSurveyManager>().GetSurveyQuestion(9).Answers.Single().AnswerText);
+            Assert.Equal($"answer{Environment.NewLine}Так{Environment.NewLine}", PaymentsTests.Select("SELECT json_extract(data, '$.Answers[0].AnswerText') AS answer FROM survey_questions"));
         }
 
         internal static void AssertPlayListStatisticsEvaluationAndBinsStored()
         {
-            Assert.Equal("promo.mp4", Db<IDBAdvertisementManager>().PlayListFiles.Single().FileName);
-            Assert.Equal(60, Db<IDBStatisticManager>().GetStatisticType(new StatisticEventArgs(4, 0, 1m)).SendingFrequency);
+            Assert.Equal($"file{Environment.NewLine}promo.mp4{Environment.NewLine}", PaymentsTests.Select("SELECT json_extract(data, '$.FileName') AS file FROM play_list"));
+            Assert.Equal($"frequency{Environment.NewLine}60{Environment.NewLine}", PaymentsTests.Select("SELECT json_extract(data, '$.SendingFrequency') AS frequency FROM statistic_types"));
             Assert.Equal("Оцініть обслуговування", Db<IDBTerminalEvaluations>().GetCofigs().Single().ConfigData.QuestionUidDefaultValue);
             // The time stamp plans the next download of the list.
             Assert.Equal("400000,511111", Db<IDBKioskData>().GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsList, out var stamp));
@@ -413,8 +412,8 @@ namespace Kiosk.Tests
 
         internal static void AssertUiResourcesStored()
         {
-            Assert.Equal("MainLogo", Db<IDBUiResourcesManager>().GetOverrideResources().Single().Key);
-            Assert.True(Db<IMultimediaDownloadManager>().ValidateMediaFile(Db<IDBMultimediaManager>().GetMultimedia(300m)));
+            Assert.Equal($"key{Environment.NewLine}MainLogo{Environment.NewLine}", PaymentsTests.Select("SELECT json_extract(data, '$.Key') AS key FROM ui_resources"));
+            Assert.True(Db<IMultimediaDownloadManager>().ValidateMediaFile(Db<IDBMultimediaManager>().GetMultimedias().Single(o => o.MultimediaId == 300)));
         }
     }
 

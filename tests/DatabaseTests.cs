@@ -104,8 +104,7 @@ namespace Kiosk.Tests
 
             var users = new List<User> { new User(1, "Collector", "col", "5F4DCC3B5AA765D61D8327DEB882CF99") { UserGroupProfileId = 3 } };
             Db<IDBUserManager>().UpdateUsers(users);
-            AssertSame(users[0], Db<IDBUserManager>().GetUser("col", "5f4dcc3b5aa765d61d8327deb882cf99"));
-            Assert.Null(Db<IDBUserManager>().GetUser("col", "0"));
+            Assert.Equal($"login\tpassword{Environment.NewLine}col\t5F4DCC3B5AA765D61D8327DEB882CF99{Environment.NewLine}", PaymentsTests.Select("SELECT login, password FROM users"));
         }
 
         [Fact]
@@ -176,11 +175,9 @@ namespace Kiosk.Tests
             services.ClearUnusedData();
 
             Assert.Null(services.GetServiceInfo(5));
-            Assert.Null(multimedia.GetMultimedia(1));
-            AssertSame(resourceMedia, multimedia.GetMultimedia(2));
-            AssertSame(resources, Db<IDBUiResourcesManager>().GetOverrideResources());
+            AssertSame(new[] { resourceMedia }, multimedia.GetMultimedias());
             Db<IDBUiResourcesManager>().ClearOverrideResources();
-            Assert.Empty(Db<IDBUiResourcesManager>().GetOverrideResources());
+            Assert.Equal($"count(*){Environment.NewLine}0{Environment.NewLine}", PaymentsTests.Select("SELECT count(*) FROM ui_resources"));
         }
 
         [Fact]
@@ -193,7 +190,7 @@ namespace Kiosk.Tests
             AssertSame(info, details.GetUidForDetailsKey("account"));
             Assert.Null(details.GetUidForDetailsKey("old"));
             details.UpdateBlacklistDetailsKeys(new[] { "pin", "cvv" });
-            Assert.Equal(new[] { "cvv", "pin" }, details.GetBlacklistDetailsKeys());
+            Assert.Equal($"key{Environment.NewLine}cvv{Environment.NewLine}pin{Environment.NewLine}", PaymentsTests.Select("SELECT key FROM blacklist_details_dictionary ORDER BY key"));
 
             var languages = Db<IDBLanguageManager>();
             languages.UpdateLanguages(new List<ServicePageLangParam>
@@ -214,8 +211,8 @@ namespace Kiosk.Tests
 
             var type = new StatisticType { StatisticTypeID = 4, StatisticAuthorID = 2, GroupByObjectID = true, GroupPeriodType = 1, SendingFrequency = 60 };
             Db<IDBStatisticManager>().UpdateStatisticsTypes(new List<StatisticType> { type });
-            AssertSame(type, Db<IDBStatisticManager>().GetStatisticType(new StatisticEventArgs(4, 10, 1m) { AuthorID = 2 }));
-            Assert.Null(Db<IDBStatisticManager>().GetStatisticType(new StatisticEventArgs(4, 10, 1m) { AuthorID = 1 }));
+            Assert.Equal($"statistic_type_id\tstatistic_author_id\tdata{Environment.NewLine}4\t2\t{JsonConvert.SerializeObject(type)}{Environment.NewLine}",
+                         PaymentsTests.Select("SELECT * FROM statistic_types"));
         }
 
         [Fact]
@@ -223,7 +220,8 @@ namespace Kiosk.Tests
         {
             var playList = new List<PlayListItem> { new PlayListItem { PlayListId = 2, FileName = "b.mp4", SortOrder = 1 }, new PlayListItem { PlayListId = 1, FileName = "a.jpg", ImageDisplayDuration = 5, SortOrder = 2 } };
             Db<IDBAdvertisementManager>().UpdatePlayList(playList);
-            AssertSame(playList, Db<IDBAdvertisementManager>().PlayListFiles);
+            Assert.Equal($"sort_order\tfile{Environment.NewLine}1\tb.mp4{Environment.NewLine}2\ta.jpg{Environment.NewLine}",
+                         PaymentsTests.Select("SELECT sort_order, json_extract(data, '$.FileName') AS file FROM play_list ORDER BY play_list_id DESC"));
 
             var ads = Db<IDbAdManager>();
             var adsUpdated = 0;
@@ -241,8 +239,7 @@ namespace Kiosk.Tests
             surveys.UpdateSurveyProfile(new[] { new SurveyProfiles { SurveyProfileId = 2 } }, new[] { new SurveyQuestion { QuestionId = 6 } }, new SurveyProfileQuestion[0]);
             surveys.UpdateSurveyProfile(new[] { new SurveyProfiles { SurveyProfileId = 1, UserGroupProfileId = 3, IsOnlySurvey = true } }, new[] { question },
                                         new[] { new SurveyProfileQuestion { SurveyProfileId = 1, SurveyQuestionId = 7 } });
-            AssertSame(question, surveys.GetSurveyQuestion(7));
-            Assert.Null(surveys.GetSurveyQuestion(6));
+            Assert.Equal($"data{Environment.NewLine}{JsonConvert.SerializeObject(question)}{Environment.NewLine}", PaymentsTests.Select("SELECT data FROM survey_questions"));
             Assert.Equal(1, surveys.ClearSurveyProfiles());
             Assert.Equal(1, surveys.ClearSurveyQuestions());
             Assert.Equal(0, surveys.SurveyQuestionCount);
@@ -268,18 +265,13 @@ namespace Kiosk.Tests
             Assert.Equal(3, bills.UpdateBillAcceptInfos(infos));
             Assert.Equal(1, updated);
             Assert.Equal(new[] { 50, 500 }, bills.GetAcceptedBills());
-            Assert.True(bills.CanAcceptBill(50m));
-            Assert.False(bills.CanAcceptBill(1000m));
             Assert.Equal(new Dictionary<int, bool> { [500] = false, [50] = true, [1000] = false }, bills.GetBanknoteRouting());
-
-            var locks = Db<IDBKioskLockManager>();
-            locks.InsertKioskLock(1, 10);
-            locks.InsertKioskLock(2, 11);
-            Assert.Equal(2, locks.CloseAllKioskLocks());
-            Assert.Equal(0, locks.CloseAllKioskLocks());
 
             // Rows that no called member writes come in through IExecuteQuery, as on a kiosk.
             var query = Db<IExecuteQuery>();
+            query.ExecuteOtherQuery("INSERT INTO kiosk_locks (kiosk_lock_id, serv_id, time_open) VALUES (1, 10, '2026-01-01'), (2, 11, '2026-01-01')");
+            Assert.Equal(2, Db<IDBKioskLockManager>().CloseAllKioskLocks());
+            Assert.Equal(0, Db<IDBKioskLockManager>().CloseAllKioskLocks());
             Assert.Equal(0, Db<IDBCassetteManager>().LastOpenCassetteId);
             Assert.Equal(2, query.ExecuteOtherQuery("INSERT INTO cassettes (capacity, time_open) VALUES (1000, '2026-01-01'), (1000, '2026-02-01')"));
             Assert.Equal(2, Db<IDBCassetteManager>().LastOpenCassetteId);
@@ -298,9 +290,9 @@ namespace Kiosk.Tests
             var events = Db<IDBEventManager>();
             events.AddToEventLog(EventSource.DataBase, EventCode.ValidatorOnline, "first");
             events.AddToEventLog(EventSource.DataBase, EventCode.ValidatorNotFound);
-            Assert.Equal("first", events.GetLastEvent(EventSource.DataBase, EventCode.ValidatorOnline).BinData);
-            Assert.Equal((int)EventCode.ValidatorNotFound, events.GetLastEvent(EventSource.DataBase).EventID);
-            Assert.Null(events.GetLastEvent(EventSource.Printer));
+            Assert.Equal($"event_source_id\tevent_id\tbin_data{Environment.NewLine}{(int)EventSource.DataBase}\t{(int)EventCode.ValidatorOnline}\tfirst{Environment.NewLine}" +
+                         $"{(int)EventSource.DataBase}\t{(int)EventCode.ValidatorNotFound}\tNULL{Environment.NewLine}",
+                         PaymentsTests.Select("SELECT event_source_id, event_id, bin_data FROM kiosk_events ORDER BY event_log_id"));
         }
 
         [Fact]
@@ -347,7 +339,6 @@ namespace Kiosk.Tests
             Assert.Equal("7", Db<IDBKioskData>().GetKioskProperty("KioskID"));
 
             Db<IDBManager>().Recreate(false);
-            Assert.True(Db<IDBManager>().DbExists());
             Assert.Equal(0, Db<IDBTerminalDataProvider>().KioskPropertiesCount);
         }
 

@@ -64,7 +64,7 @@ namespace Kiosk.Tests
             File.WriteAllText(Devices.DeviceInputs.FilePath, inputs.ToString());
         }
 
-        private static string Select(string query) => DependencyManager.Resolve<IExecuteQuery>().ExecuteSelectQuery(query);
+        internal static string Select(string query) => DependencyManager.Resolve<IExecuteQuery>().ExecuteSelectQuery(query);
 
         /// <summary>
         /// The server routes the denomination to the payout; the notes go in through the escrow.
@@ -128,7 +128,8 @@ namespace Kiosk.Tests
             Assert.Empty(Device.GetAllLevelsNote());
             Assert.Equal(new[] { 100, 100 }, Device.Cashbox.Skip(Device.Cashbox.Count - 2));
             Assert.Equal(0m, Receiver.ChangeAmount);
-            Assert.Equal("100", DependencyManager.Resolve<IDBEventManager>().GetLastEvent(EventSource.Validator, EventCode.ValidatorOnBillMovedToStackerDuringCommand).BinData);
+            Assert.Equal($"bin_data{Environment.NewLine}100{Environment.NewLine}",
+                         Select($"SELECT bin_data FROM kiosk_events WHERE event_id = {(int)EventCode.ValidatorOnBillMovedToStackerDuringCommand} ORDER BY event_log_id DESC LIMIT 1"));
             Assert.Equal($"user_id\tis_partial_encashment{Environment.NewLine}5\t0{Environment.NewLine}",
                          Select($"SELECT user_id, is_partial_encashment FROM cassettes WHERE cass_id = {first} AND time_close IS NOT NULL"));
             Assert.True(cassettes.LastOpenCassetteId > first);

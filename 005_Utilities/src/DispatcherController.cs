@@ -9,8 +9,8 @@ namespace Utilities
     /// <summary>
     /// Ends the program for a reason: restart of the program, OS reboot or shutdown. On Windows the
     /// OS is rebooted or shut down (shutdown.exe) and the process exits; the watchdog starts the
-    /// program again. Elsewhere, as on the Linux machines this program is built and tested on,
-    /// nothing is stopped: the request is only logged and recorded in Requests.
+    /// program again. Off Windows nothing is stopped: the request is only logged and recorded in
+    /// Requests.
     /// </summary>
     public static class DispatcherController
     {

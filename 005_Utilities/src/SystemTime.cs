@@ -8,8 +8,8 @@ namespace Utilities
 {
     /// <summary>
     /// Sets the system clock (UTC) and the time zone. On Windows this is the real call
-    /// (kernel32 SetSystemTime, tzutil); elsewhere, as on the Linux machines this program is built
-    /// and tested on, nothing is changed: the request is only logged and recorded in Requests.
+    /// (kernel32 SetSystemTime, tzutil); off Windows nothing is changed: the request is only logged
+    /// and recorded in Requests.
     /// </summary>
     public static class SystemTime
     {

@@ -22,7 +22,7 @@ namespace Kiosk.Database
 
         public int PlayListFilesCount => Sql.Count("play_list");
 
-        public List<PlayListItem> PlayListFiles => Sql.Query("SELECT data FROM play_list ORDER BY sort_order, play_list_id", r => Sql.FromJson<PlayListItem>(r, "data"));
+        public List<PlayListItem> PlayListFiles => throw new NotSupportedException();
 
         /// <summary>
         /// Replaces the stored play list with the given one.
@@ -82,7 +82,7 @@ namespace Kiosk.Database
 
         #region IDBUiResourcesManager
 
-        public IEnumerable<UiResource> GetOverrideResources() => Sql.Query("SELECT data FROM ui_resources ORDER BY ui_resource_id", r => Sql.FromJson<UiResource>(r, "data"));
+        public IEnumerable<UiResource> GetOverrideResources() => throw new NotSupportedException();
 
         /// <summary>
         /// Replaces the stored overrides with the given ones.
@@ -106,10 +106,7 @@ namespace Kiosk.Database
 
         public int SurveyQuestionCount => Sql.Count("survey_questions");
 
-        public SurveyQuestion GetSurveyQuestion(int questionID)
-        {
-            return Sql.Query("SELECT data FROM survey_questions WHERE question_id = @id", r => Sql.FromJson<SurveyQuestion>(r, "data"), ("@id", questionID)).FirstOrDefault();
-        }
+        public SurveyQuestion GetSurveyQuestion(int questionID) => throw new NotSupportedException();
 
         public int ClearSurveyQuestions() => Sql.Execute("DELETE FROM survey_questions");
 

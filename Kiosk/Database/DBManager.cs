@@ -23,7 +23,7 @@ namespace Kiosk.Database
         private static readonly ILog Logger = LogManager.GetLogger(typeof(DBManager));
 
         /// <summary>
-        /// The database file: &lt;root&gt;\Dispatcher\DB\kiosk.db; tests point it elsewhere.
+        /// The database file: &lt;root&gt;\Dispatcher\DB\kiosk.db unless set.
         /// </summary>
         public static string DbPath { get; set; } = Path.Combine(
             Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory),
@@ -52,9 +52,9 @@ namespace Kiosk.Database
             IsInitialized = false;
         }
 
-        public bool Exists => DbExists();
+        public bool Exists => throw new NotSupportedException();
 
-        public bool DbExists() => File.Exists(DbPath);
+        public bool DbExists() => throw new NotSupportedException();
 
         public string ConnectionString => ConnectionStringFor(DbPath);
 
@@ -79,8 +79,8 @@ namespace Kiosk.Database
         }
 
         /// <summary>
-        /// Deletes the file and creates an empty database. The SQLite build here cannot encrypt
-        /// (see ChangePassword), so withoutCert makes no difference: the new file has no password.
+        /// Deletes the file and creates an empty database. Connections open without a password
+        /// (see ChangePassword), so withoutCert makes no difference: the new file has none.
         /// </summary>
         public void Recreate(bool withoutCert = false)
         {

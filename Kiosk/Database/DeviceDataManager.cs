@@ -39,10 +39,7 @@ namespace Kiosk.Database
             return infos.Count;
         }
 
-        public bool CanAcceptBill(decimal denomination)
-        {
-            return Convert.ToInt32(Sql.Scalar("SELECT count(*) FROM bill_accept_infos WHERE accept = 1 AND denomination = @denomination", ("@denomination", denomination))) > 0;
-        }
+        public bool CanAcceptBill(decimal denomination) => throw new NotSupportedException();
 
         public List<int> GetAcceptedBills() => Sql.Query("SELECT denomination FROM bill_accept_infos WHERE accept = 1 ORDER BY denomination", r => Convert.ToInt32(r["denomination"]));
 
@@ -161,11 +158,7 @@ namespace Kiosk.Database
 
         #region IDBKioskLockManager
 
-        public void InsertKioskLock(long kioskLockId, int serviceId)
-        {
-            Sql.Execute("INSERT OR REPLACE INTO kiosk_locks (kiosk_lock_id, serv_id, time_open) VALUES (@id, @serv, @time)",
-                        ("@id", kioskLockId), ("@serv", serviceId), ("@time", DateTime.Now));
-        }
+        public void InsertKioskLock(long kioskLockId, int serviceId) => throw new NotSupportedException();
 
         /// <summary>
         /// Closes every lock still open; returns how many were.

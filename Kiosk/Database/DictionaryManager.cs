@@ -35,7 +35,7 @@ namespace Kiosk.Database
                              ("@key", key)).FirstOrDefault();
         }
 
-        public IEnumerable<string> GetBlacklistDetailsKeys() => Sql.Query("SELECT key FROM blacklist_details_dictionary ORDER BY key", r => Sql.Text(r, "key"));
+        public IEnumerable<string> GetBlacklistDetailsKeys() => throw new NotSupportedException();
 
         public void UpdateBlacklistDetailsKeys(IEnumerable<string> keys)
         {
@@ -125,11 +125,7 @@ namespace Kiosk.Database
             });
         }
 
-        public StatisticType GetStatisticType(StatisticEventArgs e)
-        {
-            return Sql.Query("SELECT data FROM statistic_types WHERE statistic_type_id = @type AND statistic_author_id = @author",
-                             r => Sql.FromJson<StatisticType>(r, "data"), ("@type", e.TypeID), ("@author", e.AuthorID)).FirstOrDefault();
-        }
+        public StatisticType GetStatisticType(StatisticEventArgs e) => throw new NotSupportedException();
 
         public List<KioskStatistics> StatisticsToSend => throw new NotSupportedException();
         public void MarkStatisticsAsSend(List<KioskStatistics> kStatistics) => throw new NotSupportedException();

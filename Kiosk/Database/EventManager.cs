@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Garvifen.BusinessObjects.Event;
 using Interfaces.DB;
 using Interfaces.Event;
@@ -18,15 +17,7 @@ namespace Kiosk.Database
                         ("@source", (int)eventSource), ("@code", (int)eventCode), ("@time", DateTime.Now), ("@data", binData));
         }
 
-        public EventLog GetLastEvent(EventSource eventSource, EventCode? eventCode = null)
-        {
-            return Sql.Query("SELECT event_log_id, event_id, event_source_id, time_occured, bin_data FROM kiosk_events " +
-                             "WHERE event_source_id = @source AND (@code IS NULL OR event_id = @code) ORDER BY event_log_id DESC LIMIT 1",
-                             r => new EventLog(Convert.ToInt32(r["event_log_id"]), Convert.ToInt32(r["event_id"]), Convert.ToInt32(r["event_source_id"]),
-                                               Sql.Date(r, "time_occured").Value, Sql.Text(r, "bin_data")),
-                             ("@source", (int)eventSource), ("@code", (int?)eventCode)).FirstOrDefault();
-        }
-
+        public EventLog GetLastEvent(EventSource eventSource, EventCode? eventCode = null) => throw new NotSupportedException();
         public void AddToEventLogSafe(EventSource eventSource, EventCode eventCode, string binData) => throw new NotSupportedException();
         public void AddToEventLogOnBackground(EventSource eventSource, EventCode eventCode, string binData) => throw new NotSupportedException();
         public List<EventLog> EventLogs => throw new NotSupportedException();

@@ -143,11 +143,7 @@ namespace Kiosk.Database
 
         public int ServiceUsersCount => Sql.Count("users");
 
-        public User GetUser(string login, string passwordMD5)
-        {
-            return Sql.Query("SELECT data FROM users WHERE login = @login AND lower(password) = lower(@password)",
-                             r => Sql.FromJson<User>(r, "data"), ("@login", login), ("@password", passwordMD5)).FirstOrDefault();
-        }
+        public User GetUser(string login, string passwordMD5) => throw new NotSupportedException();
 
         /// <summary>
         /// Replaces the stored users with the given ones.

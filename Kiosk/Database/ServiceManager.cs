@@ -232,13 +232,6 @@ namespace Kiosk.Database
             });
         }
 
-        public Multimedia GetMultimedia(decimal id)
-        {
-            return Sql.Query("SELECT data FROM multimedia WHERE multimedia_id = @id", r => Sql.FromJson<Multimedia>(r, "data"), ("@id", id)).FirstOrDefault();
-        }
-
-        public Multimedia GetMultimedia(int id) => GetMultimedia((decimal)id);
-
         public List<Multimedia> GetMultimedias()
         {
             return Sql.Query("SELECT data FROM multimedia ORDER BY multimedia_id", r => Sql.FromJson<Multimedia>(r, "data"));
@@ -250,6 +243,8 @@ namespace Kiosk.Database
                         ("@id", multimedia.MultimediaId), ("@data", Sql.ToJson(multimedia)));
         }
 
+        public Multimedia GetMultimedia(decimal id) => throw new NotSupportedException();
+        public Multimedia GetMultimedia(int id) => throw new NotSupportedException();
         public void DeleteMultimedia() => throw new NotSupportedException();
         public void DisableServicesWithBrokenMultimedia() => throw new NotSupportedException();
         public Dictionary<int, Multimedia> GetMultimedias(int[] multIds) => throw new NotSupportedException();

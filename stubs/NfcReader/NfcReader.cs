@@ -39,7 +39,7 @@ namespace NfcReader
                 var file = Directory.Exists(ReadersFolder) ? Directory.GetFiles(ReadersFolder, "*.json").OrderBy(o => o, StringComparer.Ordinal).FirstOrDefault() : null;
                 if (file == null)
                 {
-                    Logger.InfoFormat("NFC reader: none attached ({0})", ReadersFolder);
+                    Logger.InfoFormat("NFC Reader не підключено ({0})", ReadersFolder);
                     return false;
                 }
                 _device.Attach(file);
@@ -93,7 +93,7 @@ namespace NfcReader
                 return false;
             _description = JsonConvert.DeserializeObject<Description>(File.ReadAllText(_file)) ?? new Description();
             IsInitialized = true;
-            Logger.InfoFormat("NFC reader {0} ({1}) opened", _description.Model, _description.Serial);
+            Logger.InfoFormat("NFC Reader {0} ({1}) відкрито", _description.Model, _description.Serial);
             return true;
         }
 

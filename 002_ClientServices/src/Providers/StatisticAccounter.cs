@@ -18,8 +18,6 @@ namespace ClientServices.Providers
         private IDBStatisticManager _statisticManager;
         private IDBStatisticManager StatisticManager => _statisticManager ?? (_statisticManager = DependencyManager.Resolve<IDBStatisticManager>());
 
-        public Dictionary<string, object> Variables { get; } = new Dictionary<string, object>();
-
         public void Add(StatisticTypes type, int objectId, decimal value = 0)
         {
             Add(new StatisticEventArgs((int)type, objectId, value));
@@ -46,50 +44,13 @@ namespace ClientServices.Providers
             });
         }
 
-        public void AddServiceStatistic(ServiceStatisticType transitionFrom, int servId, int? buttonId = null, int? servGroupId = null, bool isMultiContext = false, Action<int> addedStatistic = null)
-        {
-            var id = StatisticManager.AddServiceStatistic(transitionFrom, servId, buttonId, servGroupId, isMultiContext);
-            addedStatistic?.Invoke(id);
-        }
-
-        /// <summary>
-        /// A service opened from the main menu.
-        /// </summary>
-        public void AddServiceStatistic(int servId, bool isMultiContext = false, Action<int> addedStatistic = null)
-        {
-            AddServiceStatistic(ServiceStatisticType.FromMainMenu, servId, null, null, isMultiContext, addedStatistic);
-        }
-
-        public void IncreaseNumberOfPayments(IEnumerable<int> serviceStatisticIds)
-        {
-            StatisticManager.IncreaseNumberOfPayments(serviceStatisticIds);
-        }
-
-        public void AddVariable(string name, object value)
-        {
-            lock (Variables)
-                Variables[name] = value;
-        }
-
-        public void RemoveVariable(string name)
-        {
-            lock (Variables)
-                Variables.Remove(name);
-        }
-
-        public bool HasVariable(string name, object value = null)
-        {
-            lock (Variables)
-            {
-                object stored;
-                return Variables.TryGetValue(name, out stored) && (value == null || Equals(stored, value));
-            }
-        }
-
-        public void ClearVariables()
-        {
-            lock (Variables)
-                Variables.Clear();
-        }
+        public Dictionary<string, object> Variables => throw new NotSupportedException();
+        public void AddServiceStatistic(ServiceStatisticType transitionFrom, int servId, int? buttonId = null, int? servGroupId = null, bool isMultiContext = false, Action<int> addedStatistic = null) => throw new NotSupportedException();
+        public void AddServiceStatistic(int servId, bool isMultiContext = false, Action<int> addedStatistic = null) => throw new NotSupportedException();
+        public void IncreaseNumberOfPayments(IEnumerable<int> serviceStatisticIds) => throw new NotSupportedException();
+        public void AddVariable(string name, object value) => throw new NotSupportedException();
+        public void RemoveVariable(string name) => throw new NotSupportedException();
+        public bool HasVariable(string name, object value = null) => throw new NotSupportedException();
+        public void ClearVariables() => throw new NotSupportedException();
     }
 }
