@@ -232,12 +232,10 @@ namespace Kiosk.Database
             });
         }
 
-        public Multimedia GetMultimedia(decimal id)
+        public List<Multimedia> GetMultimedias()
         {
-            return Sql.Query("SELECT data FROM multimedia WHERE multimedia_id = @id", r => Sql.FromJson<Multimedia>(r, "data"), ("@id", id)).FirstOrDefault();
+            return Sql.Query("SELECT data FROM multimedia ORDER BY multimedia_id", r => Sql.FromJson<Multimedia>(r, "data"));
         }
-
-        public Multimedia GetMultimedia(int id) => GetMultimedia((decimal)id);
 
         private static void StoreMultimedia(SQLiteConnection connection, IMultimedia multimedia)
         {
@@ -245,7 +243,8 @@ namespace Kiosk.Database
                         ("@id", multimedia.MultimediaId), ("@data", Sql.ToJson(multimedia)));
         }
 
-        public List<Multimedia> GetMultimedias() => throw new NotSupportedException();
+        public Multimedia GetMultimedia(decimal id) => throw new NotSupportedException();
+        public Multimedia GetMultimedia(int id) => throw new NotSupportedException();
         public void DeleteMultimedia() => throw new NotSupportedException();
         public void DisableServicesWithBrokenMultimedia() => throw new NotSupportedException();
         public Dictionary<int, Multimedia> GetMultimedias(int[] multIds) => throw new NotSupportedException();
