@@ -22,12 +22,6 @@ namespace Devices
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(CashValidator));
 
-        /// <summary>
-        /// How long the device takes to move the payout's notes to the cashbox before it reports
-        /// the end (a real device reports it on a later poll).
-        /// </summary>
-        public static TimeSpan EmptyingTime { get; set; } = TimeSpan.FromMilliseconds(500);
-
         private readonly object _sync = new object();
         private readonly Dictionary<int, bool> _routing = new Dictionary<int, bool>();
         private readonly Dictionary<int, int> _payout = new Dictionary<int, int>();
@@ -89,16 +83,14 @@ namespace Devices
         public ValidatorState CurrentState { get; private set; } = ValidatorState.Undefined;
         public bool IsOpen { get; private set; }
         public bool IsReceivingMoney => _escrow != null;
-        public bool IsDisabled => !IsOpen;
-        public bool InHoldingState => CurrentState == ValidatorState.Holding;
 
         /// <summary>
-        /// The notes in the cashbox, in the order they came (denominations).
+        /// The denominations in the cashbox, in the order they came.
         /// </summary>
         public IList<int> Cashbox { get { lock (_sync) return _cashbox.ToList(); } }
 
         /// <summary>
-        /// The notes given back to the customer.
+        /// The denominations given back to the customer.
         /// </summary>
         public IList<int> Returned { get { lock (_sync) return _returned.ToList(); } }
 
@@ -118,8 +110,6 @@ namespace Devices
             IsPayout = (bool?)inputs["Payout"] ?? false;
             return true;
         }
-
-        public void Detect() => Identify();
 
         public void Open()
         {
@@ -169,9 +159,7 @@ namespace Devices
                     return;
                 denomination = _escrow.Value;
                 _escrow = null;
-                CurrentState = ValidatorState.Stacking;
-                bool toPayout;
-                if (IsPayout && _routing.TryGetValue(denomination, out toPayout) && toPayout)
+                if (IsPayout && _routing.TryGetValue(denomination, out var toPayout) && toPayout)
                     _payout[denomination] = _payout.TryGetValue(denomination, out var count) ? count + 1 : 1;
                 else
                     _cashbox.Add(denomination);
@@ -197,12 +185,6 @@ namespace Devices
         {
             lock (_sync)
                 _routing[denom] = set;
-        }
-
-        public bool GetRouting(int denom, ValidatorCurrency currency = ValidatorCurrency.UAH)
-        {
-            lock (_sync)
-                return _routing.TryGetValue(denom, out var set) && set;
         }
 
         public Dictionary<int, int> GetAllLevelsNote()
@@ -231,18 +213,18 @@ namespace Devices
             }
             new Thread(() =>
             {
-                Thread.Sleep(EmptyingTime);
-                List<BillInfo> moved;
+                // A real device reports the end on a later poll.
+                Thread.Sleep(500);
+                List<int> moved;
                 lock (_sync)
                 {
-                    moved = _payout.SelectMany(level => Enumerable.Repeat(level.Key, level.Value))
-                        .Select(denomination => new BillInfo { UlDenomination = (ulong)denomination * 100, ValidatorCurrency = ValidatorCurrency.UAH })
-                        .ToList();
-                    _cashbox.AddRange(_payout.SelectMany(level => Enumerable.Repeat(level.Key, level.Value)));
+                    moved = _payout.SelectMany(level => Enumerable.Repeat(level.Key, level.Value)).ToList();
+                    _cashbox.AddRange(moved);
                     _payout.Clear();
                     CurrentState = ValidatorState.Idling;
                 }
-                SmartEmptied?.Invoke(this, new DispensingBillEventArgs(moved));
+                SmartEmptied?.Invoke(this, new DispensingBillEventArgs(moved.Select(denomination =>
+                    new BillInfo { UlDenomination = (ulong)denomination * 100, ValidatorCurrency = ValidatorCurrency.UAH }).ToList()));
             }) { IsBackground = true, Name = "CashValidator" }.Start();
             return true;
         }
@@ -252,6 +234,8 @@ namespace Devices
         public byte[] AssetNumber => throw new NotSupportedException();
         public int MaxBillIndex => throw new NotSupportedException();
         public int PayoutChannels => throw new NotSupportedException();
+        public bool IsDisabled => throw new NotSupportedException();
+        public bool InHoldingState => throw new NotSupportedException();
 
         public void OnPowerUp(PowerUpEventArgs e) => throw new NotSupportedException();
         public void OnInitializing() => throw new NotSupportedException();
@@ -331,6 +315,8 @@ namespace Devices
         public void OnBillDispensingCallback(object arg) => throw new NotSupportedException();
         public void OnBillTransferedToStackerCllback(object arg) => throw new NotSupportedException();
 
+        public void Detect() => throw new NotSupportedException();
+        public bool GetRouting(int denom, ValidatorCurrency currency = ValidatorCurrency.UAH) => throw new NotSupportedException();
         public void Reset() => throw new NotSupportedException();
         public void Disable() => throw new NotSupportedException();
         public void Enable(bool bEscrow) => throw new NotSupportedException();

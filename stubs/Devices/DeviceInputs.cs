@@ -1,7 +1,7 @@
 // Stand-in devices (there is no hardware here): what each device would report about itself is
 // read from a JSON file, by default devices.json beside the program, one object per device:
 //   { "CashValidator": { "Type": "ITL", "SerialNumber": "...", "PartNumber": "...", "Payout": true },
-//     "PosTerminal": { "SerialNumber": "...", "Model": "..." } }
+//     "PosTerminal": { "SerialNumber": "..." } }
 // A device the file leaves out is not connected. The file is read each time a device is
 // identified or opened, so a change takes effect on the next open.
 using System;

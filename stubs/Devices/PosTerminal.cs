@@ -1,6 +1,6 @@
 // Stand-in for the card (POS) terminal (no hardware here) and for the search that finds it: the
 // terminal is found when DeviceInputs has a "PosTerminal" entry, and reports the serial number
-// and model given there. It takes no payments; members nothing calls throw
+// given there. It takes no payments; members nothing calls throw
 // NotSupportedException.
 using System;
 using Interfaces.Device;
@@ -13,15 +13,12 @@ namespace Devices
     public class PosTerminal : IPosTerminal
     {
         private string _serial;
-        private string _model;
-        private bool _inPayment;
 
         public event EventHandler<PaymentStateEventArgs> PaymentStateChanged;
 
-        public DeviceType DeviceType => DeviceType.Pos;
         public bool IsInitialized { get; private set; }
         public bool? ІsFound { get; set; }
-        public bool IsBusy => _inPayment;
+        public bool IsBusy => false;
 
         /// <summary>
         /// Opens the link to the terminal; false when it is not connected.
@@ -29,19 +26,19 @@ namespace Devices
         internal bool Connect()
         {
             var inputs = DeviceInputs.Of("PosTerminal");
-            ІsFound = IsInitialized = inputs != null;
+            IsInitialized = inputs != null;
             _serial = (string)inputs?["SerialNumber"];
-            _model = (string)inputs?["Model"];
             return IsInitialized;
         }
 
         public string GetSerial() => IsInitialized ? _serial : null;
-        public string GetModel() => IsInitialized ? _model : null;
         public void Close() => IsInitialized = false;
         public void Dispose() => Close();
-        public void SetPaymentOperation() => _inPayment = true;
-        public void UnsetPaymentOperation() => _inPayment = false;
 
+        public DeviceType DeviceType => throw new NotSupportedException();
+        public string GetModel() => throw new NotSupportedException();
+        public void SetPaymentOperation() => throw new NotSupportedException();
+        public void UnsetPaymentOperation() => throw new NotSupportedException();
         public PaymentOperationResult Purchase(decimal sum, decimal commissionSum, byte merchantId) => throw new NotSupportedException();
         public bool CheckConnection(int timeout) => throw new NotSupportedException();
         public void Abort() => throw new NotSupportedException();
