@@ -1,13 +1,13 @@
 #!/usr/bin/env python3
 """Stand-in for the GSM modem's serial port: a pseudo-terminal that answers AT commands.
 
-    python3 modem.py <table.json> [link]
+    python3 modem.py <table.json>
 
 The table maps a command line (as sent, without its CR) to the lines the modem answers, e.g.
 {"AT": ["OK"], "AT+CSQ": ["+CSQ: 23,99", "OK"]}; a command not in the table is answered
 "ERROR". Like a modem with echo on, the command comes back first, then each answer line as
-CR LF <line> CR LF. The terminal's path (or the symlink `link` made to it) is printed on the
-first line of stdout; the kiosk opens it as its serial port. Runs until killed or stdin closes.
+CR LF <line> CR LF. The terminal's path is printed on the first line of stdout; the kiosk
+opens it as its serial port. Runs until killed or stdin closes.
 """
 import json
 import os
@@ -21,13 +21,7 @@ def main():
         table = json.load(f)
     master, slave = os.openpty()
     tty.setraw(slave)
-    path = os.ttyname(slave)
-    if len(sys.argv) > 2:
-        if os.path.lexists(sys.argv[2]):
-            os.remove(sys.argv[2])
-        os.symlink(path, sys.argv[2])
-        path = sys.argv[2]
-    print(path, flush=True)
+    print(os.ttyname(slave), flush=True)
 
     pending = b""
     while True:

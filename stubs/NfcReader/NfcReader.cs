@@ -16,8 +16,8 @@ namespace NfcReader
 {
     public class NfcReaderSearchManager : IDeviceSearchManager<INfcReader>
     {
-        private static readonly ILog Logger = LogManager.GetLogger("NfcReader");
-        private readonly AttachedNfcReader _device = new AttachedNfcReader(null);
+        internal static readonly ILog Logger = LogManager.GetLogger("NfcReader");
+        private readonly AttachedNfcReader _device = new AttachedNfcReader();
 
         /// <summary>
         /// Where the attached readers are described; default &lt;root&gt;/Dispatcher/Devices/Nfc.
@@ -28,27 +28,17 @@ namespace NfcReader
 
         public INfcReader Device => _device;
 
-        public bool IsBusy { get; private set; }
-
         public bool Search()
         {
-            IsBusy = true;
-            try
+            _device.Close();
+            var file = Directory.Exists(ReadersFolder) ? Directory.GetFiles(ReadersFolder, "*.json").OrderBy(o => o, StringComparer.Ordinal).FirstOrDefault() : null;
+            if (file == null)
             {
-                _device.Close();
-                var file = Directory.Exists(ReadersFolder) ? Directory.GetFiles(ReadersFolder, "*.json").OrderBy(o => o, StringComparer.Ordinal).FirstOrDefault() : null;
-                if (file == null)
-                {
-                    Logger.InfoFormat("NFC Reader не підключено ({0})", ReadersFolder);
-                    return false;
-                }
-                _device.Attach(file);
-                return _device.Open();
+                Logger.InfoFormat("NFC Reader не підключено ({0})", ReadersFolder);
+                return false;
             }
-            finally
-            {
-                IsBusy = false;
-            }
+            _device.Open(file);
+            return true;
         }
 
         /// <summary>
@@ -59,12 +49,11 @@ namespace NfcReader
         public bool Open(bool needPing = false) => throw new NotSupportedException();
         public void Close() => throw new NotSupportedException();
         public void CheckDevice() => throw new NotSupportedException();
+        public bool IsBusy => throw new NotSupportedException();
     }
 
     internal sealed class AttachedNfcReader : INfcReader
     {
-        private static readonly ILog Logger = LogManager.GetLogger("NfcReader");
-        private string _file;
         private Description _description;
 
         private sealed class Description
@@ -73,28 +62,15 @@ namespace NfcReader
             public string Serial { get; set; }
         }
 
-        internal AttachedNfcReader(string file)
-        {
-            _file = file;
-        }
-
-        internal void Attach(string file) => _file = file;
-
         public bool IsInitialized { get; private set; }
 
         public bool? ІsFound { get; set; }
 
-        /// <summary>
-        /// Opens the reader described by its file, while the file is there.
-        /// </summary>
-        public bool Open()
+        internal void Open(string file)
         {
-            if (_file == null || !File.Exists(_file))
-                return false;
-            _description = JsonConvert.DeserializeObject<Description>(File.ReadAllText(_file)) ?? new Description();
+            _description = JsonConvert.DeserializeObject<Description>(File.ReadAllText(file)) ?? new Description();
             IsInitialized = true;
-            Logger.InfoFormat("NFC Reader {0} ({1}) відкрито", _description.Model, _description.Serial);
-            return true;
+            NfcReaderSearchManager.Logger.InfoFormat("NFC Reader {0} ({1}) відкрито", _description.Model, _description.Serial);
         }
 
         public void Close()
@@ -105,6 +81,7 @@ namespace NfcReader
         public string GetModel() => _description?.Model;
 
         public string GetSerial() => throw new NotSupportedException();
+        public bool Open() => throw new NotSupportedException();
 
         public void Dispose() => Close();
 

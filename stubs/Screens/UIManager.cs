@@ -1,8 +1,7 @@
 // Stand-in for the kiosk's screens (the WPF skin behind IUIManager), which are not in the
 // project and cannot run under Mono. It shows nothing: it logs each page and dialog the program
-// asks for and remembers them, so that the pages asked for can be checked.
+// asks for and keeps the page shown.
 using System;
-using System.Collections.Generic;
 using Interfaces.ClientService;
 using Interfaces.UI;
 using log4net;
@@ -12,62 +11,29 @@ namespace Screens
     public class UIManager : IUIManager
     {
         private static readonly ILog Logger = LogManager.GetLogger("Screens");
-        private readonly List<string> _asked = new List<string>();
+        private string _dialog;
 
-        /// <summary>
-        /// The page shown: only its name is known here.
-        /// </summary>
-        public class Page
-        {
-            public Page(string name)
-            {
-                Name = name;
-            }
-
-            public string Name { get; }
-
-            public override string ToString() => Name;
-        }
-
-        public const string StartPage = "Start";
         public const string ServiceDisabledPage = "ServiceDisabled";
-        public const string FinTelVerificationPage = "FinTelVerification";
-        public const string StartVerificationPage = "StartVerification";
-        public const string ClientConfirmationPage = "ClientConfirmation";
 
         public string ScreenPageName { get; private set; }
 
-        public object ScreenPage { get; private set; }
-
         /// <summary>
-        /// The dialog shown over the page, or null.
+        /// Only the page's name is known here, so the page is its name.
         /// </summary>
-        public string Dialog { get; private set; }
-
-        /// <summary>
-        /// Every page and dialog asked for, in order.
-        /// </summary>
-        public IList<string> Asked
-        {
-            get
-            {
-                lock (_asked)
-                    return _asked.ToArray();
-            }
-        }
+        public object ScreenPage => ScreenPageName;
 
         public void LoadPage(string page, bool showTimer, bool isBackProcess, bool reloadPage, bool addToHistory)
         {
             Show(page, $"showTimer={showTimer}, isBackProcess={isBackProcess}, reloadPage={reloadPage}, addToHistory={addToHistory}");
         }
 
-        public void LoadStartPage() => Show(StartPage, null);
+        public void LoadStartPage() => Show("Start", null);
 
         public void LoadServiceDisabledPage() => Show(ServiceDisabledPage, null);
 
-        public void LoadFinTelVerificationPage(bool pausePayment) => Show(FinTelVerificationPage, $"pausePayment={pausePayment}");
+        public void LoadFinTelVerificationPage(bool pausePayment) => Show("FinTelVerification", $"pausePayment={pausePayment}");
 
-        public void LoadStartVerificationPage(Action onVerified) => Show(StartVerificationPage, null);
+        public void LoadStartVerificationPage(Action onVerified) => Show("StartVerification", null);
 
         public void ShowValidationWindow() => ShowDialog("ValidationWindow");
 
@@ -78,8 +44,8 @@ namespace Screens
 
         public void CloseDialog()
         {
-            Logger.InfoFormat("Закрыт диалог {0}", Dialog);
-            Dialog = null;
+            Logger.InfoFormat("Закрыт диалог {0}", _dialog);
+            _dialog = null;
         }
 
         /// <summary>
@@ -90,26 +56,21 @@ namespace Screens
         {
             if (service == null || !service.UseMaxWithoutClientConfirmation)
                 return false;
-            Show(ClientConfirmationPage, $"service #{service.ServiceId}");
+            Show("ClientConfirmation", $"service #{service.ServiceId}");
             return true;
         }
 
         private void Show(string page, string details)
         {
             Logger.InfoFormat("Страница {0} {1}", page, details);
-            lock (_asked)
-                _asked.Add(page);
-            Dialog = null;
+            _dialog = null;
             ScreenPageName = page;
-            ScreenPage = new Page(page);
         }
 
         private void ShowDialog(string dialog)
         {
             Logger.InfoFormat("Диалог {0}", dialog);
-            lock (_asked)
-                _asked.Add(dialog);
-            Dialog = dialog;
+            _dialog = dialog;
         }
     }
 }
