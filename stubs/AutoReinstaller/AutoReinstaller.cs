@@ -9,7 +9,7 @@ namespace AutoReinstallerLibrary
 {
     public static class Helpers
     {
-        private static readonly ILog Logger = LogManager.GetLogger("AutoReinstaller");
+        internal static readonly ILog Logger = LogManager.GetLogger("AutoReinstaller");
 
         /// <summary>
         /// The install address for this Windows: Windows XP (5.x) has its own.
@@ -40,15 +40,13 @@ namespace AutoReinstallerLibrary
 
     public static class AutoReinstaller
     {
-        private static readonly ILog Logger = LogManager.GetLogger("AutoReinstaller");
-
         /// <summary>
         /// Installs the watchdog from url, waiting at most waitTime seconds; false, as the
         /// ClickOnce installer does not run here.
         /// </summary>
         public static bool Install(string url, int waitTime)
         {
-            Logger.InfoFormat("Установка watchdog из {0} (ожидание {1} с) недоступна: установщик ClickOnce здесь не запускается", url, waitTime);
+            Helpers.Logger.InfoFormat("Установка watchdog из {0} (ожидание {1} с) недоступна: установщик ClickOnce здесь не запускается", url, waitTime);
             return false;
         }
 

@@ -5,30 +5,18 @@
 // the program's certificate manager) and hands the real work on to Debian's Crypto++
 // (libcrypto++, Kalyna = DSTU 7624; RSA).
 //
-// RSA key blobs (the original's format is not known; this layout is the stand-in's own, sized
-// as CipherWrapper.GetKeySize reads the blobs: a private blob of keyBitLength / 4 bytes):
-//   generateRSAKeys(out priv, out privLen, out pub, out pubLen, keyBitLength)
-//   private : modulus n || private exponent d, keyBitLength / 8 bytes each
-//   public  : modulus n, keyBitLength / 8 bytes (public exponent 65537)
-//   each number little-endian (least significant byte first). keyBitLength: 1024..16384, a
-//   multiple of 8. On failure both outputs are valid empty buffers (the C# side copies them
-//   before it looks at the status).
+// RSA key blobs (the stand-in's own layout; CipherWrapper.GetKeySize reads a private blob of
+// keyBitLength / 4 bytes): private = modulus n || private exponent d, public = n (exponent
+// 65537), keyBitLength / 8 bytes each, little-endian. On failure both outputs are valid empty
+// buffers (the C# side copies them before it looks at the status).
 //
-// Cipher layout (the original's mode/IV/padding cannot be derived from the callers, so this
-// is this stand-in's own choice; data encrypted by the original library will NOT decrypt here):
-//   cipher  : Kalyna-256/256 (DSTU 7624, 256-bit block, 256-bit key) = CryptoPP::Kalyna256
-//   key     : exactly 32 bytes read from `key` (the callers pass the first 32 bytes of the
-//             certificate's RSA modulus; the C signature carries no key length, so a shorter
-//             managed array cannot be detected here - only a NULL key is rejected)
-//   mode    : CBC, PKCS#7 padding (1..32 pad bytes, so an empty message still gives one block)
-//   output  : IV (32 random bytes, AutoSeededRandomPool) || CBC ciphertext
-//             => encMsgLen = 32 + 32 * (msgLen / 32 + 1)
-// Return 0 on success. On any failure (NULL key/out pointers, negative length, ciphertext
-// shorter than IV + one block or not a whole number of blocks, bad padding, Crypto++ error)
-// return non-zero with *out = NULL and *outLen = 0.
-// Output buffers are allocated with malloc(): the C# side frees them with Marshal.FreeHGlobal,
-// which is free() under Mono on Linux. They are never NULL on success (at least 1 byte is
-// allocated, so Marshal.Copy of a 0-byte result gets a valid pointer).
+// Cipher layout (the original's mode/IV/padding cannot be derived from the callers, so data
+// encrypted by the original will NOT decrypt here): Kalyna-256/256, CBC, PKCS#7 padding;
+// output = IV (32 random bytes) || ciphertext. The key is the first 32 bytes at `key` (the C
+// signature carries no length, so a shorter array cannot be detected here).
+// The pair returns 0 on success, else non-zero with *out = NULL and *outLen = 0.
+// Output buffers come from malloc() (at least 1 byte, so Marshal.Copy of an empty result gets a
+// valid pointer): the C# side frees them with Marshal.FreeHGlobal, which is free() under Mono.
 #include <crypto++/kalyna.h>
 #include <crypto++/modes.h>
 #include <crypto++/filters.h>
@@ -79,7 +67,6 @@ int dstu7624256Encrypt(const unsigned char* key, const unsigned char* msg, int m
                                            StreamTransformationFilter::PKCS_PADDING));
         return give(out, encMsg, encMsgLen);
     } catch (...) {
-        clear(encMsg, encMsgLen);
         return E_CRYPTO;
     }
 }
@@ -101,7 +88,6 @@ int dstu7624256Decrypt(const unsigned char* key, const unsigned char* encMsg, in
                                            StreamTransformationFilter::PKCS_PADDING));
         return give(out, msg, msgLen);
     } catch (...) {                                     // e.g. InvalidCiphertext (bad padding)
-        clear(msg, msgLen);
         return E_CRYPTO;
     }
 }

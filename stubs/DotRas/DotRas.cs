@@ -16,15 +16,10 @@ namespace DotRas
     public static class RasDeviceType
     {
         public const string Modem = "modem";
-        public const string Isdn = "isdn";
-        public const string Vpn = "vpn";
     }
 
     public enum RasEncryptionType
     {
-        None = 0,
-        Require = 1,
-        RequireMax = 2,
         Optional = 3
     }
 

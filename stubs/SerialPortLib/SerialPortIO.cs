@@ -48,16 +48,11 @@ namespace SerialPortLib
         public int BaudRate => InternalPort.BaudRate;
         public bool IsOpen => InternalPort.IsOpen;
 
-        public void Dispose()
-        {
-            if (InternalPort.IsOpen)
-                InternalPort.Close();
-            InternalPort.Dispose();
-        }
+        public void Dispose() => InternalPort.Dispose();
     }
 
     /// <summary>
-    /// Keeps the names of the ports that a device has taken, so that other searches skip them.
+    /// Keeps the names of the ports that a device has taken.
     /// </summary>
     public static class SerialPortManager
     {
@@ -73,12 +68,6 @@ namespace SerialPortLib
         {
             lock (ReservedPorts)
                 ReservedPorts.Remove(portName);
-        }
-
-        public static bool IsReserved(string portName)
-        {
-            lock (ReservedPorts)
-                return ReservedPorts.Contains(portName);
         }
     }
 }

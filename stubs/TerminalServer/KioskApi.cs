@@ -11,9 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Threading;
-using Newtonsoft.Json;
 
 namespace TerminalServer
 {

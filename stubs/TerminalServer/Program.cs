@@ -13,8 +13,6 @@ namespace TerminalServer
 {
     public static class Program
     {
-        public const int DefaultPort = 8733;
-
         public static int Main(string[] args)
         {
             if (args.Length < 1)
@@ -23,26 +21,17 @@ namespace TerminalServer
                 return 1;
             }
 
-            var port = args.Length > 1 ? int.Parse(args[1]) : DefaultPort;
+            var port = args.Length > 1 ? int.Parse(args[1]) : 8733;
             var folder = new DataFolder(args[0]);
             // Mono's ServiceHost and a second HttpListener can't share a port.
             var api = new KioskApi(folder).Start(port + 1);
-            var host = Start(folder, port);
-            Console.WriteLine($"Terminal server stand-in at {host.BaseAddresses[0]}UpdatesService, kiosk API at {api}, data: {folder.Root}");
-            Thread.Sleep(Timeout.Infinite);
-            return 0;
-        }
-
-        /// <summary>
-        /// Opens the updates service on 127.0.0.1 at the port; the caller closes the host.
-        /// </summary>
-        public static ServiceHost Start(DataFolder folder, int port)
-        {
             var host = new ServiceHost(new UpdatesService(folder), new Uri($"http://127.0.0.1:{port}/TerminalServer/"));
             var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = XmlDictionaryReaderQuotas.Max };
             host.AddServiceEndpoint(typeof(IUpdatesService), binding, "UpdatesService");
             host.Open();
-            return host;
+            Console.WriteLine($"Terminal server stand-in at {host.BaseAddresses[0]}UpdatesService, kiosk API at {api}, data: {folder.Root}");
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
         }
     }
 }

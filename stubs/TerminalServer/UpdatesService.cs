@@ -31,8 +31,6 @@ namespace TerminalServer
             _folder = folder;
         }
 
-        public DataFolder Folder => _folder;
-
         public List<KioskCommand> GetCommands() => _folder.Commands();
         public void SetCommandStatus(KioskCommand command) => _folder.CommandStatus(command);
         public void UpdateSoftwareVersion(Garvifen.BusinessObjects.SoftwareVersion.SoftwareVersion version) => _folder.Answer<object>(version);
