@@ -24,18 +24,10 @@ namespace Kiosk.Database
 
         public List<PlayListItem> PlayListFiles => throw new NotSupportedException();
 
-        /// <summary>
-        /// Replaces the stored play list with the given one.
-        /// </summary>
         public void UpdatePlayList(List<PlayListItem> playList)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM play_list");
-                foreach (var item in playList)
-                    Sql.Execute(connection, "INSERT OR REPLACE INTO play_list (play_list_id, sort_order, data) VALUES (@id, @order, @data)",
-                                ("@id", item.PlayListId), ("@order", item.SortOrder), ("@data", Sql.ToJson(item)));
-            });
+            Sql.ReplaceAll("play_list", playList, "INSERT OR REPLACE INTO play_list (play_list_id, sort_order, data) VALUES (@id, @order, @data)",
+                           item => new (string, object)[] { ("@id", item.PlayListId), ("@order", item.SortOrder), ("@data", Sql.ToJson(item)) });
         }
 
         public List<string> News => throw new NotSupportedException();
@@ -84,18 +76,10 @@ namespace Kiosk.Database
 
         public IEnumerable<UiResource> GetOverrideResources() => throw new NotSupportedException();
 
-        /// <summary>
-        /// Replaces the stored overrides with the given ones.
-        /// </summary>
         public void UpdateOverrideResources(IEnumerable<UiResource> overrideResources)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM ui_resources");
-                foreach (var resource in overrideResources)
-                    Sql.Execute(connection, "INSERT OR REPLACE INTO ui_resources (ui_resource_id, multimedia_id, data) VALUES (@id, @media, @data)",
-                                ("@id", resource.Id), ("@media", resource.Multimedia?.MultimediaId ?? resource.MultimediaId), ("@data", Sql.ToJson(resource)));
-            });
+            Sql.ReplaceAll("ui_resources", overrideResources, "INSERT OR REPLACE INTO ui_resources (ui_resource_id, multimedia_id, data) VALUES (@id, @media, @data)",
+                           resource => new (string, object)[] { ("@id", resource.Id), ("@media", resource.Multimedia?.MultimediaId ?? resource.MultimediaId), ("@data", Sql.ToJson(resource)) });
         }
 
         public void ClearOverrideResources() => Sql.Execute("DELETE FROM ui_resources");
@@ -182,18 +166,10 @@ namespace Kiosk.Database
             });
         }
 
-        /// <summary>
-        /// Replaces the stored configurations with the given ones.
-        /// </summary>
         public void UpdateEvaluationConfig(List<EvaluationConfig> configs)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM terminal_evaluation_configs");
-                foreach (var config in configs)
-                    Sql.Execute(connection, "INSERT INTO terminal_evaluation_configs (rating_type, rating_sub_type, start_time, data) VALUES (@type, @subType, @start, @data)",
-                                ("@type", config.RatingType), ("@subType", config.RatingSubType), ("@start", DateTime.Now), ("@data", Sql.ToJson(config)));
-            });
+            Sql.ReplaceAll("terminal_evaluation_configs", configs, "INSERT INTO terminal_evaluation_configs (rating_type, rating_sub_type, start_time, data) VALUES (@type, @subType, @start, @data)",
+                           config => new (string, object)[] { ("@type", config.RatingType), ("@subType", config.RatingSubType), ("@start", DateTime.Now), ("@data", Sql.ToJson(config)) });
         }
 
         public void UpdateEvaluationConfig(EvaluationConfig config) => throw new NotSupportedException();

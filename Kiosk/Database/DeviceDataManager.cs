@@ -23,18 +23,10 @@ namespace Kiosk.Database
 
         public int BillAcceptInfosCuont => Sql.Count("bill_accept_infos");
 
-        /// <summary>
-        /// Replaces the stored bill settings with the given ones; returns how many were stored.
-        /// </summary>
         public int UpdateBillAcceptInfos(List<BillAcceptInfo> infos)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM bill_accept_infos");
-                foreach (var info in infos)
-                    Sql.Execute(connection, "INSERT OR REPLACE INTO bill_accept_infos (denomination, accept, routing, data) VALUES (@denomination, @accept, @routing, @data)",
-                                ("@denomination", info.Denomination), ("@accept", info.Accept ? 1 : 0), ("@routing", info.Routing ? 1 : 0), ("@data", Sql.ToJson(info)));
-            });
+            Sql.ReplaceAll("bill_accept_infos", infos, "INSERT OR REPLACE INTO bill_accept_infos (denomination, accept, routing, data) VALUES (@denomination, @accept, @routing, @data)",
+                           info => new (string, object)[] { ("@denomination", info.Denomination), ("@accept", info.Accept ? 1 : 0), ("@routing", info.Routing ? 1 : 0), ("@data", Sql.ToJson(info)) });
             BillAcceptInfosUtpdated?.Invoke(this, EventArgs.Empty);
             return infos.Count;
         }

@@ -20,13 +20,8 @@ namespace Kiosk.Database
 
         public void UpadateDetailsDictionary(IEnumerable<PaymentDetailsDictionaryInfo> displayDetails)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM payment_details_dictionary");
-                foreach (var details in displayDetails)
-                    Sql.Execute(connection, "INSERT OR REPLACE INTO payment_details_dictionary (key, data) VALUES (@key, @data)",
-                                ("@key", details.Key), ("@data", Sql.ToJson(details)));
-            });
+            Sql.ReplaceAll("payment_details_dictionary", displayDetails, "INSERT OR REPLACE INTO payment_details_dictionary (key, data) VALUES (@key, @data)",
+                           details => new (string, object)[] { ("@key", details.Key), ("@data", Sql.ToJson(details)) });
         }
 
         public PaymentDetailsDictionaryInfo GetUidForDetailsKey(string key)
@@ -39,12 +34,8 @@ namespace Kiosk.Database
 
         public void UpdateBlacklistDetailsKeys(IEnumerable<string> keys)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM blacklist_details_dictionary");
-                foreach (var key in keys)
-                    Sql.Execute(connection, "INSERT OR IGNORE INTO blacklist_details_dictionary (key) VALUES (@key)", ("@key", key));
-            });
+            Sql.ReplaceAll("blacklist_details_dictionary", keys, "INSERT OR IGNORE INTO blacklist_details_dictionary (key) VALUES (@key)",
+                           key => new (string, object)[] { ("@key", key) });
         }
 
         public List<string> BlackListOfPaymentDetailsDefault => throw new NotSupportedException();
@@ -57,13 +48,8 @@ namespace Kiosk.Database
 
         public void UpdateLanguages(List<ServicePageLangParam> languages)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM languages");
-                foreach (var text in languages)
-                    Sql.Execute(connection, "INSERT INTO languages (lang_dict_id, lang_id, lang_serv_id, sub_item, value) VALUES (@dict, @lang, @serv, @sub, @value)",
-                                ("@dict", text.LangDictID), ("@lang", text.LangID), ("@serv", text.LangServID), ("@sub", text.SubItem), ("@value", text.Value));
-            });
+            Sql.ReplaceAll("languages", languages, "INSERT INTO languages (lang_dict_id, lang_id, lang_serv_id, sub_item, value) VALUES (@dict, @lang, @serv, @sub, @value)",
+                           text => new (string, object)[] { ("@dict", text.LangDictID), ("@lang", text.LangID), ("@serv", text.LangServID), ("@sub", text.SubItem), ("@value", text.Value) });
         }
 
         /// <summary>
@@ -97,12 +83,8 @@ namespace Kiosk.Database
 
         public int UpdatePaymentMethodTypes(IList<PaymentMethodType> paymentMethodTypes)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM payment_method_types");
-                foreach (var type in paymentMethodTypes)
-                    Sql.Execute(connection, "INSERT INTO payment_method_types (data) VALUES (@data)", ("@data", Sql.ToJson(type)));
-            });
+            Sql.ReplaceAll("payment_method_types", paymentMethodTypes, "INSERT INTO payment_method_types (data) VALUES (@data)",
+                           type => new (string, object)[] { ("@data", Sql.ToJson(type)) });
             return paymentMethodTypes.Count;
         }
 
@@ -116,13 +98,8 @@ namespace Kiosk.Database
 
         public void UpdateStatisticsTypes(List<StatisticType> info)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM statistic_types");
-                foreach (var type in info)
-                    Sql.Execute(connection, "INSERT OR REPLACE INTO statistic_types (statistic_type_id, statistic_author_id, data) VALUES (@type, @author, @data)",
-                                ("@type", type.StatisticTypeID), ("@author", type.StatisticAuthorID), ("@data", Sql.ToJson(type)));
-            });
+            Sql.ReplaceAll("statistic_types", info, "INSERT OR REPLACE INTO statistic_types (statistic_type_id, statistic_author_id, data) VALUES (@type, @author, @data)",
+                           type => new (string, object)[] { ("@type", type.StatisticTypeID), ("@author", type.StatisticAuthorID), ("@data", Sql.ToJson(type)) });
         }
 
         public StatisticType GetStatisticType(StatisticEventArgs e) => throw new NotSupportedException();

@@ -121,18 +121,10 @@ namespace Kiosk.Database
                              r => Sql.FromJson<Address>(r, "data"), ("@type", (int)type)).ToArray();
         }
 
-        /// <summary>
-        /// Replaces the stored table with the given addresses.
-        /// </summary>
         public void RefreshAddressesList(IList<Address> addresses)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM server_addresses");
-                foreach (var address in addresses)
-                    Sql.Execute(connection, "INSERT INTO server_addresses (address_id, type, priority, data) VALUES (@id, @type, @priority, @data)",
-                                ("@id", address.Id), ("@type", (int)address.Type), ("@priority", address.Priority), ("@data", Sql.ToJson(address)));
-            });
+            Sql.ReplaceAll("server_addresses", addresses, "INSERT INTO server_addresses (address_id, type, priority, data) VALUES (@id, @type, @priority, @data)",
+                           address => new (string, object)[] { ("@id", address.Id), ("@type", (int)address.Type), ("@priority", address.Priority), ("@data", Sql.ToJson(address)) });
         }
 
         public void UpdateServerAddressState(Address address) => throw new NotSupportedException();
@@ -145,18 +137,10 @@ namespace Kiosk.Database
 
         public User GetUser(string login, string passwordMD5) => throw new NotSupportedException();
 
-        /// <summary>
-        /// Replaces the stored users with the given ones.
-        /// </summary>
         public void UpdateUsers(List<User> users)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM users");
-                foreach (var user in users)
-                    Sql.Execute(connection, "INSERT INTO users (user_id, login, password, data) VALUES (@id, @login, @password, @data)",
-                                ("@id", user.UserID), ("@login", user.UserLogin), ("@password", user.UserPassword), ("@data", Sql.ToJson(user)));
-            });
+            Sql.ReplaceAll("users", users, "INSERT INTO users (user_id, login, password, data) VALUES (@id, @login, @password, @data)",
+                           user => new (string, object)[] { ("@id", user.UserID), ("@login", user.UserLogin), ("@password", user.UserPassword), ("@data", Sql.ToJson(user)) });
         }
 
         public bool? IsOnlySurvey(int? userGroupId) => throw new NotSupportedException();

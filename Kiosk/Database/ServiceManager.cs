@@ -136,18 +136,13 @@ namespace Kiosk.Database
         }
 
         /// <summary>
-        /// Replaces the stored breaks with the given ones (Id is the service's id).
+        /// Id is the service's id.
         /// </summary>
         public void UpdateServicesInTechnicalBrake(IEnumerable<ServiceTechnicalBreak> servicesTechnicalBreak)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM services_technical_breaks");
-                foreach (var technicalBreak in servicesTechnicalBreak)
-                    Sql.Execute(connection, "INSERT OR REPLACE INTO services_technical_breaks (serv_id, break_start, break_end, data) VALUES (@id, @start, @end, @data)",
-                                ("@id", technicalBreak.Id), ("@start", Local(technicalBreak.BreakStart)), ("@end", Local(technicalBreak.BreakEnd)),
-                                ("@data", Sql.ToJson(technicalBreak)));
-            });
+            Sql.ReplaceAll("services_technical_breaks", servicesTechnicalBreak, "INSERT OR REPLACE INTO services_technical_breaks (serv_id, break_start, break_end, data) VALUES (@id, @start, @end, @data)",
+                           technicalBreak => new (string, object)[] { ("@id", technicalBreak.Id), ("@start", Local(technicalBreak.BreakStart)), ("@end", Local(technicalBreak.BreakEnd)),
+                                                                      ("@data", Sql.ToJson(technicalBreak)) });
         }
 
         private static DateTime Local(DateTime time) => time.Kind == DateTimeKind.Utc ? time.ToLocalTime() : time;

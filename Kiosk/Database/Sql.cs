@@ -82,6 +82,19 @@ namespace Kiosk.Database
             }
         }
 
+        /// <summary>
+        /// Replaces the table's rows with one row for each item, in one transaction.
+        /// </summary>
+        public static void ReplaceAll<T>(string table, IEnumerable<T> items, string insert, Func<T, (string, object)[]> values)
+        {
+            InTransaction(connection =>
+            {
+                Execute(connection, "DELETE FROM " + table);
+                foreach (var item in items)
+                    Execute(connection, insert, values(item));
+            });
+        }
+
         public static string ToJson(object value) => JsonConvert.SerializeObject(value);
 
         public static T FromJson<T>(string json) => json == null ? default(T) : JsonConvert.DeserializeObject<T>(json);
