@@ -341,7 +341,6 @@ namespace Kiosk.Tests
 
         internal static void AssertUsersStored()
         {
-            Assert.Equal(2, Db<IDBUserManager>().ServiceUsersCount);
             Assert.Equal($"login{Environment.NewLine}ivan{Environment.NewLine}petro{Environment.NewLine}", PaymentsTests.Select("SELECT login FROM users ORDER BY login"));
         }
 
@@ -355,7 +354,7 @@ namespace Kiosk.Tests
 
         internal static void AssertLanguagesStored()
         {
-            Assert.Equal(80, Db<IDBLanguageManager>().LanguagesCount);
+            Assert.Equal(80, Db<IDBTerminalDataProvider>().LanguagesCount);
             var texts = Db<IDBLanguageManager>().FillLanguageDictionary(1)[1]["MainPage"];
             Assert.Equal(40, texts.Count);
             Assert.Equal("Текст 80", texts[80]);
@@ -375,7 +374,7 @@ namespace Kiosk.Tests
 
         internal static void AssertSurveyStored()
         {
-            Assert.Equal(1, Db<IDBSurveyManager>().SurveyQuestionCount);
+            Assert.Equal(1, Db<IDBTerminalDataProvider>().SurveyQuestionCount);
             Assert.Equal($"answer{Environment.NewLine}Так{Environment.NewLine}", PaymentsTests.Select("SELECT json_extract(data, '$.Answers[0].AnswerText') AS answer FROM survey_questions"));
         }
 
@@ -405,7 +404,7 @@ namespace Kiosk.Tests
                 Assert.True(downloads.ValidateMediaFile(Db<IDBMultimediaManager>().MultimediasForService(id).Single()));
 
             Assert.Equal(Guid.Parse(ServerData.ButtonHash), Db<IDBButtonsManager>().GetButtonHashes().Single(o => o.ButtonId == 10).Hash);
-            var button = services.GetButtonInfo(10);
+            var button = JsonConvert.DeserializeObject<Garvifen.Common.BusinessObjects.ButtonInfo>(PaymentsTests.Select("SELECT data FROM buttons WHERE button_id = 10").Split('\n')[1]);
             Assert.Equal(new[] { 100, 101 }, button.ServiceIds);
             Assert.True(downloads.ValidateMediaFile(button.NormalImage));
         }

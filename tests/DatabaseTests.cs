@@ -99,7 +99,7 @@ namespace Kiosk.Tests
             var addressManager = Db<IDBServerAddressManager>();
             addressManager.RefreshAddressesList(addresses);
             addressManager.RefreshAddressesList(addresses.Take(2).ToList());
-            Assert.Equal(2, addressManager.AddressesCount);
+            Assert.Equal(2, Db<IDBTerminalDataProvider>().AddressesCount);
             AssertSame(new[] { addresses[1], addresses[0] }, addressManager.GetAddressesList(ServiceTypes.KioskApi));
 
             var users = new List<User> { new User(1, "Collector", "col", "5F4DCC3B5AA765D61D8327DEB882CF99") { UserGroupProfileId = 3 } };
@@ -125,7 +125,7 @@ namespace Kiosk.Tests
 
             var button = new ButtonInfo { ID = 3, Name = "Mobile", Hash = Guid.NewGuid(), NormalImage = media, ServiceIds = new List<int> { 10 } };
             services.UpdateButtonsInfo(button);
-            AssertSame(button, services.GetButtonInfo(3));
+            Assert.Equal($"data{Environment.NewLine}{JsonConvert.SerializeObject(button)}{Environment.NewLine}", PaymentsTests.Select("SELECT data FROM buttons"));
             AssertSame(new[] { new ButtonHash { ButtonId = 3, Hash = button.Hash } }, Db<IDBButtonsManager>().GetButtonHashes());
             Db<IDBButtonsManager>().DeleteButton(3);
             Assert.Empty(Db<IDBButtonsManager>().GetButtonHashes());
@@ -169,7 +169,7 @@ namespace Kiosk.Tests
             var resources = new[] { new UiResource { Id = 1, Key = "Background", MultimediaId = 2, Multimedia = resourceMedia, SkinName = "Default" } };
             Db<IDBUiResourcesManager>().UpdateOverrideResources(resources);
             multimedia.UpdateMultimedia(resources.Select(r => r.Multimedia).ToList());
-            Assert.Equal(2, multimedia.MultimediasCount);
+            Assert.Equal($"count(*){Environment.NewLine}2{Environment.NewLine}", PaymentsTests.Select("SELECT count(*) FROM multimedia"));
 
             services.DeleteServiceInfoById(5);
             services.ClearUnusedData();
@@ -199,7 +199,7 @@ namespace Kiosk.Tests
                 new ServicePageLangParam(1, 101, 10, null, "Телефон"),
                 new ServicePageLangParam(2, 100, null, "Main", "Pay")
             });
-            Assert.Equal(3, languages.LanguagesCount);
+            Assert.Equal(3, Db<IDBTerminalDataProvider>().LanguagesCount);
             var texts = languages.FillLanguageDictionary(1);
             Assert.Equal(new[] { 1 }, texts.Keys);
             Assert.Equal("Оплатить", texts[1]["Main"][100]);
@@ -232,7 +232,7 @@ namespace Kiosk.Tests
             var second = new TerminalAd { AdId = 2, IsActive = true, NumberOfShowing = 100, Data = { new AdData() } };
             ads.UpdateAds(new[] { second });
             Assert.Equal(2, adsUpdated);
-            AssertSame(new[] { second }, ads.Ads);
+            Assert.Equal($"data{Environment.NewLine}{JsonConvert.SerializeObject(second)}{Environment.NewLine}", PaymentsTests.Select("SELECT data FROM terminal_ads WHERE is_active = 1"));
 
             var surveys = Db<IDBSurveyManager>();
             var question = new SurveyQuestion { QuestionId = 7, QuestionText = "Как дела?", Answers = new List<SurveyAnswer> { new SurveyAnswer { AnswerID = 1, QuestionID = 7, AnswerText = "Хорошо", SortOrder = 1 } } };
@@ -242,7 +242,7 @@ namespace Kiosk.Tests
             Assert.Equal($"data{Environment.NewLine}{JsonConvert.SerializeObject(question)}{Environment.NewLine}", PaymentsTests.Select("SELECT data FROM survey_questions"));
             Assert.Equal(1, surveys.ClearSurveyProfiles());
             Assert.Equal(1, surveys.ClearSurveyQuestions());
-            Assert.Equal(0, surveys.SurveyQuestionCount);
+            Assert.Equal(0, Db<IDBTerminalDataProvider>().SurveyQuestionCount);
 
             var evaluation = new EvaluationConfig { RatingType = 1, IntervalBetweenClients = 5, IsEnabled = true };
             Db<IDBTerminalEvaluations>().UpdateEvaluationConfig(new List<EvaluationConfig> { evaluation });
@@ -299,8 +299,8 @@ namespace Kiosk.Tests
         public void RowCountsReadTheTables()
         {
             var counts = Db<IDBTerminalDataProvider>();
-            Assert.Equal(new long[12], new long[] { counts.ServicesCount, counts.LanguagesCount, counts.ServiceUsersCount, counts.KioskPropertiesCount, counts.PlayListFilesCount,
-                counts.AddressesCount, counts.SurveyQuestionCount, counts.PaymentMethodsCount, counts.BillAcceptInfosCuont, counts.MultimediasCount,
+            Assert.Equal(new long[11], new long[] { counts.ServicesCount, counts.LanguagesCount, counts.ServiceUsersCount, counts.KioskPropertiesCount, counts.PlayListFilesCount,
+                counts.AddressesCount, counts.SurveyQuestionCount, counts.PaymentMethodsCount, counts.BillAcceptInfosCuont,
                 counts.DetailsDictionaryCount, counts.BlacklistDetailsDictionaryCount });
 
             Db<IDBServiceManager>().UpdateServicesInfo(NewService(1, ("Logo", null, new Multimedia { MultimediaId = 1 })), "h");
@@ -315,8 +315,8 @@ namespace Kiosk.Tests
             Db<IDBDetailsManager>().UpadateDetailsDictionary(new[] { new PaymentDetailsDictionaryInfo { Key = "k" } });
             Db<IDBDetailsManager>().UpdateBlacklistDetailsKeys(new[] { "k" });
 
-            Assert.Equal(Enumerable.Repeat(1L, 12), new long[] { counts.ServicesCount, counts.LanguagesCount, counts.ServiceUsersCount, counts.KioskPropertiesCount, counts.PlayListFilesCount,
-                counts.AddressesCount, counts.SurveyQuestionCount, counts.PaymentMethodsCount, counts.BillAcceptInfosCuont, counts.MultimediasCount,
+            Assert.Equal(Enumerable.Repeat(1L, 11), new long[] { counts.ServicesCount, counts.LanguagesCount, counts.ServiceUsersCount, counts.KioskPropertiesCount, counts.PlayListFilesCount,
+                counts.AddressesCount, counts.SurveyQuestionCount, counts.PaymentMethodsCount, counts.BillAcceptInfosCuont,
                 counts.DetailsDictionaryCount, counts.BlacklistDetailsDictionaryCount });
         }
 

@@ -129,7 +129,7 @@ namespace Kiosk.Tests
 
                 Assert.True((bool)status["ExecutedSuccess"]);
                 Assert.Equal("С сервера получено 3 языков по умолчанию", (string)status["ErrorMessage"]);
-                Assert.Equal(3, DependencyManager.Resolve<IDBLanguageManager>().LanguagesCount);
+                Assert.Equal(3, DependencyManager.Resolve<IDBTerminalDataProvider>().LanguagesCount);
                 var language = DependencyManager.Resolve<ILanguageContext>();
                 Assert.True(RemoteControllerTests.WaitFor(() => language.Translate(uid) == "Оплата"));
                 Assert.Equal("uk-UA", language.Culture.Name);
@@ -159,7 +159,6 @@ namespace Kiosk.Tests
                 Assert.Equal("Payment", language.Translate(2185));
                 Assert.Equal("Купюри", language.Translate(2231));
                 Assert.Equal("Bills on the receipt", language.Translate(2231, "Receipt", "-"));
-                Assert.Equal("Оплата", language.Translate(2185, "uk-UA"));
                 Assert.Equal("default", language.TranslateWithDefault(4040, "default"));
                 Assert.Equal("4040", language.Translate(4040));
                 Assert.Equal("Payment", language.Translate("2185", "-"));
@@ -192,7 +191,7 @@ namespace Kiosk.Tests
                     Assert.True((bool)status["ExecutedSuccess"]);
                     Assert.StartsWith("Успешно загружено 1 файлов", (string)status["ErrorMessage"]);
                     Assert.Equal(content, File.ReadAllBytes(Path.Combine(Multimedia.MediaFolder, "ads", "banner.png")));
-                    Assert.Contains(DependencyManager.Resolve<IDbAdManager>().Ads, o => o.AdId == adId && o.Data.Single().Image.MultimediaMd5 == md5);
+                    Assert.Equal($"md5{Environment.NewLine}{md5}{Environment.NewLine}", PaymentsTests.Select($"SELECT json_extract(data, '$.Data[0].Image.MultimediaMd5') AS md5 FROM terminal_ads WHERE ad_id = {adId} AND is_active = 1"));
                 }
                 finally
                 {
@@ -215,7 +214,7 @@ namespace Kiosk.Tests
 
                 Assert.False((bool)status["ExecutedSuccess"]);
                 Assert.Contains(noServer + "ads/banner.png", (string)status["ErrorMessage"]);
-                Assert.Contains(DependencyManager.Resolve<IDbAdManager>().Ads, o => o.AdId == adId);
+                Assert.Equal($"is_active{Environment.NewLine}1{Environment.NewLine}", PaymentsTests.Select($"SELECT is_active FROM terminal_ads WHERE ad_id = {adId}"));
             }
             finally
             {

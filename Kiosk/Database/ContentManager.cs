@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Garvifen.BusinessObjects.Ad;
 using Garvifen.BusinessObjects.Bigmir;
 using Garvifen.BusinessObjects.PlayList;
@@ -20,7 +19,7 @@ namespace Kiosk.Database
     {
         #region IDBAdvertisementManager
 
-        public int PlayListFilesCount => Sql.Count("play_list");
+        public int PlayListFilesCount => throw new NotSupportedException();
 
         public List<PlayListItem> PlayListFiles => throw new NotSupportedException();
 
@@ -43,14 +42,7 @@ namespace Kiosk.Database
 
         public event EventHandler UpdatedAds;
 
-        public List<TerminalAd> Ads
-        {
-            get
-            {
-                return Sql.Query("SELECT data FROM terminal_ads WHERE is_active = 1 ORDER BY ad_id", r => Sql.FromJson<TerminalAd>(r, "data"))
-                          .Select(ad => { ad.IsActive = true; return ad; }).ToList();
-            }
-        }
+public List<TerminalAd> Ads => throw new NotSupportedException();
 
         /// <summary>
         /// Adds the given ads or replaces those with the same id; the others stay.
@@ -88,7 +80,7 @@ namespace Kiosk.Database
 
         #region IDBSurveyManager
 
-        public int SurveyQuestionCount => Sql.Count("survey_questions");
+        public int SurveyQuestionCount => throw new NotSupportedException();
 
         public SurveyQuestion GetSurveyQuestion(int questionID) => throw new NotSupportedException();
 

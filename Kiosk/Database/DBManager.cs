@@ -29,12 +29,6 @@ namespace Kiosk.Database
             Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory),
             "Dispatcher", "DB", "kiosk.db");
 
-        /// <summary>
-        /// Connections take no part in an ambient transaction: under Mono, WCF leaves one
-        /// (Transaction.Current) on threads that opened a service host or called a service.
-        /// </summary>
-        internal static string ConnectionStringFor(string path) => new SQLiteConnectionStringBuilder { DataSource = path, Enlist = false }.ConnectionString;
-
         public InitializePriority InitPriority => InitializePriority.Critical;
 
         public bool IsInitialized { get; private set; }
@@ -56,7 +50,7 @@ namespace Kiosk.Database
 
         public bool DbExists() => throw new NotSupportedException();
 
-        public string ConnectionString => ConnectionStringFor(DbPath);
+        public string ConnectionString => throw new NotSupportedException();
 
         public bool HasError { get; set; }
 

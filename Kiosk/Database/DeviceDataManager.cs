@@ -21,7 +21,7 @@ namespace Kiosk.Database
 
         public event EventHandler BillAcceptInfosUtpdated;
 
-        public int BillAcceptInfosCuont => Sql.Count("bill_accept_infos");
+        public int BillAcceptInfosCuont => throw new NotSupportedException();
 
         public int UpdateBillAcceptInfos(List<BillAcceptInfo> infos)
         {

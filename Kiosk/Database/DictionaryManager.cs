@@ -44,7 +44,7 @@ namespace Kiosk.Database
 
         #region IDBLanguageManager
 
-        public int LanguagesCount => Sql.Count("languages");
+        public int LanguagesCount => throw new NotSupportedException();
 
         public void UpdateLanguages(List<ServicePageLangParam> languages)
         {
@@ -79,7 +79,7 @@ namespace Kiosk.Database
 
         #region IDBPaymentMethodManager
 
-        public int PaymentMethodsCount => Sql.Count("payment_method_types");
+        public int PaymentMethodsCount => throw new NotSupportedException();
 
         public int UpdatePaymentMethodTypes(IList<PaymentMethodType> paymentMethodTypes)
         {

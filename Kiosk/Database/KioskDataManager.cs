@@ -19,7 +19,7 @@ namespace Kiosk.Database
 
         public event EventHandler KioskPropertiesUpdated;
 
-        public int KioskPropertiesCount => Sql.Count("kiosk_properties");
+        public int KioskPropertiesCount => throw new NotSupportedException();
 
         public string GetKioskProperty(string name) => GetKioskProperty(name, out _);
 
@@ -113,7 +113,7 @@ namespace Kiosk.Database
 
         #region IDBServerAddressManager
 
-        public long AddressesCount => Sql.Count("server_addresses");
+        public long AddressesCount => throw new NotSupportedException();
 
         public Address[] GetAddressesList(ServiceTypes type)
         {
@@ -133,7 +133,7 @@ namespace Kiosk.Database
 
         #region IDBUserManager
 
-        public int ServiceUsersCount => Sql.Count("users");
+        public int ServiceUsersCount => throw new NotSupportedException();
 
         public User GetUser(string login, string passwordMD5) => throw new NotSupportedException();
 

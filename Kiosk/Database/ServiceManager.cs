@@ -28,7 +28,7 @@ namespace Kiosk.Database
 
         #region IDBServiceManager
 
-        public int ServicesCount => Sql.Count("services");
+        public int ServicesCount => throw new NotSupportedException();
 
         public ServiceInfo GetServiceInfo(int serviceId)
         {
@@ -121,10 +121,7 @@ namespace Kiosk.Database
                         ("@id", btnInfo.ID), ("@hash", btnInfo.Hash.ToString()), ("@data", Sql.ToJson(btnInfo)));
         }
 
-        public ButtonInfo GetButtonInfo(int idButton)
-        {
-            return Sql.Query("SELECT data FROM buttons WHERE button_id = @id", r => Sql.FromJson<ButtonInfo>(r, "data"), ("@id", idButton)).FirstOrDefault();
-        }
+public ButtonInfo GetButtonInfo(int idButton) => throw new NotSupportedException();
 
         /// <summary>
         /// Services whose technical break is going on now.
@@ -207,7 +204,7 @@ namespace Kiosk.Database
 
         #region IDBMultimediaManager
 
-        public int MultimediasCount => Sql.Count("multimedia");
+        public int MultimediasCount => throw new NotSupportedException();
 
         /// <summary>
         /// The media of the service's page parameters; empty when it has none.

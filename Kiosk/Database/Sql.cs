@@ -12,9 +12,13 @@ namespace Kiosk.Database
     /// </summary>
     internal static class Sql
     {
+        /// <summary>
+        /// Connections take no part in an ambient transaction: under Mono, WCF leaves one
+        /// (Transaction.Current) on threads that opened a service host or called a service.
+        /// </summary>
         public static SQLiteConnection Open()
         {
-            var connection = new SQLiteConnection(DBManager.ConnectionStringFor(DBManager.DbPath));
+            var connection = new SQLiteConnection(new SQLiteConnectionStringBuilder { DataSource = DBManager.DbPath, Enlist = false }.ConnectionString);
             connection.Open();
             return connection;
         }

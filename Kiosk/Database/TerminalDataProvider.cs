@@ -1,3 +1,4 @@
+using System;
 using Interfaces.DB;
 
 namespace Kiosk.Database
@@ -16,7 +17,7 @@ namespace Kiosk.Database
         public int SurveyQuestionCount => Sql.Count("survey_questions");
         public int PaymentMethodsCount => Sql.Count("payment_method_types");
         public int BillAcceptInfosCuont => Sql.Count("bill_accept_infos");
-        public int MultimediasCount => Sql.Count("multimedia");
+        public int MultimediasCount => throw new NotSupportedException();
         public int DetailsDictionaryCount => Sql.Count("payment_details_dictionary");
         public int BlacklistDetailsDictionaryCount => Sql.Count("blacklist_details_dictionary");
     }

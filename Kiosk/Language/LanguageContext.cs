@@ -79,10 +79,7 @@ namespace Kiosk.Language
                     return _culture;
                 }
             }
-            set
-            {
-                ChangeLanguage(value?.Name);
-            }
+            set => throw new NotSupportedException();
         }
 
         public CultureInfo DefaultCulture
@@ -165,15 +162,9 @@ namespace Kiosk.Language
 
         public string Translate(int uid) => TranslateWithDefault(uid, uid.ToString());
 
-        public string Translate(int uid, string cultureName)
-        {
-            string text;
-            if (TryTranslate(Known(cultureName) ?? Culture.Name, uid, null, out text) || TryTranslate(DefaultCulture.Name, uid, null, out text))
-                return text;
-            return uid.ToString();
-        }
+        public string Translate(int uid, string cultureName) => throw new NotSupportedException();
 
-        public string Translate(string uid) => Translate(uid, uid);
+        public string Translate(string uid) => throw new NotSupportedException();
 
         /// <summary>
         /// The texts are kept by number: a uid that is not a number has no text.
