@@ -166,9 +166,9 @@ public ButtonInfo GetButtonInfo(int idButton) => throw new NotSupportedException
         /// The page parameters of every stored service, by service id.
         /// </summary>
         public IDictionary<int, IServiceParameter[]> ServiceDataDictionary =>
-            Sql.Query("SELECT serv_id, page_param_name, varchar_value, number_value, multimedia_id FROM service_params ORDER BY serv_id, rowid",
+            Sql.Query("SELECT serv_id, page_param_name, varchar_value, number_value FROM service_params ORDER BY serv_id, rowid",
                       r => new ServiceParameter(Convert.ToInt32(r["serv_id"]), Sql.Text(r, "page_param_name"), Sql.Text(r, "varchar_value"),
-                                                r["number_value"] is DBNull ? (decimal?)null : Convert.ToDecimal(r["number_value"]), !(r["multimedia_id"] is DBNull)))
+                                                r["number_value"] is DBNull ? (decimal?)null : Convert.ToDecimal(r["number_value"])))
                .GroupBy(p => p.ServiceId)
                .ToDictionary(g => g.Key, g => g.Cast<IServiceParameter>().ToArray());
         public List<ServiceInfo> ServicesForSearch => throw new NotSupportedException();

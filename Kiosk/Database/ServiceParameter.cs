@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Interfaces.ClientService.Data;
 
@@ -9,13 +10,12 @@ namespace Kiosk.Database
     /// </summary>
     internal class ServiceParameter : IServiceParameter
     {
-        public ServiceParameter(int serviceId, string name, string stringValue, decimal? numberValue, bool isImage)
+        public ServiceParameter(int serviceId, string name, string stringValue, decimal? numberValue)
         {
             ServiceId = serviceId;
             Name = name;
             StringValue = stringValue;
             NumberValue = numberValue;
-            IsImage = isImage;
         }
 
         public int ServiceId { get; }
@@ -28,7 +28,7 @@ namespace Kiosk.Database
 
         public string StringValue { get; }
 
-        public bool IsImage { get; }
+        public bool IsImage => throw new NotSupportedException();
 
         public decimal? NumberValue { get; }
 

@@ -13,10 +13,7 @@ using Utilities;
 namespace Kiosk.Payments
 {
     /// <summary>
-    /// Downloads the payment method types from the kiosk API (the first KioskApi address of the
-    /// address table, route KioskApiUrls.PaymentMethodTypes, the POS terminal's serial number as
-    /// the hardwareSerial query parameter when there is one) and stores them in place of the old
-    /// ones.
+    /// Downloads the payment method types from the kiosk API and stores them in place of the old ones.
     /// </summary>
     internal class UpdatePaymentMethodsDomainCommand : IUpdatePaymentMethodsDomainCommand
     {

@@ -11,9 +11,6 @@ namespace Kiosk.Statistic
     /// </summary>
     internal class CryptoSystem : ICryptoSystem
     {
-        /// <summary>
-        /// MD5 of the string's UTF-8 bytes, as lower-case hex.
-        /// </summary>
         public string GetMD5Hash(string str)
         {
             using (var md5 = MD5.Create())
