@@ -28,7 +28,7 @@ namespace Kiosk.Database
 
         #region IDBServiceManager
 
-        public int ServicesCount => Sql.Count("services");
+        public int ServicesCount => throw new NotSupportedException();
 
         public ServiceInfo GetServiceInfo(int serviceId)
         {
@@ -121,10 +121,7 @@ namespace Kiosk.Database
                         ("@id", btnInfo.ID), ("@hash", btnInfo.Hash.ToString()), ("@data", Sql.ToJson(btnInfo)));
         }
 
-        public ButtonInfo GetButtonInfo(int idButton)
-        {
-            return Sql.Query("SELECT data FROM buttons WHERE button_id = @id", r => Sql.FromJson<ButtonInfo>(r, "data"), ("@id", idButton)).FirstOrDefault();
-        }
+public ButtonInfo GetButtonInfo(int idButton) => throw new NotSupportedException();
 
         /// <summary>
         /// Services whose technical break is going on now.
@@ -136,18 +133,13 @@ namespace Kiosk.Database
         }
 
         /// <summary>
-        /// Replaces the stored breaks with the given ones (Id is the service's id).
+        /// Id is the service's id.
         /// </summary>
         public void UpdateServicesInTechnicalBrake(IEnumerable<ServiceTechnicalBreak> servicesTechnicalBreak)
         {
-            Sql.InTransaction(connection =>
-            {
-                Sql.Execute(connection, "DELETE FROM services_technical_breaks");
-                foreach (var technicalBreak in servicesTechnicalBreak)
-                    Sql.Execute(connection, "INSERT OR REPLACE INTO services_technical_breaks (serv_id, break_start, break_end, data) VALUES (@id, @start, @end, @data)",
-                                ("@id", technicalBreak.Id), ("@start", Local(technicalBreak.BreakStart)), ("@end", Local(technicalBreak.BreakEnd)),
-                                ("@data", Sql.ToJson(technicalBreak)));
-            });
+            Sql.ReplaceAll("services_technical_breaks", servicesTechnicalBreak, "INSERT OR REPLACE INTO services_technical_breaks (serv_id, break_start, break_end, data) VALUES (@id, @start, @end, @data)",
+                           technicalBreak => new (string, object)[] { ("@id", technicalBreak.Id), ("@start", Local(technicalBreak.BreakStart)), ("@end", Local(technicalBreak.BreakEnd)),
+                                                                      ("@data", Sql.ToJson(technicalBreak)) });
         }
 
         private static DateTime Local(DateTime time) => time.Kind == DateTimeKind.Utc ? time.ToLocalTime() : time;
@@ -174,9 +166,9 @@ namespace Kiosk.Database
         /// The page parameters of every stored service, by service id.
         /// </summary>
         public IDictionary<int, IServiceParameter[]> ServiceDataDictionary =>
-            Sql.Query("SELECT serv_id, page_param_name, varchar_value, number_value, multimedia_id FROM service_params ORDER BY serv_id, rowid",
+            Sql.Query("SELECT serv_id, page_param_name, varchar_value, number_value FROM service_params ORDER BY serv_id, rowid",
                       r => new ServiceParameter(Convert.ToInt32(r["serv_id"]), Sql.Text(r, "page_param_name"), Sql.Text(r, "varchar_value"),
-                                                r["number_value"] is DBNull ? (decimal?)null : Convert.ToDecimal(r["number_value"]), !(r["multimedia_id"] is DBNull)))
+                                                r["number_value"] is DBNull ? (decimal?)null : Convert.ToDecimal(r["number_value"])))
                .GroupBy(p => p.ServiceId)
                .ToDictionary(g => g.Key, g => g.Cast<IServiceParameter>().ToArray());
         public List<ServiceInfo> ServicesForSearch => throw new NotSupportedException();
@@ -212,7 +204,7 @@ namespace Kiosk.Database
 
         #region IDBMultimediaManager
 
-        public int MultimediasCount => Sql.Count("multimedia");
+        public int MultimediasCount => throw new NotSupportedException();
 
         /// <summary>
         /// The media of the service's page parameters; empty when it has none.

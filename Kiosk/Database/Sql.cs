@@ -12,9 +12,13 @@ namespace Kiosk.Database
     /// </summary>
     internal static class Sql
     {
+        /// <summary>
+        /// Connections take no part in an ambient transaction: under Mono, WCF leaves one
+        /// (Transaction.Current) on threads that opened a service host or called a service.
+        /// </summary>
         public static SQLiteConnection Open()
         {
-            var connection = new SQLiteConnection(DBManager.ConnectionStringFor(DBManager.DbPath));
+            var connection = new SQLiteConnection(new SQLiteConnectionStringBuilder { DataSource = DBManager.DbPath, Enlist = false }.ConnectionString);
             connection.Open();
             return connection;
         }
@@ -80,6 +84,19 @@ namespace Kiosk.Database
                 work(connection);
                 transaction.Commit();
             }
+        }
+
+        /// <summary>
+        /// Replaces the table's rows with one row for each item, in one transaction.
+        /// </summary>
+        public static void ReplaceAll<T>(string table, IEnumerable<T> items, string insert, Func<T, (string, object)[]> values)
+        {
+            InTransaction(connection =>
+            {
+                Execute(connection, "DELETE FROM " + table);
+                foreach (var item in items)
+                    Execute(connection, insert, values(item));
+            });
         }
 
         public static string ToJson(object value) => JsonConvert.SerializeObject(value);
