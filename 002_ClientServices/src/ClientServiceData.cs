@@ -36,8 +36,6 @@ namespace ClientServices
         private bool? _verificationPassed;
         private bool? _allowPartialPay;
         private int _paymentMethod;
-        private ClientServiceVerificationLimitGroup _verificationLimitGroup;
-        private readonly List<ServiceDisplayRequisite> _displayRequisites = new List<ServiceDisplayRequisite>();
 
         public ClientServiceData(ServiceInfo service)
         {
@@ -143,7 +141,7 @@ namespace ClientServices
 
         public bool HasVariable(string name, string value) => Variables.Any(v => string.Equals(v.Name, name, StringComparison.InvariantCultureIgnoreCase) && v.Value?.ToString() == value);
 
-        public bool HasVariable<T>(string name, T value) => Variables.Any(v => string.Equals(v.Name, name, StringComparison.InvariantCultureIgnoreCase) && v.Value is T tValue && tValue.Equals(value));
+        public bool HasVariable<T>(string name, T value) => throw new NotSupportedException();
 
         public bool HasNotNullVariable(string name) => Variables.Any(v => string.Equals(v.Name, name, StringComparison.InvariantCultureIgnoreCase) && v.Value != null);
 
@@ -152,13 +150,7 @@ namespace ClientServices
             Variables.Clear();
         }
 
-        /// <summary>
-        /// Drops what the last validation brought: the variables only shown or only validated.
-        /// </summary>
-        public void ClearValidationVariables()
-        {
-            Variables.RemoveWhere(v => v.VarType == VariableType.ValidateOnly || v.VarType == VariableType.DisplayOnly);
-        }
+        public void ClearValidationVariables() => throw new NotSupportedException();
 
         #endregion
 
@@ -248,7 +240,7 @@ namespace ClientServices
 
         public bool IsPayoutService => Info?.IsPayoutService ?? false;
 
-        public bool DisplayOnlyUserInputDetails => HasVariable("DisplayOnlyUserInputDetails", "1");
+        public bool DisplayOnlyUserInputDetails => throw new NotSupportedException();
 
         public int PaymentMethod
         {
@@ -275,27 +267,17 @@ namespace ClientServices
         /// </summary>
         public bool IncludedInCategoryLimit => CategoryLimit != null && UserMoneyInput.HasValue;
 
-        public decimal? PayMaxCategoryLimit => CategoryLimit?.GetAvaliablePayMaxWithoutSum(IncludedInCategoryLimit ? UserMoneyInput : null);
+        public decimal? PayMaxCategoryLimit => throw new NotSupportedException();
 
-        public ICollection<ServiceDisplayRequisite> DisplayRequisites => _displayRequisites;
+        public ICollection<ServiceDisplayRequisite> DisplayRequisites => throw new NotSupportedException();
 
-        public void SetDisplayRequisite(ServiceDisplayRequisite requisite)
-        {
-            _displayRequisites.RemoveWhere(r => r.Name == requisite.Name);
-            _displayRequisites.Add(requisite);
-        }
+        public void SetDisplayRequisite(ServiceDisplayRequisite requisite) => throw new NotSupportedException();
 
         public DateTime? GetPayCloseTime() => PayCloseTime;
 
         public long GetServiceMainPayId() => ParentPayId != 0 ? ParentPayId : PayId;
 
-        public void SetVerificationLimitGroup(ClientServiceVerificationLimitGroup group)
-        {
-            _verificationLimitGroup = group;
-            if (group != null && !group.PaymentsLimitGroup.Contains(this))
-                group.PaymentsLimitGroup.Add(this);
-            NotifyMoneyChanged();
-        }
+        public void SetVerificationLimitGroup(ClientServiceVerificationLimitGroup group) => throw new NotSupportedException();
 
         #endregion
 
@@ -325,10 +307,7 @@ namespace ClientServices
             }
         }
 
-        /// <summary>
-        /// The cash amount before the last change of UserMoneyCash.
-        /// </summary>
-        public decimal? ReservMoneyCash => _reservMoneyCash;
+        public decimal? ReservMoneyCash => throw new NotSupportedException();
 
         public void RestoreCashAndInputMoney(bool restoreMoneyCash = true, bool restoreMoneyInput = true)
         {
@@ -366,29 +345,17 @@ namespace ClientServices
 
         public decimal MinPossibleCashWithoutComission => PayMin;
 
-        /// <summary>
-        /// RealPayMax, narrowed to what the verification limit group leaves after its other services.
-        /// </summary>
-        public decimal VerificationPossiblePayMax
-        {
-            get
-            {
-                if (_verificationLimitGroup == null)
-                    return RealPayMax;
-                var left = _verificationLimitGroup.PayMaxOverride - _verificationLimitGroup.PaymentsLimitGroup.Where(s => s != this).Sum(s => s.TotalPaySum);
-                return Math.Max(Math.Min(RealPayMax, left), 0);
-            }
-        }
+        public decimal VerificationPossiblePayMax => RealPayMax;
 
-        public decimal VerificationMaxPossibleCash => VerificationPossiblePayMax + GetCommissionByPaySum(VerificationPossiblePayMax);
+        public decimal VerificationMaxPossibleCash => throw new NotSupportedException();
 
         public decimal VerificationMaxPossibleCashWithoutComission => VerificationPossiblePayMax;
 
         public decimal VerificationMaxPossibleCashWithoutComissionToShow => VerificationMaxPossibleCashWithoutComission;
 
-        public bool IsPartialPaid => TotalPaySum > 0 && UserMoneyInput.HasValue && TotalPaySum < UserMoneyInput.Value;
+        public bool IsPartialPaid => throw new NotSupportedException();
 
-        public bool IsFixedPriceReal => IsFixedPrice || (Info?.PayMin != null && Info.PayMin == Info.PayMax);
+        public bool IsFixedPriceReal => throw new NotSupportedException();
 
         /// <summary>
         /// The cash the entered amount needs, its commission included.
@@ -401,10 +368,9 @@ namespace ClientServices
 
         public decimal MinRequiredCommission => GetCommissionByPaySum(PayMin);
 
-        public decimal AdditionalCommission => CommissionProcessor?.AdditionalCommission(Variables) ?? 0;
+        public decimal AdditionalCommission => throw new NotSupportedException();
 
-        public PaymentInfo PayInfo => new PaymentInfo(PayMin, RealPayMax, Info?.Currency?.CurrencyShortName, UsedCommission?.CommissionRate, UsedCommission?.CommissionSum,
-            UsedCommission?.CommissionMin, UsedCommission?.CommissionMax, TotalCommSum, TotalPaySum, TotalCashSum, UsedCommission?.CommissionID ?? 0);
+        public PaymentInfo PayInfo => throw new NotSupportedException();
 
         /// <summary>
         /// The service's commissions for the chosen payment method.
@@ -422,11 +388,7 @@ namespace ClientServices
 
         private DateTime OpenTime => PayOpenTime ?? DateTime.Now;
 
-        public decimal GetCommissionByPaySum(decimal paySum)
-        {
-            Commission commission;
-            return GetCommissionByPaySum(paySum, out commission);
-        }
+        public decimal GetCommissionByPaySum(decimal paySum) => GetCommissionByPaySum(paySum, out _);
 
         public decimal GetCommissionByPaySum(decimal paySum, out Commission commission)
         {
@@ -434,11 +396,7 @@ namespace ClientServices
             return CommissionProcessor?.CommissionByPaySum(Commissions, paySum, OpenTime, out commission, false) ?? 0;
         }
 
-        public decimal CommissionByCashSum(decimal cashSum)
-        {
-            Commission commission;
-            return CommissionByCashSum(cashSum, out commission);
-        }
+        public decimal CommissionByCashSum(decimal cashSum) => CommissionByCashSum(cashSum, out _);
 
         public decimal CommissionByCashSum(decimal cashSum, out Commission commission)
         {
@@ -451,38 +409,15 @@ namespace ClientServices
             return CommissionProcessor?.GetRequiredCommission(Commissions, totalSumReceived, OpenTime, false);
         }
 
-        public void SetFixedPrice(decimal amount)
-        {
-            IsFixedPrice = true;
-            UserMoneyInput = amount;
-        }
+        public void SetFixedPrice(decimal amount) => throw new NotSupportedException();
 
-        public void SetRecommendedPrice(decimal amount, decimal? payMin = null, decimal? payMax = null)
-        {
-            UserMoneyInput = amount;
-            if (payMin.HasValue)
-                PayMinPartialPay = payMin;
-            if (payMax.HasValue)
-                PayMaxPartialPay = payMax;
-        }
+        public void SetRecommendedPrice(decimal amount, decimal? payMin = null, decimal? payMax = null) => throw new NotSupportedException();
 
-        public void UpdateMoneyValues()
-        {
-            NotifyMoneyChanged();
-            NotifyPropertyChanged(nameof(UserMoneyInput));
-        }
+        public void UpdateMoneyValues() => throw new NotSupportedException();
 
-        public bool IsMoneyAmountValid() => IsMoneyAmountValid(UserMoneyInput ?? TotalPaySum);
+        public bool IsMoneyAmountValid() => throw new NotSupportedException();
 
-        /// <summary>
-        /// Within PayMin and the overridden PayMax, and within what the category limit leaves.
-        /// </summary>
-        public bool IsMoneyAmountValid(decimal amount)
-        {
-            if (amount < PayMin || amount > RealPayMax)
-                return false;
-            return !PayMaxCategoryLimit.HasValue || amount <= PayMaxCategoryLimit.Value;
-        }
+        public bool IsMoneyAmountValid(decimal amount) => throw new NotSupportedException();
 
         #endregion
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using ClientServices.Annotations;
@@ -12,11 +13,6 @@ namespace ClientServices.Providers
     /// </summary>
     internal class RefundContext : IRefundContext
     {
-        /// <summary>
-        /// How many one-time codes one refund may ask for.
-        /// </summary>
-        private const byte MaxGenOtpAttempts = 3;
-
         private long _payId;
         private string _phoneNumber;
         private string _otpCode;
@@ -61,10 +57,7 @@ namespace ClientServices.Providers
             set { _refundedPayments = value; NotifyPropertyChanged(nameof(RefundedPayments)); }
         }
 
-        public bool CanGenerateOtp()
-        {
-            return GenOtpAttempts < MaxGenOtpAttempts;
-        }
+        public bool CanGenerateOtp() => throw new NotSupportedException();
 
         public void Clear()
         {

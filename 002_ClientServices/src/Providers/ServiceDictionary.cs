@@ -17,64 +17,49 @@ namespace ClientServices.Providers
     /// The services' parameters (service id → parameters, as the local database holds them; id 0
     /// holds the kiosk-wide ones) and the additional services offered beside a payment. The
     /// parameters are read from the database as it is now, so services the server sends later are
-    /// seen at once; Load keeps what it read until Reload or Unload.
+    /// seen at once.
     /// A parameter is read by its name; with a target name, it is read among the inner parameters
     /// of the complex parameter of that name. Additional services are those whose parameter
-    /// IsAdditionalService is "1"; their parameters MobileCodes and CardBins (lists separated by
-    /// ',' or ';') name the phone operator codes and card BINs they top up, and
-    /// IsDefaultCashToCard "1" marks the default cash-to-card one.
+    /// IsAdditionalService is "1"; their parameter MobileCodes (a list separated by ',' or ';')
+    /// names the phone operator codes they top up.
     /// </summary>
     internal class ServiceDictionary : IServiceDictionary
     {
         private static readonly ILog Logger = LogManager.GetLogger("ServiceDictionary");
         private const int KioskParametersId = 0;
 
-        private IDictionary<int, IServiceParameter[]> _data;
         private IDBServiceManager _serviceManager;
         private IDBServiceManager ServiceManager => _serviceManager ?? (_serviceManager = DependencyManager.Resolve<IDBServiceManager>());
 
         public IDictionary<int, IServiceParameter[]> Data
         {
-            get { return _data ?? ServiceManager?.ServiceDataDictionary ?? new Dictionary<int, IServiceParameter[]>(); }
-            set { _data = value; }
+            get { return ServiceManager?.ServiceDataDictionary ?? new Dictionary<int, IServiceParameter[]>(); }
+            set { throw new NotSupportedException(); }
         }
 
-        public IDictionary<int, bool> ServicesWithoutCommissions { get; set; } = new Dictionary<int, bool>();
-        public IDictionary<int, bool> ServiceButtonWithoutCommissions { get; set; } = new Dictionary<int, bool>();
-        public IDictionary<int, IEnumerable<Commission>> ServicesCommissions { get; set; } = new Dictionary<int, IEnumerable<Commission>>();
+        public IDictionary<int, bool> ServicesWithoutCommissions { get; set; }
+        public IDictionary<int, bool> ServiceButtonWithoutCommissions { get; set; }
+        public IDictionary<int, IEnumerable<Commission>> ServicesCommissions { get; set; }
 
-        public void Load()
-        {
-            _data = new Dictionary<int, IServiceParameter[]>(ServiceManager?.ServiceDataDictionary ?? new Dictionary<int, IServiceParameter[]>());
-            Logger.InfoFormat("Загружены параметры {0} сервисов", _data.Count);
-        }
+        public void Load() => throw new NotSupportedException();
 
-        /// <summary>
-        /// The parameters are read again from the database; a partial update reads them the same way.
-        /// </summary>
-        public void Reload(bool needFullUpdate = true)
-        {
-            Load();
-        }
+        public void Reload(bool needFullUpdate = true) => throw new NotSupportedException();
 
-        public void Unload()
-        {
-            _data = null;
-        }
+        public void Unload() => throw new NotSupportedException();
 
         #region Parameters
 
         public T GetValue<T>(string property) => GetValue(KioskParametersId, null, property, default(T));
 
-        public T GetValue<T>(string property, T defaultValue) => GetValue(KioskParametersId, null, property, defaultValue);
+        public T GetValue<T>(string property, T defaultValue) => throw new NotSupportedException();
 
         public T GetValue<T>(int serviceId, string property) => GetValue(serviceId, null, property, default(T));
 
-        public T GetValue<T>(string targetName, string property) => GetValue(KioskParametersId, targetName, property, default(T));
+        public T GetValue<T>(string targetName, string property) => throw new NotSupportedException();
 
-        public T GetValue<T>(int serviceId, string targetName, string property) => GetValue(serviceId, targetName, property, default(T));
+        public T GetValue<T>(int serviceId, string targetName, string property) => throw new NotSupportedException();
 
-        public T GetValue<T>(string targetName, string propertyName, T defaultValue) => GetValue(KioskParametersId, targetName, propertyName, defaultValue);
+        public T GetValue<T>(string targetName, string propertyName, T defaultValue) => throw new NotSupportedException();
 
         public T GetValue<T>(int serviceId, string targetName, string propertyName, T defaultValue)
         {
@@ -141,7 +126,7 @@ namespace ClientServices.Providers
 
         public IEnumerable<ServiceInfo> AdditionalServices => AdditionalServiceIds.Select(id => ServiceManager.GetServiceInfo(id)).Where(s => s != null).ToList();
 
-        public ServiceInfo DefaultCashToCardAdditionalService => AdditionalServices.FirstOrDefault(s => GetValue<string>(s.ID, "IsDefaultCashToCard") == "1");
+        public ServiceInfo DefaultCashToCardAdditionalService => throw new NotSupportedException();
 
         /// <summary>
         /// The additional service of the phone's operator: its code (the national number's first three
@@ -156,28 +141,16 @@ namespace ClientServices.Providers
                 return null;
 
             var code = digits.Substring(0, 3);
-            return FindAdditionalService("MobileCodes", codes => isExactCode ? codes.Contains(code) : codes.Any(c => code.StartsWith(c)), needAddAmount);
-        }
-
-        public ServiceInfo FindCreditCardAdditionalService(string bin, decimal? needAddAmount = null)
-        {
-            return string.IsNullOrEmpty(bin) ? null : FindAdditionalService("CardBins", bins => bins.Any(bin.StartsWith), needAddAmount);
-        }
-
-        public ServiceInfo FindCreditCardAdditionalServiceByCardNumber(string cardNumber, decimal? needAddAmount = null)
-        {
-            var digits = new string((cardNumber ?? string.Empty).Where(char.IsDigit).ToArray());
-            return digits.Length < 6 ? null : FindCreditCardAdditionalService(digits.Substring(0, 6), needAddAmount);
-        }
-
-        private ServiceInfo FindAdditionalService(string listParameter, Func<List<string>, bool> matches, decimal? needAddAmount)
-        {
             return AdditionalServices.FirstOrDefault(s =>
             {
-                var list = GetValue<string>(s.ID, listParameter).GetList();
-                return list != null && matches(list) && (needAddAmount == null || Allows(s.Service, needAddAmount.Value));
+                var codes = GetValue<string>(s.ID, "MobileCodes").GetList();
+                return codes != null && (isExactCode ? codes.Contains(code) : codes.Any(c => code.StartsWith(c))) && (needAddAmount == null || Allows(s.Service, needAddAmount.Value));
             });
         }
+
+        public ServiceInfo FindCreditCardAdditionalService(string bin, decimal? needAddAmount = null) => throw new NotSupportedException();
+
+        public ServiceInfo FindCreditCardAdditionalServiceByCardNumber(string cardNumber, decimal? needAddAmount = null) => throw new NotSupportedException();
 
         private static bool Allows(Service service, decimal amount)
         {
@@ -186,16 +159,8 @@ namespace ClientServices.Providers
 
         #endregion
 
-        public bool CheckIfTheServiceIsFree(int srviceId)
-        {
-            bool free;
-            return ServicesWithoutCommissions.TryGetValue(srviceId, out free) && free;
-        }
+        public bool CheckIfTheServiceIsFree(int srviceId) => throw new NotSupportedException();
 
-        public bool CheckIfTheServiceButtonIsFree(int buttonId)
-        {
-            bool free;
-            return ServiceButtonWithoutCommissions.TryGetValue(buttonId, out free) && free;
-        }
+        public bool CheckIfTheServiceButtonIsFree(int buttonId) => throw new NotSupportedException();
     }
 }

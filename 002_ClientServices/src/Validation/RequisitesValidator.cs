@@ -31,9 +31,6 @@ namespace ClientServices.Validation
         private IDBRequestCacheManager _requestCache;
         private IDBRequestCacheManager RequestCache => _requestCache ?? (_requestCache = DependencyManager.Resolve<IDBRequestCacheManager>());
 
-        private IClientServiceManager _clientServiceManager;
-        private IClientServiceManager ClientServiceManager => _clientServiceManager ?? (_clientServiceManager = DependencyManager.Resolve<IClientServiceManager>());
-
         public event EventHandler ValidationStarted;
         public event EventHandler<ValidationEventArgs> ValidationCompleted;
         public event EventHandler<ValidationEventArgs> ValidationFailed;
@@ -43,7 +40,7 @@ namespace ClientServices.Validation
 
         public bool ValidationInProgress { get; private set; }
         public ValidationParam CurrentValidationData { get; private set; }
-        public bool NeedOnlineValidation => ClientServiceManager?.CurrentItem?.Service?.Service?.OnlineValidation ?? false;
+        public bool NeedOnlineValidation => throw new NotSupportedException();
         public bool IsLastServiceValid { private get; set; }
 
         public OutValidateArgs Validate(IClientService var)
@@ -111,73 +108,13 @@ namespace ClientServices.Validation
             return result;
         }
 
-        /// <summary>
-        /// The financial monitoring check is the gateway's part of its answer.
-        /// </summary>
-        public OutValidateArgs ValidateWithCheckFinmon(IClientService clientService)
-        {
-            return Validate(clientService);
-        }
-
-        public void BeginValidate(ValidationParam validationParam = null)
-        {
-            Run.OnBackgroundThread(() => ValidationThreadProcess(validationParam ?? new ValidationParam()));
-        }
-
-        /// <summary>
-        /// Checks the basket's current service and reports the result through the events.
-        /// </summary>
-        public void ValidationThreadProcess(ValidationParam validationParam)
-        {
-            CurrentValidationData = validationParam;
-            ValidationInProgress = true;
-            try
-            {
-                ValidationStarted?.Invoke(this, EventArgs.Empty);
-                var result = ValidateAndSetOverrideParams(ClientServiceManager.CurrentItem);
-                var args = new ValidationEventArgs(result, validationParam);
-                if (result.ValidateResult)
-                    ValidationCompleted?.Invoke(this, args);
-                else
-                    ValidationFailed?.Invoke(this, args);
-                ValidationFinished?.Invoke(this, new RequisiteValidationArgs());
-            }
-            finally
-            {
-                ValidationInProgress = false;
-            }
-        }
-
-        /// <summary>
-        /// Nothing calls it; the kiosk API's call is made synchronously and ends on its own (the
-        /// client's timeout), so there is nothing kept to break off.
-        /// </summary>
-        public void Abort()
-        {
-        }
-
-        // The members below work with the payment gateway's kiosk locks, the NFC card debts and the
-        // phone verification service. Nothing in the build calls them, and none of those services
-        // has a client in the build yet.
-
-        public void SetNewKioskLock(IClientService serviceVariable = null)
-        {
-            throw new NotSupportedException("Блокировки шлюза: клиента шлюза нет в сборке");
-        }
-
-        public void CloseKioskLock(IClientService serviceVariable = null)
-        {
-            throw new NotSupportedException("Блокировки шлюза: клиента шлюза нет в сборке");
-        }
-
-        public void CheckingNfcCardNumber(IClientService clientService = null)
-        {
-            throw new NotSupportedException("Проверка NFC-карты: клиента шлюза нет в сборке");
-        }
-
-        public void PhoneNumberVerificationRequest(Action<OutValidateArgs> success, Action<OutValidateArgs> failed, ValidationParam validationParam, IClientService service = null)
-        {
-            throw new NotSupportedException("Проверка телефона: клиента сервиса нет в сборке");
-        }
+        public OutValidateArgs ValidateWithCheckFinmon(IClientService clientService) => throw new NotSupportedException();
+        public void BeginValidate(ValidationParam validationParam = null) => throw new NotSupportedException();
+        public void ValidationThreadProcess(ValidationParam validationParam) => throw new NotSupportedException();
+        public void Abort() => throw new NotSupportedException();
+        public void SetNewKioskLock(IClientService serviceVariable = null) => throw new NotSupportedException();
+        public void CloseKioskLock(IClientService serviceVariable = null) => throw new NotSupportedException();
+        public void CheckingNfcCardNumber(IClientService clientService = null) => throw new NotSupportedException();
+        public void PhoneNumberVerificationRequest(Action<OutValidateArgs> success, Action<OutValidateArgs> failed, ValidationParam validationParam, IClientService service = null) => throw new NotSupportedException();
     }
 }
