@@ -44,7 +44,6 @@ namespace Network
         private const int ProbeTimeoutMs = 5000;
 
         private readonly object _checkLocker = new object();
-        private readonly ManualResetEvent _initializationHandle = new ManualResetEvent(false);
         private readonly List<INetworkInterfaceWrapper> _interfaces = new List<INetworkInterfaceWrapper>();
         private ChannelFactory<IUpdatesService> _updatesServiceFactory;
         private Timer _checkTimer;
@@ -80,7 +79,6 @@ namespace Network
             Logger.InfoFormat("Сервер: {0}, модемов: {1}", NetworkSettings.TerminalServerAddress, _interfaces.Count);
 
             IsInitialized = true;
-            _initializationHandle.Set();
             _checkTimer = new Timer(o => CheckConnection(), null, TimeSpan.Zero, CheckInterval);
             return true;
         }
@@ -96,7 +94,6 @@ namespace Network
             _updatesServiceFactory = null;
             IsInitialized = false;
             _isConnected = false;
-            _initializationHandle.Reset();
         }
 
         /// <summary>
@@ -123,16 +120,12 @@ namespace Network
                     if (_isConnected == value)
                         return;
                     _isConnected = value;
-                    if (!value)
-                        ConnectionLostTime = DateTime.Now;
                     handler = value ? ConnectionEstablished : ConnectionBroken;
                 }
                 Logger.InfoFormat(value ? "Соединение с сервером {0} установлено" : "Соединение с сервером {0} разорвано", NetworkSettings.TerminalServerAddress);
                 handler?.Invoke(this, EventArgs.Empty);
             }
         }
-
-        public DateTime? ConnectionLostTime { get; private set; }
 
         public bool CheckConnectionExists(bool setActiveInterface = false)
         {
@@ -212,10 +205,6 @@ namespace Network
             return address.TrimEnd('/') + "/" + service;
         }
 
-        public IEnumerable<INetworkInterfaceWrapper> Interfaces => _interfaces.ToList();
-
-        public IEnumerable<IModemInterface> Modems => _interfaces.Select(o => o.Interface).OfType<IModemInterface>().ToList();
-
         /// <summary>
         /// The interface the link goes through; null when it needs none of the kiosk's own
         /// (the server is reached over the machine's network).
@@ -223,14 +212,6 @@ namespace Network
         public INetworkInterface CurrentInterface => _interfaces.FirstOrDefault(o => o.IsConnected)?.Interface;
 
         public long CurrentInterfaceTrafficUsage => CurrentInterface?.CurrentTrafficUsage ?? 0;
-
-        public WaitHandle InitializationHandle => _initializationHandle;
-
-        public void Reorder()
-        {
-            lock (_checkLocker)
-                _interfaces.Sort();
-        }
 
         public void DoNotCloseConnection()
         {
@@ -304,6 +285,11 @@ namespace Network
 
         #region Members nobody calls
 
+        public DateTime? ConnectionLostTime => throw new NotSupportedException();
+        public IEnumerable<INetworkInterfaceWrapper> Interfaces => throw new NotSupportedException();
+        public IEnumerable<IModemInterface> Modems => throw new NotSupportedException();
+        public WaitHandle InitializationHandle => throw new NotSupportedException();
+        public void Reorder() => throw new NotSupportedException();
         public int AddressCount => throw new NotSupportedException();
         public IEventsService EventsService => throw new NotSupportedException();
         public bool ReceivePaymentsEnabled => throw new NotSupportedException();

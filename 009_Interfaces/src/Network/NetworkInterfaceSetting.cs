@@ -9,19 +9,8 @@ namespace Interfaces.Network
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        private string _name;
-        private int _priority;
+        public string Name { get; set; }
 
-        public string Name
-        {
-            get { return _name; }
-            set { _name = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Name))); }
-        }
-
-        public int Priority
-        {
-            get { return _priority; }
-            set { _priority = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Priority))); }
-        }
+        public int Priority { get; set; }
     }
 }

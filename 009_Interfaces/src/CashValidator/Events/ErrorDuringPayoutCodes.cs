@@ -1,5 +1,3 @@
-using System;
-
 namespace Interfaces.CashValidator.Events
 {
     /// <summary>
@@ -13,15 +11,5 @@ namespace Interfaces.CashValidator.Events
         CashboxError, // 2
         PayoutStalled, // 3
         PayoutCancelledDueToPollTimeout // 4
-    }
-
-    public class BillReturnedEventArgs : EventArgs
-    {
-        public BillReturnedEventArgs(int denomination)
-        {
-            Denomination = denomination;
-        }
-
-        public int Denomination { get; set; }
     }
 }
