@@ -26,7 +26,6 @@ namespace ClientServices
     internal class ClientServiceData : IClientService
     {
         private ServiceInfo _service;
-        private ServiceInfo _overrideService;
         private decimal _totalCashSum;
         private decimal? _userMoneyInput;
         private decimal? _userMoneyCash;
@@ -62,11 +61,6 @@ namespace ClientServices
 
         private Service Info => _service?.Service;
 
-        /// <summary>
-        /// The service whose category and commissions count: the override when one is set.
-        /// </summary>
-        private ServiceInfo EffectiveService => _overrideService ?? _service;
-
         public ServiceInfo Service
         {
             get { return _service; }
@@ -80,7 +74,7 @@ namespace ClientServices
 
         public ServiceInfo OverrideService
         {
-            set { _overrideService = value; }
+            set { throw new NotSupportedException(); }
         }
 
         public CommissionProcessorBase CommissionProcessor { get; set; } = new CommissionProcessor();
@@ -253,14 +247,14 @@ namespace ClientServices
             }
         }
 
-        public int PaymentMethodType => PaymentMethod.PayMethodType().GetValueOrDefault();
+        public int PaymentMethodType => throw new NotSupportedException();
 
         /// <summary>
         /// The payment methods the service has commissions for.
         /// </summary>
         public IEnumerable<int> AvailablePaymentMethods => _service?.PayCommissions?.Select(c => c.PaymentMethod).Distinct().ToList();
 
-        public int? CommonCategoryId => EffectiveService?.Service?.ServiceCategory?.CommonServiceCategoryId;
+        public int? CommonCategoryId => Info?.ServiceCategory?.CommonServiceCategoryId;
 
         /// <summary>
         /// The service's amount counts in its category limit once it has been entered.
@@ -375,14 +369,7 @@ namespace ClientServices
         /// <summary>
         /// The service's commissions for the chosen payment method.
         /// </summary>
-        public IList<Commission> Commissions
-        {
-            get
-            {
-                var service = UseBaseCommissionForOverrideService ? _service : EffectiveService;
-                return service?.PayCommissions?.Where(c => c.PaymentMethod == PaymentMethod).ToList() ?? new List<Commission>();
-            }
-        }
+        public IList<Commission> Commissions => _service?.PayCommissions?.Where(c => c.PaymentMethod == PaymentMethod).ToList() ?? new List<Commission>();
 
         public IList<Commission> CommissionsOverride => _service?.CommissionsOverride;
 
