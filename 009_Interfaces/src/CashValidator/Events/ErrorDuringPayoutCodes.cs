@@ -1,3 +1,5 @@
+using System;
+
 namespace Interfaces.CashValidator.Events
 {
     /// <summary>
@@ -11,5 +13,15 @@ namespace Interfaces.CashValidator.Events
         CashboxError, // 2
         PayoutStalled, // 3
         PayoutCancelledDueToPollTimeout // 4
+    }
+
+    public class BillReturnedEventArgs : EventArgs
+    {
+        public BillReturnedEventArgs(int denomination)
+        {
+            Denomination = denomination;
+        }
+
+        public int Denomination { get; set; }
     }
 }
