@@ -26,7 +26,6 @@ namespace ClientServices
     internal class ClientServiceData : IClientService
     {
         private ServiceInfo _service;
-        private ServiceInfo _overrideService;
         private decimal _totalCashSum;
         private decimal? _userMoneyInput;
         private decimal? _userMoneyCash;
@@ -36,8 +35,6 @@ namespace ClientServices
         private bool? _verificationPassed;
         private bool? _allowPartialPay;
         private int _paymentMethod;
-        private ClientServiceVerificationLimitGroup _verificationLimitGroup;
-        private readonly List<ServiceDisplayRequisite> _displayRequisites = new List<ServiceDisplayRequisite>();
 
         public ClientServiceData(ServiceInfo service)
         {
@@ -64,11 +61,6 @@ namespace ClientServices
 
         private Service Info => _service?.Service;
 
-        /// <summary>
-        /// The service whose category and commissions count: the override when one is set.
-        /// </summary>
-        private ServiceInfo EffectiveService => _overrideService ?? _service;
-
         public ServiceInfo Service
         {
             get { return _service; }
@@ -82,7 +74,7 @@ namespace ClientServices
 
         public ServiceInfo OverrideService
         {
-            set { _overrideService = value; }
+            set { throw new NotSupportedException(); }
         }
 
         public CommissionProcessorBase CommissionProcessor { get; set; } = new CommissionProcessor();
@@ -143,7 +135,7 @@ namespace ClientServices
 
         public bool HasVariable(string name, string value) => Variables.Any(v => string.Equals(v.Name, name, StringComparison.InvariantCultureIgnoreCase) && v.Value?.ToString() == value);
 
-        public bool HasVariable<T>(string name, T value) => Variables.Any(v => string.Equals(v.Name, name, StringComparison.InvariantCultureIgnoreCase) && v.Value is T tValue && tValue.Equals(value));
+        public bool HasVariable<T>(string name, T value) => throw new NotSupportedException();
 
         public bool HasNotNullVariable(string name) => Variables.Any(v => string.Equals(v.Name, name, StringComparison.InvariantCultureIgnoreCase) && v.Value != null);
 
@@ -152,13 +144,7 @@ namespace ClientServices
             Variables.Clear();
         }
 
-        /// <summary>
-        /// Drops what the last validation brought: the variables only shown or only validated.
-        /// </summary>
-        public void ClearValidationVariables()
-        {
-            Variables.RemoveWhere(v => v.VarType == VariableType.ValidateOnly || v.VarType == VariableType.DisplayOnly);
-        }
+        public void ClearValidationVariables() => throw new NotSupportedException();
 
         #endregion
 
@@ -248,7 +234,7 @@ namespace ClientServices
 
         public bool IsPayoutService => Info?.IsPayoutService ?? false;
 
-        public bool DisplayOnlyUserInputDetails => HasVariable("DisplayOnlyUserInputDetails", "1");
+        public bool DisplayOnlyUserInputDetails => throw new NotSupportedException();
 
         public int PaymentMethod
         {
@@ -261,41 +247,31 @@ namespace ClientServices
             }
         }
 
-        public int PaymentMethodType => PaymentMethod.PayMethodType().GetValueOrDefault();
+        public int PaymentMethodType => throw new NotSupportedException();
 
         /// <summary>
         /// The payment methods the service has commissions for.
         /// </summary>
         public IEnumerable<int> AvailablePaymentMethods => _service?.PayCommissions?.Select(c => c.PaymentMethod).Distinct().ToList();
 
-        public int? CommonCategoryId => EffectiveService?.Service?.ServiceCategory?.CommonServiceCategoryId;
+        public int? CommonCategoryId => Info?.ServiceCategory?.CommonServiceCategoryId;
 
         /// <summary>
         /// The service's amount counts in its category limit once it has been entered.
         /// </summary>
         public bool IncludedInCategoryLimit => CategoryLimit != null && UserMoneyInput.HasValue;
 
-        public decimal? PayMaxCategoryLimit => CategoryLimit?.GetAvaliablePayMaxWithoutSum(IncludedInCategoryLimit ? UserMoneyInput : null);
+        public decimal? PayMaxCategoryLimit => throw new NotSupportedException();
 
-        public ICollection<ServiceDisplayRequisite> DisplayRequisites => _displayRequisites;
+        public ICollection<ServiceDisplayRequisite> DisplayRequisites => throw new NotSupportedException();
 
-        public void SetDisplayRequisite(ServiceDisplayRequisite requisite)
-        {
-            _displayRequisites.RemoveWhere(r => r.Name == requisite.Name);
-            _displayRequisites.Add(requisite);
-        }
+        public void SetDisplayRequisite(ServiceDisplayRequisite requisite) => throw new NotSupportedException();
 
         public DateTime? GetPayCloseTime() => PayCloseTime;
 
         public long GetServiceMainPayId() => ParentPayId != 0 ? ParentPayId : PayId;
 
-        public void SetVerificationLimitGroup(ClientServiceVerificationLimitGroup group)
-        {
-            _verificationLimitGroup = group;
-            if (group != null && !group.PaymentsLimitGroup.Contains(this))
-                group.PaymentsLimitGroup.Add(this);
-            NotifyMoneyChanged();
-        }
+        public void SetVerificationLimitGroup(ClientServiceVerificationLimitGroup group) => throw new NotSupportedException();
 
         #endregion
 
@@ -325,10 +301,7 @@ namespace ClientServices
             }
         }
 
-        /// <summary>
-        /// The cash amount before the last change of UserMoneyCash.
-        /// </summary>
-        public decimal? ReservMoneyCash => _reservMoneyCash;
+        public decimal? ReservMoneyCash => throw new NotSupportedException();
 
         public void RestoreCashAndInputMoney(bool restoreMoneyCash = true, bool restoreMoneyInput = true)
         {
@@ -366,29 +339,17 @@ namespace ClientServices
 
         public decimal MinPossibleCashWithoutComission => PayMin;
 
-        /// <summary>
-        /// RealPayMax, narrowed to what the verification limit group leaves after its other services.
-        /// </summary>
-        public decimal VerificationPossiblePayMax
-        {
-            get
-            {
-                if (_verificationLimitGroup == null)
-                    return RealPayMax;
-                var left = _verificationLimitGroup.PayMaxOverride - _verificationLimitGroup.PaymentsLimitGroup.Where(s => s != this).Sum(s => s.TotalPaySum);
-                return Math.Max(Math.Min(RealPayMax, left), 0);
-            }
-        }
+        public decimal VerificationPossiblePayMax => RealPayMax;
 
-        public decimal VerificationMaxPossibleCash => VerificationPossiblePayMax + GetCommissionByPaySum(VerificationPossiblePayMax);
+        public decimal VerificationMaxPossibleCash => throw new NotSupportedException();
 
         public decimal VerificationMaxPossibleCashWithoutComission => VerificationPossiblePayMax;
 
         public decimal VerificationMaxPossibleCashWithoutComissionToShow => VerificationMaxPossibleCashWithoutComission;
 
-        public bool IsPartialPaid => TotalPaySum > 0 && UserMoneyInput.HasValue && TotalPaySum < UserMoneyInput.Value;
+        public bool IsPartialPaid => throw new NotSupportedException();
 
-        public bool IsFixedPriceReal => IsFixedPrice || (Info?.PayMin != null && Info.PayMin == Info.PayMax);
+        public bool IsFixedPriceReal => throw new NotSupportedException();
 
         /// <summary>
         /// The cash the entered amount needs, its commission included.
@@ -401,32 +362,20 @@ namespace ClientServices
 
         public decimal MinRequiredCommission => GetCommissionByPaySum(PayMin);
 
-        public decimal AdditionalCommission => CommissionProcessor?.AdditionalCommission(Variables) ?? 0;
+        public decimal AdditionalCommission => throw new NotSupportedException();
 
-        public PaymentInfo PayInfo => new PaymentInfo(PayMin, RealPayMax, Info?.Currency?.CurrencyShortName, UsedCommission?.CommissionRate, UsedCommission?.CommissionSum,
-            UsedCommission?.CommissionMin, UsedCommission?.CommissionMax, TotalCommSum, TotalPaySum, TotalCashSum, UsedCommission?.CommissionID ?? 0);
+        public PaymentInfo PayInfo => throw new NotSupportedException();
 
         /// <summary>
         /// The service's commissions for the chosen payment method.
         /// </summary>
-        public IList<Commission> Commissions
-        {
-            get
-            {
-                var service = UseBaseCommissionForOverrideService ? _service : EffectiveService;
-                return service?.PayCommissions?.Where(c => c.PaymentMethod == PaymentMethod).ToList() ?? new List<Commission>();
-            }
-        }
+        public IList<Commission> Commissions => _service?.PayCommissions?.Where(c => c.PaymentMethod == PaymentMethod).ToList() ?? new List<Commission>();
 
         public IList<Commission> CommissionsOverride => _service?.CommissionsOverride;
 
         private DateTime OpenTime => PayOpenTime ?? DateTime.Now;
 
-        public decimal GetCommissionByPaySum(decimal paySum)
-        {
-            Commission commission;
-            return GetCommissionByPaySum(paySum, out commission);
-        }
+        public decimal GetCommissionByPaySum(decimal paySum) => GetCommissionByPaySum(paySum, out _);
 
         public decimal GetCommissionByPaySum(decimal paySum, out Commission commission)
         {
@@ -434,11 +383,7 @@ namespace ClientServices
             return CommissionProcessor?.CommissionByPaySum(Commissions, paySum, OpenTime, out commission, false) ?? 0;
         }
 
-        public decimal CommissionByCashSum(decimal cashSum)
-        {
-            Commission commission;
-            return CommissionByCashSum(cashSum, out commission);
-        }
+        public decimal CommissionByCashSum(decimal cashSum) => CommissionByCashSum(cashSum, out _);
 
         public decimal CommissionByCashSum(decimal cashSum, out Commission commission)
         {
@@ -451,38 +396,15 @@ namespace ClientServices
             return CommissionProcessor?.GetRequiredCommission(Commissions, totalSumReceived, OpenTime, false);
         }
 
-        public void SetFixedPrice(decimal amount)
-        {
-            IsFixedPrice = true;
-            UserMoneyInput = amount;
-        }
+        public void SetFixedPrice(decimal amount) => throw new NotSupportedException();
 
-        public void SetRecommendedPrice(decimal amount, decimal? payMin = null, decimal? payMax = null)
-        {
-            UserMoneyInput = amount;
-            if (payMin.HasValue)
-                PayMinPartialPay = payMin;
-            if (payMax.HasValue)
-                PayMaxPartialPay = payMax;
-        }
+        public void SetRecommendedPrice(decimal amount, decimal? payMin = null, decimal? payMax = null) => throw new NotSupportedException();
 
-        public void UpdateMoneyValues()
-        {
-            NotifyMoneyChanged();
-            NotifyPropertyChanged(nameof(UserMoneyInput));
-        }
+        public void UpdateMoneyValues() => throw new NotSupportedException();
 
-        public bool IsMoneyAmountValid() => IsMoneyAmountValid(UserMoneyInput ?? TotalPaySum);
+        public bool IsMoneyAmountValid() => throw new NotSupportedException();
 
-        /// <summary>
-        /// Within PayMin and the overridden PayMax, and within what the category limit leaves.
-        /// </summary>
-        public bool IsMoneyAmountValid(decimal amount)
-        {
-            if (amount < PayMin || amount > RealPayMax)
-                return false;
-            return !PayMaxCategoryLimit.HasValue || amount <= PayMaxCategoryLimit.Value;
-        }
+        public bool IsMoneyAmountValid(decimal amount) => throw new NotSupportedException();
 
         #endregion
 
