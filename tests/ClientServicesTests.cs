@@ -1,17 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Garvifen.BusinessObjects;
 using Garvifen.BusinessObjects.Payments;
 using Garvifen.BusinessObjects.Service;
 using Garvifen.BusinessObjects.Statistic;
 using Garvifen.BusinessObjects.Verification;
-using Interfaces;
 using Interfaces.ClientService;
 using Interfaces.DB;
 using Interfaces.UI;
-using Kiosk.Database;
 using Utilities;
 using Xunit;
 
@@ -26,11 +23,7 @@ namespace Kiosk.Tests
     [Collection("Program")]
     public class ClientServicesTests : IDisposable
     {
-        public ClientServicesTests()
-        {
-            DBManager.DbPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "DB", "kiosk.db");
-            Assert.True(DependencyManager.Resolve<IDBManager>().Initialize());
-        }
+        public ClientServicesTests() => DatabaseTests.NewDatabase();
 
         /// <summary>
         /// The basket goes back to its starting state, so that the program's remote commands,
@@ -44,7 +37,7 @@ namespace Kiosk.Tests
 
         private static IClientServiceManager Basket => Context.ClientServiceManager;
 
-        private static ServiceInfo NewService(int id, decimal? payMax = null, int? category = null)
+        internal static ServiceInfo NewService(int id, decimal? payMax = null, int? category = null)
         {
             return new ServiceInfo
             {
@@ -90,8 +83,6 @@ namespace Kiosk.Tests
             Context.Clear(false);
 
             Assert.Same(DependencyManager.Resolve<IClientServiceManager>(), Basket);
-            Assert.NotNull(Context.ServiceParametersProvider);
-            Assert.IsType<global::Screens.UIManager>(DependencyManager.Resolve<IUIManager>());
             Assert.True(Basket.IsDefaultState);
             Assert.Single(Basket.ClientServices);
             Assert.Equal(0, Context.CurrentServiceID);

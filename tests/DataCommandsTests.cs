@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 using Garvifen.BusinessObjects;
 using Interfaces;
 using Interfaces.DB;
@@ -33,28 +31,23 @@ namespace Kiosk.Tests
         public const string ButtonHash = "11111111-2222-3333-4444-555555555555";
 
         private readonly List<string> _files = new List<string>();
-        private readonly Dictionary<string, byte[]> _media = new Dictionary<string, byte[]>();
-        private HttpListener _listener;
-        private string _mediaUrl;
+        private readonly string _mediaFolder = NetworkTests.TempFolder();
+        private HttpServer _media;
 
-        public bool Written => _listener != null;
+        public bool Written => _media != null;
 
         public static string Md5(byte[] data) => string.Concat(MD5.Create().ComputeHash(data).Select(b => b.ToString("x2")));
 
         public void Write(TerminalServerFixture server)
         {
-            _mediaUrl = $"http://127.0.0.1:{NetworkTests.FreePort()}/";
-            _listener = new HttpListener();
-            _listener.Prefixes.Add(_mediaUrl);
-            _listener.Start();
-            new Thread(Serve) { IsBackground = true, Name = "Media" }.Start();
+            _media = new HttpServer(_mediaFolder);
             Multimedia.MediaFolder = NetworkTests.TempFolder();
 
             var folder = server.Folder;
             Put(folder, "GetAddressTable", new[]
             {
                 new { Id = 1, Name = "updates", Uri = server.Address, Type = ServiceTypes.Updates, Priority = 1 },
-                new { Id = 2, Name = "kiosk api", Uri = $"http://127.0.0.1:{new Uri(server.Address).Port + 1}/KioskApi/", Type = ServiceTypes.KioskApi, Priority = 1 }
+                new { Id = 2, Name = "kiosk api", Uri = PaymentsTests.KioskApiAddress(server), Type = ServiceTypes.KioskApi, Priority = 1 }
             });
             Put(folder, "GetUsersZip", new[]
             {
@@ -128,8 +121,8 @@ namespace Kiosk.Tests
         {
             var name = Guid.NewGuid().ToString("N") + ".png";
             var body = Encoding.UTF8.GetBytes(content);
-            _media["/" + catalog + "/" + name] = body;
-            return new { MultimediaId = id, MultimediaTypeId = 1m, MultimediaName = name, MultimediaCatalog = catalog, MultimediaMd5 = Md5(body), FtpUrl = _mediaUrl };
+            File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(_mediaFolder, catalog)).FullName, name), body);
+            return new { MultimediaId = id, MultimediaTypeId = 1m, MultimediaName = name, MultimediaCatalog = catalog, MultimediaMd5 = Md5(body), FtpUrl = _media.Url };
         }
 
         private void Put(string folder, string answer, object value)
@@ -140,29 +133,9 @@ namespace Kiosk.Tests
             _files.Add(file);
         }
 
-        private void Serve()
-        {
-            while (_listener.IsListening)
-            {
-                try
-                {
-                    var context = _listener.GetContext();
-                    if (_media.TryGetValue(context.Request.Url.AbsolutePath, out var body))
-                        context.Response.OutputStream.Write(body, 0, body.Length);
-                    else
-                        context.Response.StatusCode = 404;
-                    context.Response.Close();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-            }
-        }
-
         public void Dispose()
         {
-            _listener?.Close();
+            _media?.Dispose();
             _files.ForEach(File.Delete);
         }
     }
@@ -286,7 +259,6 @@ namespace Kiosk.Tests
             AssertSucceeded("UpdateVirtualTokensBinsList");
             Db<IDBKioskData>().GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsList, out var stored);
             var hash = ServerData.Md5(Encoding.UTF8.GetBytes("400000,511111"));
-            Directory.CreateDirectory(Path.Combine(_server.Folder, "data", "GetVirtualTokensBinsListResponseZip"));
 
             int id;
             using (_rc.PutAnswer("GetVirtualTokensBinsListResponseZip/" + hash, "{\"ResponseCode\": 1}"))

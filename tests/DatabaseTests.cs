@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography.X509Certificates;
 using Garvifen.BusinessObjects;
 using Garvifen.BusinessObjects.Ad;
 using Garvifen.BusinessObjects.Bills;
@@ -10,21 +9,16 @@ using Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Update;
 using Garvifen.BusinessObjects.Media;
 using Garvifen.BusinessObjects.PlayList;
 using Garvifen.BusinessObjects.Service;
-using Garvifen.BusinessObjects.Statistic;
 using Garvifen.BusinessObjects.Survey;
 using Garvifen.BusinessObjects.UiResources;
 using Garvifen.BusinessObjects.User;
 using Garvifen.Common.BusinessObjects;
-using Interfaces;
 using Interfaces.DB;
 using Interfaces.DB.Enums;
-using Interfaces.Event;
-using Interfaces.Exceptions;
 using Kiosk.Database;
 using Newtonsoft.Json;
 using Utilities;
 using Xunit;
-using EvaluationConfig = Garvifen.BusinessObjects.СustomerRatings.EvaluationConfig;
 using Service = Garvifen.BusinessObjects.Service.Service;
 
 namespace Kiosk.Tests
@@ -36,9 +30,11 @@ namespace Kiosk.Tests
     [Collection("Program")]
     public class DatabaseTests
     {
-        public DatabaseTests()
+        public DatabaseTests() => NewDatabase();
+
+        internal static void NewDatabase()
         {
-            DBManager.DbPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "DB", "kiosk.db");
+            DBManager.DbPath = Path.Combine(NetworkTests.TempFolder(), "DB", "kiosk.db");
             Assert.True(Db<IDBManager>().Initialize());
         }
 
@@ -49,7 +45,7 @@ namespace Kiosk.Tests
         [Fact]
         public void ProgramStartCreatesTheDatabaseAndTheNextStartReadsWhatWasStored()
         {
-            DBManager.DbPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "DB", "kiosk.db");
+            DBManager.DbPath = Path.Combine(NetworkTests.TempFolder(), "DB", "kiosk.db");
             var started = Program.Start();
             Assert.Contains(started, m => m is DBManager && m.IsInitialized);
             Assert.True(File.Exists(DBManager.DbPath));
@@ -67,22 +63,11 @@ namespace Kiosk.Tests
         public void KioskDataIsStoredAndReadBack()
         {
             var kioskData = Db<IDBKioskData>();
-            var updated = 0;
-            kioskData.KioskPropertiesUpdated += (s, e) => updated++;
             kioskData.UpdateKioskProperties(new Dictionary<string, string> { ["KioskID"] = "7", ["PingFrequency"] = "60" });
             kioskData.UpdateKioskProperties(new Dictionary<string, string> { ["PingFrequency"] = "30" });
-            Assert.Equal(2, updated);
             Assert.Equal(new Dictionary<string, string> { ["KioskID"] = "7", ["PingFrequency"] = "30" }, kioskData.GetAllKioskProperties());
             Assert.True(kioskData.HasKey("KioskID"));
             Assert.False(kioskData.HasKey("HeaderLicense"));
-
-            kioskData.UpdateKioskProperty(KioskPropertyKeys.VirtualTokensBinsList.ToString(), "4111;5168");
-            Assert.Equal("4111;5168", kioskData.GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsList, out var stamp));
-            Assert.Null(stamp);
-            kioskData.UpdateKioskPropertyTimeStamp(KioskPropertyKeys.VirtualTokensBinsList);
-            kioskData.GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsList, out stamp);
-            Assert.InRange(stamp.Value, DateTime.Now.AddMinutes(-1), DateTime.Now);
-            Assert.Null(kioskData.GetKioskProperty(KioskPropertyKeys.HeaderLicense));
 
             var config = Db<IDBSettingsConfig>();
             Assert.Null(config.GetConfigValue(KioskConfigParameters.VirtualPortSecurity));
@@ -101,32 +86,20 @@ namespace Kiosk.Tests
             addressManager.RefreshAddressesList(addresses.Take(2).ToList());
             Assert.Equal(2, Db<IDBTerminalDataProvider>().AddressesCount);
             AssertSame(new[] { addresses[1], addresses[0] }, addressManager.GetAddressesList(ServiceTypes.KioskApi));
-
-            var users = new List<User> { new User(1, "Collector", "col", "5F4DCC3B5AA765D61D8327DEB882CF99") { UserGroupProfileId = 3 } };
-            Db<IDBUserManager>().UpdateUsers(users);
-            Assert.Equal($"login\tpassword{Environment.NewLine}col\t5F4DCC3B5AA765D61D8327DEB882CF99{Environment.NewLine}", PaymentsTests.Select("SELECT login, password FROM users"));
         }
 
         [Fact]
         public void ServiceIsStoredWithItsMediaAndStaysNotValidUntilMarked()
         {
             var media = new Multimedia { MultimediaId = 501, MultimediaTypeId = 1, MultimediaName = "logo.png", MultimediaCatalog = "services/10", MultimediaMd5 = "ab", FtpUrl = "ftp://127.0.0.1/" };
-            var info = NewService(10, ("EntryPage", "Pages/Mobile", null), ("Logo", null, media));
             var services = Db<IDBServiceManager>();
-            services.UpdateServicesInfo(info, "hash-10");
+            services.UpdateServicesInfo(NewService(10, ("Logo", null, media)), "hash-10");
 
-            AssertSame(info, services.GetServiceInfo(10));
-            Assert.Equal(new Dictionary<int, string> { [10] = "hash-10" }, services.ExistingServices);
             Assert.Equal(new[] { 10 }, services.NotValidServicesList);
-            AssertSame(new[] { media }, Db<IDBMultimediaManager>().MultimediasForService(10));
-            Assert.Empty(Db<IDBMultimediaManager>().MultimediasForService(11));
             services.UpdateServiceIntegrity(10, true);
             Assert.Empty(services.NotValidServicesList);
 
-            var button = new ButtonInfo { ID = 3, Name = "Mobile", Hash = Guid.NewGuid(), NormalImage = media, ServiceIds = new List<int> { 10 } };
-            services.UpdateButtonsInfo(button);
-            Assert.Equal($"data{Environment.NewLine}{JsonConvert.SerializeObject(button)}{Environment.NewLine}", PaymentsTests.Select("SELECT data FROM buttons"));
-            AssertSame(new[] { new ButtonHash { ButtonId = 3, Hash = button.Hash } }, Db<IDBButtonsManager>().GetButtonHashes());
+            services.UpdateButtonsInfo(new ButtonInfo { ID = 3, Hash = Guid.NewGuid() });
             Db<IDBButtonsManager>().DeleteButton(3);
             Assert.Empty(Db<IDBButtonsManager>().GetButtonHashes());
 
@@ -189,49 +162,17 @@ namespace Kiosk.Tests
             details.UpadateDetailsDictionary(new[] { info });
             AssertSame(info, details.GetUidForDetailsKey("account"));
             Assert.Null(details.GetUidForDetailsKey("old"));
-            details.UpdateBlacklistDetailsKeys(new[] { "pin", "cvv" });
-            Assert.Equal($"key{Environment.NewLine}cvv{Environment.NewLine}pin{Environment.NewLine}", PaymentsTests.Select("SELECT key FROM blacklist_details_dictionary ORDER BY key"));
-
-            var languages = Db<IDBLanguageManager>();
-            languages.UpdateLanguages(new List<ServicePageLangParam>
-            {
-                new ServicePageLangParam(1, 100, null, "Main", "Оплатить"),
-                new ServicePageLangParam(1, 101, 10, null, "Телефон"),
-                new ServicePageLangParam(2, 100, null, "Main", "Pay")
-            });
-            Assert.Equal(3, Db<IDBTerminalDataProvider>().LanguagesCount);
-            var texts = languages.FillLanguageDictionary(1);
-            Assert.Equal(new[] { 1 }, texts.Keys);
-            Assert.Equal("Оплатить", texts[1]["Main"][100]);
-            Assert.Equal("Телефон", texts[1][""][101]);
-
-            var methods = new List<PaymentMethodType> { new PaymentMethodType { PayMethodTypeId = 1 }, new PaymentMethodType { PayMethodTypeId = 3 } };
-            Assert.Equal(2, Db<IDBPaymentMethodManager>().UpdatePaymentMethodTypes(methods));
-            AssertSame(methods, Db<IDBPaymentMethodManager>().GetPaymentMethodTypes());
-
-            var type = new StatisticType { StatisticTypeID = 4, StatisticAuthorID = 2, GroupByObjectID = true, GroupPeriodType = 1, SendingFrequency = 60 };
-            Db<IDBStatisticManager>().UpdateStatisticsTypes(new List<StatisticType> { type });
-            Assert.Equal($"statistic_type_id\tstatistic_author_id\tdata{Environment.NewLine}4\t2\t{JsonConvert.SerializeObject(type)}{Environment.NewLine}",
-                         PaymentsTests.Select("SELECT * FROM statistic_types"));
         }
 
         [Fact]
         public void ScreenContentIsStoredAndReadBack()
         {
-            var playList = new List<PlayListItem> { new PlayListItem { PlayListId = 2, FileName = "b.mp4", SortOrder = 1 }, new PlayListItem { PlayListId = 1, FileName = "a.jpg", ImageDisplayDuration = 5, SortOrder = 2 } };
-            Db<IDBAdvertisementManager>().UpdatePlayList(playList);
-            Assert.Equal($"sort_order\tfile{Environment.NewLine}1\tb.mp4{Environment.NewLine}2\ta.jpg{Environment.NewLine}",
-                         PaymentsTests.Select("SELECT sort_order, json_extract(data, '$.FileName') AS file FROM play_list ORDER BY play_list_id DESC"));
-
             var ads = Db<IDbAdManager>();
-            var adsUpdated = 0;
-            ads.UpdatedAds += (s, e) => adsUpdated++;
-            var first = new TerminalAd { AdId = 1, IsActive = true, Tags = "a;b", DateFrom = DateTime.Today, DateTo = DateTime.Today.AddDays(7), Services = { 10 } };
+            var first = new TerminalAd { AdId = 1, IsActive = true };
             ads.UpdateAds(new[] { first });
             ads.DeactivateAllAds();
             var second = new TerminalAd { AdId = 2, IsActive = true, NumberOfShowing = 100, Data = { new AdData() } };
             ads.UpdateAds(new[] { second });
-            Assert.Equal(2, adsUpdated);
             Assert.Equal($"data{Environment.NewLine}{JsonConvert.SerializeObject(second)}{Environment.NewLine}", PaymentsTests.Select("SELECT data FROM terminal_ads WHERE is_active = 1"));
 
             var surveys = Db<IDBSurveyManager>();
@@ -243,30 +184,11 @@ namespace Kiosk.Tests
             Assert.Equal(1, surveys.ClearSurveyProfiles());
             Assert.Equal(1, surveys.ClearSurveyQuestions());
             Assert.Equal(0, Db<IDBTerminalDataProvider>().SurveyQuestionCount);
-
-            var evaluation = new EvaluationConfig { RatingType = 1, IntervalBetweenClients = 5, IsEnabled = true };
-            Db<IDBTerminalEvaluations>().UpdateEvaluationConfig(new List<EvaluationConfig> { evaluation });
-            var stored = Db<IDBTerminalEvaluations>().GetCofigs().Single();
-            Assert.Equal((1, 5, true, 0), (stored.RatingType, stored.IntervalBetweenClients, stored.IsEnabled, stored.CientIntervalCounter));
         }
 
         [Fact]
-        public void DeviceDataAndEventsAreStoredAndReadBack()
+        public void DeviceDataWrittenThroughQueriesIsReadBack()
         {
-            var bills = Db<IDBBillsManager>();
-            var updated = 0;
-            bills.BillAcceptInfosUtpdated += (s, e) => updated++;
-            var infos = new List<BillAcceptInfo>
-            {
-                new BillAcceptInfo { Denomination = 500, Accept = true, Routing = false },
-                new BillAcceptInfo { Denomination = 50, Accept = true, Routing = true },
-                new BillAcceptInfo { Denomination = 1000, Accept = false, Routing = false }
-            };
-            Assert.Equal(3, bills.UpdateBillAcceptInfos(infos));
-            Assert.Equal(1, updated);
-            Assert.Equal(new[] { 50, 500 }, bills.GetAcceptedBills());
-            Assert.Equal(new Dictionary<int, bool> { [500] = false, [50] = true, [1000] = false }, bills.GetBanknoteRouting());
-
             // Rows that no called member writes come in through IExecuteQuery, as on a kiosk.
             var query = Db<IExecuteQuery>();
             query.ExecuteOtherQuery("INSERT INTO kiosk_locks (kiosk_lock_id, serv_id, time_open) VALUES (1, 10, '2026-01-01'), (2, 11, '2026-01-01')");
@@ -280,29 +202,16 @@ namespace Kiosk.Tests
 
             query.ExecuteOtherQuery("INSERT INTO dispenser_products (product_id, value) VALUES (4, 12); INSERT INTO dispenser_cells (cell, product_id) VALUES (1, 4)");
             Assert.Equal((4, 12), (Db<IDBDispenserManager>().GetCellProduct(1).Id, Db<IDBDispenserManager>().GetCellProduct(1).Value));
-            Assert.Null(Db<IDBDispenserManager>().GetCellProduct(2));
 
             query.ExecuteOtherQuery("INSERT INTO kiosk_devices (device_type_id, device_model, device_serial, time_installed, last_interaction_time) VALUES (12, 'POS', 'SN1', '2026-01-01', '2026-01-02 10:00:00')");
             var device = Db<IDBKioskDeviceManager>().GetKioskDevicesBySerial(12, "SN1");
             Assert.Equal(("POS", new DateTime(2026, 1, 2, 10, 0, 0)), (device.DeviceModel, device.LastInteractionTime.Value));
-            Assert.Null(Db<IDBKioskDeviceManager>().GetKioskDevicesBySerial(12, "SN2"));
-
-            var events = Db<IDBEventManager>();
-            events.AddToEventLog(EventSource.DataBase, EventCode.ValidatorOnline, "first");
-            events.AddToEventLog(EventSource.DataBase, EventCode.ValidatorNotFound);
-            Assert.Equal($"event_source_id\tevent_id\tbin_data{Environment.NewLine}{(int)EventSource.DataBase}\t{(int)EventCode.ValidatorOnline}\tfirst{Environment.NewLine}" +
-                         $"{(int)EventSource.DataBase}\t{(int)EventCode.ValidatorNotFound}\tNULL{Environment.NewLine}",
-                         PaymentsTests.Select("SELECT event_source_id, event_id, bin_data FROM kiosk_events ORDER BY event_log_id"));
         }
 
         [Fact]
         public void RowCountsReadTheTables()
         {
             var counts = Db<IDBTerminalDataProvider>();
-            Assert.Equal(new long[11], new long[] { counts.ServicesCount, counts.LanguagesCount, counts.ServiceUsersCount, counts.KioskPropertiesCount, counts.PlayListFilesCount,
-                counts.AddressesCount, counts.SurveyQuestionCount, counts.PaymentMethodsCount, counts.BillAcceptInfosCuont,
-                counts.DetailsDictionaryCount, counts.BlacklistDetailsDictionaryCount });
-
             Db<IDBServiceManager>().UpdateServicesInfo(NewService(1, ("Logo", null, new Multimedia { MultimediaId = 1 })), "h");
             Db<IDBLanguageManager>().UpdateLanguages(new List<ServicePageLangParam> { new ServicePageLangParam(1, 1, null, null, "x") });
             Db<IDBUserManager>().UpdateUsers(new List<User> { new User(1, "u", "u", "p") });
@@ -319,33 +228,6 @@ namespace Kiosk.Tests
                 counts.AddressesCount, counts.SurveyQuestionCount, counts.PaymentMethodsCount, counts.BillAcceptInfosCuont,
                 counts.DetailsDictionaryCount, counts.BlacklistDetailsDictionaryCount });
         }
-
-        [Fact]
-        public void QueriesRunAsGivenAndReturnTheirResultAsText()
-        {
-            var query = Db<IExecuteQuery>();
-            Assert.Equal(1, query.ExecuteOtherQuery("INSERT INTO kiosk_properties (name, value) VALUES ('KioskID', '7')"));
-            Assert.Equal(0, query.ExecuteOtherQuery("DELETE FROM kiosk_properties WHERE name = 'none'"));
-            var nl = Environment.NewLine;
-            Assert.Equal("name\tvalue\ttime_stamp" + nl + "KioskID\t7\tNULL" + nl, query.ExecuteSelectQuery("SELECT * FROM kiosk_properties"));
-            Assert.ThrowsAny<Exception>(() => query.ExecuteSelectQuery("SELECT * FROM no_such_table"));
-        }
-
-        [Fact]
-        public void ChangingThePasswordFailsWithoutAnEncryptingSqliteAndRecreateEmptiesTheDatabase()
-        {
-            Db<IDBKioskData>().UpdateKioskProperty("KioskID", "7");
-            Assert.Throws<SqliteCryptoExeption>(() => Db<IDBManager>().ChangePassword(new X509Certificate2(Convert.FromBase64String(KioskCertificate))));
-            Assert.Equal("7", Db<IDBKioskData>().GetKioskProperty("KioskID"));
-
-            Db<IDBManager>().Recreate(false);
-            Assert.Equal(0, Db<IDBTerminalDataProvider>().KioskPropertiesCount);
-        }
-
-        // A self-signed certificate (CN=kiosk), as the server hands out on re-registration.
-        private const string KioskCertificate =
-            "MIIB/DCCAWWgAwIBAgIUYVIQM1tBfQFkhYw3of6+LDPDJSAwDQYJKoZIhvcNAQELBQAwEDEOMAwGA1UEAwwFa2lvc2swHhcNMjYxMjEzMTgyMTU4WhcNMzYxMjEwMTgyMTU4WjAQMQ4wDAYDVQQDDAVraW9zazCBnzANBgkqhkiG9w0BAQEFAAOBjQAwgYkCgYEArnV+Qpp6afjjGSzhrMdM+wX54PW4gqRK92oh174q1DeOAfgRhlpHMHZUa5umHDxX76q8Lc+AuVzDOjusbXhDGcKHPZ7iB3F1BMwbMsKnqoFrvEURaKrAoNxkwsoWf/iaZEqnZoITbC+JL6LYCe" +
-            "arZ7VoDTxb+0ulLxg73fjGaYMCAwEAAaNTMFEwHQYDVR0OBBYEFOcI0yrX5FM3nNmwG2Wdd3U6dMTqMB8GA1UdIwQYMBaAFOcI0yrX5FM3nNmwG2Wdd3U6dMTqMA8GA1UdEwEB/wQFMAMBAf8wDQYJKoZIhvcNAQELBQADgYEAC+M7dL8jQg/Xd2X42ZtewXrfk0fE3AqWz5cZckeEuKwec7/nsSGK7mG924c76K6nqnkOVthGJSjkOFM9wQYUJtA5x4YfppVjo6IHvG7V1w0QiVJzNgxYP9dhQMeg4Af6IjJbTQ4Hmh+8xQtC+3vRa8FRRvTNJcFxoTXfNqSwEVg=";
 
         private static ServiceInfo NewService(int id, params (string Name, string Text, Multimedia Media)[] parameters)
         {

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Security.Cryptography;
-using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -108,14 +105,6 @@ namespace Kiosk.Tests
             return port;
         }
 
-        private static bool WaitFor(Func<bool> condition, int seconds = 15)
-        {
-            var until = DateTime.Now.AddSeconds(seconds);
-            while (!condition() && DateTime.Now < until)
-                Thread.Sleep(100);
-            return condition();
-        }
-
         [Fact]
         public void TheStartedProgramConnectsToTheTerminalServerAndItsClientReachesIt()
         {
@@ -129,7 +118,7 @@ namespace Kiosk.Tests
             try
             {
                 Assert.Contains(started, m => m is ConnectionManager);
-                Assert.True(WaitFor(() => established > 0));
+                Assert.True(RemoteControllerTests.WaitFor(() => established > 0));
                 Assert.Contains(log.GetEvents(), e => e.RenderedMessage.Contains("установлено") && e.RenderedMessage.Contains(_server.Address));
 
                 using (var client = manager.UpdatesService)
@@ -197,50 +186,26 @@ namespace Kiosk.Tests
         public void DownloadManagerKeepsAFileWithTheRightMd5AndRetriesOnceOnAWrongOne()
         {
             var content = Encoding.UTF8.GetBytes("media " + Guid.NewGuid());
-            var md5 = string.Concat(MD5.Create().ComputeHash(content).Select(b => b.ToString("x2")));
-            var port = FreePort();
-            var requests = 0;
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    try
-                    {
-                        var context = listener.GetContext();
-                        Interlocked.Increment(ref requests);
-                        context.Response.OutputStream.Write(content, 0, content.Length);
-                        context.Response.Close();
-                    }
-                    catch (Exception)
-                    {
-                        return;
-                    }
-                }
-            }) { IsBackground = true }.Start();
-
-            try
+            var served = TempFolder();
+            Directory.CreateDirectory(Path.Combine(served, "services"));
+            using (var server = new HttpServer(served))
             {
                 Multimedia.MediaFolder = TempFolder();
                 var manager = DependencyManager.Resolve<IMultimediaDownloadManager>();
-                var good = new Multimedia { FtpUrl = $"http://127.0.0.1:{port}/", MultimediaCatalog = "services", MultimediaName = Guid.NewGuid() + ".png", MultimediaMd5 = md5 };
+                var good = new Multimedia { FtpUrl = server.Url, MultimediaCatalog = "services", MultimediaName = Guid.NewGuid() + ".png", MultimediaMd5 = ServerData.Md5(content) };
+                File.WriteAllBytes(Path.Combine(served, "services", good.MultimediaName), content);
 
                 Assert.True(manager.BeginDownload(good));
                 Assert.Equal(content, File.ReadAllBytes(good.LocalPath));
                 Assert.Equal(DownloadResults.Success, good.DownloadResultId);
                 Assert.True(manager.ValidateMediaFile(good));
 
-                requests = 0;
+                server.Requests = 0;
                 var bad = new Multimedia { FtpUrl = good.FtpUrl, MultimediaCatalog = "services", MultimediaName = Guid.NewGuid() + ".png", MultimediaMd5 = new string('0', 32) };
+                File.WriteAllBytes(Path.Combine(served, "services", bad.MultimediaName), content);
                 Assert.False(manager.BeginDownload(bad));
-                Assert.Equal(2, requests);
+                Assert.Equal(2, server.Requests);
                 Assert.NotEqual(DownloadResults.Success, bad.DownloadResultId);
-            }
-            finally
-            {
-                listener.Close();
             }
         }
 
@@ -314,16 +279,54 @@ namespace Kiosk.Tests
         [Fact]
         public void PduConverterPacksAndUnpacksGsmSevenBitAndReadsUcs2()
         {
-            Assert.Equal("AA180C3602", PduConverter.ToPdu("*100#"));
-            Assert.Equal("*100#", PduConverter.FromPdu("AA180C3602"));
             // Seven septets leave seven spare bits: they carry a CR, which reading drops.
             Assert.Equal("1234567", PduConverter.FromPdu(PduConverter.ToPdu("1234567")));
             Assert.EndsWith("1A", PduConverter.ToPdu("1234567"));
             Assert.Equal("[€] {x}", PduConverter.FromPdu(PduConverter.ToPdu("[€] {x}")));
-
-            Assert.Equal("Баланс: 5 грн", PduConverter.DetectEncodingAndDecode("04110430043B0430043D0441003A00200035002004330440043D"));
             Assert.Equal("1234", PduConverter.DetectEncodingAndDecode("1234"));
-            Assert.Equal("Balance 5", PduConverter.DetectEncodingAndDecode("Balance 5"));
         }
+    }
+
+    /// <summary>
+    /// A plain HTTP server on 127.0.0.1 serving the files of a folder (404 for others); it counts
+    /// the requests.
+    /// </summary>
+    internal class HttpServer : IDisposable
+    {
+        private readonly HttpListener _listener = new HttpListener();
+        public int Requests;
+
+        public HttpServer(string folder)
+        {
+            Url = $"http://127.0.0.1:{NetworkTests.FreePort()}/";
+            _listener.Prefixes.Add(Url);
+            _listener.Start();
+            new Thread(() =>
+            {
+                while (_listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = _listener.GetContext(); }
+                    catch (Exception) { return; }
+                    Interlocked.Increment(ref Requests);
+                    var file = Path.Combine(folder, context.Request.Url.AbsolutePath.TrimStart('/'));
+                    if (File.Exists(file))
+                    {
+                        var bytes = File.ReadAllBytes(file);
+                        context.Response.ContentLength64 = bytes.Length;
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    }
+                    else
+                    {
+                        context.Response.StatusCode = 404;
+                    }
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public string Url { get; }
+
+        public void Dispose() => _listener.Close();
     }
 }

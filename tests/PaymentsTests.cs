@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Garvifen.BusinessObjects;
-using Garvifen.BusinessObjects.Service;
-using Interfaces;
 using Interfaces.ClientService;
 using Interfaces.DB;
 using Interfaces.Event;
 using Interfaces.PaymentReceiver;
-using Interfaces.UI;
 using Newtonsoft.Json.Linq;
 using Utilities;
 using Xunit;
@@ -25,7 +22,7 @@ namespace Kiosk.Tests
     public class PaymentsTests : IClassFixture<RemoteControllerTests.RunningProgram>, IDisposable
     {
         private const string Validator = "{\"Type\": \"ITL\", \"SerialNumber\": \"SN-77\", \"PartNumber\": \"NV200\", \"Payout\": true}";
-        private const string Pos = "{\"SerialNumber\": \"POS-42\", \"Model\": \"T1\"}";
+        private const string Pos = "{\"SerialNumber\": \"POS-42\"}";
 
         private readonly TerminalServerFixture _server;
         // Its helpers put commands and answers into the stand-in's folder and read what came back.
@@ -66,9 +63,6 @@ namespace Kiosk.Tests
 
         internal static string Select(string query) => DependencyManager.Resolve<IExecuteQuery>().ExecuteSelectQuery(query);
 
-        /// <summary>
-        /// The server routes the denomination to the payout; the notes go in through the escrow.
-        /// </summary>
         private void FillPayout(int denomination, int count)
         {
             using (_remote.PutAnswer("GetBillAcceptInfos", $"[{{\"Denomination\": {denomination}, \"Accept\": true, \"Routing\": true}}]"))
@@ -152,34 +146,20 @@ namespace Kiosk.Tests
 
         internal static string KioskApiAddress(TerminalServerFixture server) => $"http://127.0.0.1:{new Uri(server.Address).Port + 1}/KioskApi/";
 
-        private void UseKioskApi()
+        internal static void UseKioskApi(TerminalServerFixture server)
         {
             DependencyManager.Resolve<IDBServerAddressManager>().RefreshAddressesList(new List<Address>
             {
-                new Address(1, "kiosk api", KioskApiAddress(_server), ServiceTypes.KioskApi, null, 1, null)
+                new Address(1, "kiosk api", KioskApiAddress(server), ServiceTypes.KioskApi, null, 1, null)
             });
-        }
-
-        private IDisposable PutPaymentMethodTypes(string json)
-        {
-            var folder = Directory.CreateDirectory(Path.Combine(_server.Folder, "data", "api", "v1.0", "Kiosk", "Update", "PaymentMethods")).FullName;
-            File.WriteAllText(Path.Combine(folder, "Types.json"), json);
-            return new DeletedOnDispose(Path.Combine(folder, "Types.json"));
-        }
-
-        private sealed class DeletedOnDispose : IDisposable
-        {
-            private readonly string _file;
-            public DeletedOnDispose(string file) => _file = file;
-            public void Dispose() => File.Delete(_file);
         }
 
         [Fact]
         public void AnUpdatePaymentMethodsCommandStoresTheKioskApisTypesForThePosTerminal()
         {
-            UseKioskApi();
+            UseKioskApi(_server);
             JToken status;
-            using (PutPaymentMethodTypes("[{\"PayMethodId\": 1, \"PayMethodTypeId\": 1}, {\"PayMethodId\": 7, \"PayMethodTypeId\": 2}]"))
+            using (_remote.PutAnswer("api/v1.0/Kiosk/Update/PaymentMethods/Types", "[{\"PayMethodId\": 1, \"PayMethodTypeId\": 1}, {\"PayMethodId\": 7, \"PayMethodTypeId\": 2}]"))
                 status = _remote.StatusOf(_remote.PutCommand("UpdatePaymentMethods"));
 
             Assert.True((bool)status["ExecutedSuccess"]);
@@ -208,7 +188,7 @@ namespace Kiosk.Tests
             // Without a POS terminal the types are asked for without a serial number; the kiosk
             // API has none to give.
             Connect(Validator, null);
-            UseKioskApi();
+            UseKioskApi(_server);
             status = _remote.StatusOf(_remote.PutCommand("UpdatePaymentMethods"));
             Assert.False((bool)status["ExecutedSuccess"]);
             Assert.StartsWith("Kiosk API: 404", (string)status["ErrorMessage"]);
@@ -216,16 +196,7 @@ namespace Kiosk.Tests
             Assert.Equal(3, methods.GetPaymentMethodTypes().Single().PayMethodId);
         }
 
-        internal static IClientService NewService(int id, decimal payMax)
-        {
-            return Context.ClientServiceManager.CreateVariable(new ServiceInfo
-            {
-                Service = new Service(id, false, null, "Service " + id, null, 1, payMax, null, false, null, true, null, null, null)
-                {
-                    ServiceCategory = new ServiceCategory()
-                }
-            });
-        }
+        internal static IClientService NewService(int id, decimal payMax) => Context.ClientServiceManager.CreateVariable(ClientServicesTests.NewService(id, payMax));
 
         [Fact]
         public void TheNoteInTheEscrowGoesToAChangeServiceThatCanTakeItAndBackOtherwise()

@@ -86,9 +86,6 @@ namespace Kiosk.Tests
                 : new List<JObject>();
         }
 
-        /// <summary>
-        /// The status the program reported for the command.
-        /// </summary>
         internal JToken StatusOf(int commandId)
         {
             JToken status = null;
@@ -108,7 +105,8 @@ namespace Kiosk.Tests
         /// </summary>
         internal IDisposable PutAnswer(string operation, string json)
         {
-            var file = Path.Combine(Directory.CreateDirectory(Path.Combine(_server.Folder, "data")).FullName, operation + ".json");
+            var file = Path.Combine(_server.Folder, "data", operation + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
             File.WriteAllText(file, json);
             return new Answer(file);
         }

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using System.Threading;
 using Garvifen.BusinessObjects.Certificates;
 using Garvifen.BusinessObjects.Media;
 using Garvifen.Terminal.Modules;
@@ -15,7 +12,6 @@ using Interfaces;
 using Interfaces.DB;
 using Interfaces.Device;
 using Interfaces.Device.Readers.Nfc;
-using Interfaces.Event;
 using Interfaces.Language;
 using NfcReader;
 using SettingsConfig;
@@ -33,20 +29,11 @@ namespace Kiosk.Tests
     [Collection("Program")]
     public class RemoteJobsTests : IClassFixture<RemoteControllerTests.RunningProgram>
     {
-        private readonly TerminalServerFixture _server;
         private readonly RemoteControllerTests _remote;
 
         public RemoteJobsTests(TerminalServerFixture server, RemoteControllerTests.RunningProgram program)
         {
-            _server = server;
             _remote = new RemoteControllerTests(server, program);
-        }
-
-        private string PutData(string operation, string arg, string json)
-        {
-            var file = Path.Combine(Directory.CreateDirectory(Path.Combine(_server.Folder, "data", operation)).FullName, arg + ".json");
-            File.WriteAllText(file, json);
-            return file;
         }
 
         [Fact]
@@ -119,7 +106,7 @@ namespace Kiosk.Tests
         public void TheLanguagesCommandStoresTheTextsAndTheLanguageContextShowsThem()
         {
             var uid = 700000 + new Random().Next(10000);
-            var batch = PutData("GetLanguagesBatchZip", "0",
+            var batch = _remote.PutAnswer("GetLanguagesBatchZip/0",
                 "[{\"lang_id\": 1, \"lang_dict_id\": " + uid + ", \"value\": \"Оплата\"}," +
                 " {\"lang_id\": 3, \"lang_dict_id\": " + uid + ", \"value\": \"Payment\"}," +
                 " {\"lang_id\": 1, \"lang_dict_id\": " + (uid + 1) + ", \"value\": \"Квитанція\"}]");
@@ -136,7 +123,7 @@ namespace Kiosk.Tests
             }
             finally
             {
-                File.Delete(batch);
+                batch.Dispose();
             }
         }
 
@@ -177,12 +164,14 @@ namespace Kiosk.Tests
         public void ABannersCommandStoresTheAdsAndDownloadsTheirMediaCheckedByMd5()
         {
             var content = Encoding.UTF8.GetBytes("banner " + Guid.NewGuid());
-            var md5 = string.Concat(MD5.Create().ComputeHash(content).Select(b => b.ToString("x2")));
+            var md5 = ServerData.Md5(content);
             var adId = 900000 + new Random().Next(10000);
-            using (var media = new MediaServer(content))
+            var served = NetworkTests.TempFolder();
+            File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(served, "ads")).FullName, "banner.png"), content);
+            using (var media = new HttpServer(served))
             {
                 Multimedia.MediaFolder = NetworkTests.TempFolder();
-                var ad = PutData("GetAd", adId.ToString(), "{\"AdId\": " + adId + ", \"IsActive\": true, \"Data\": [{\"AdDataId\": 1, \"AdActionType\": 1, \"AdId\": " + adId +
+                var ad = _remote.PutAnswer("GetAd/" + adId, "{\"AdId\": " + adId + ", \"IsActive\": true, \"Data\": [{\"AdDataId\": 1, \"AdActionType\": 1, \"AdId\": " + adId +
                     ", \"Image\": {\"MultimediaId\": 5, \"FtpUrl\": \"" + media.Url + "\", \"MultimediaCatalog\": \"ads\", \"MultimediaName\": \"banner.png\", \"MultimediaMd5\": \"" + md5 + "\"}}]}");
                 try
                 {
@@ -195,7 +184,7 @@ namespace Kiosk.Tests
                 }
                 finally
                 {
-                    File.Delete(ad);
+                    ad.Dispose();
                 }
             }
         }
@@ -206,7 +195,7 @@ namespace Kiosk.Tests
             var adId = 910000 + new Random().Next(10000);
             Multimedia.MediaFolder = NetworkTests.TempFolder();
             var noServer = $"http://127.0.0.1:{NetworkTests.FreePort()}/";
-            var ad = PutData("GetAd", adId.ToString(), "{\"AdId\": " + adId + ", \"IsActive\": true, \"Data\": [{\"AdDataId\": 2, \"AdActionType\": 1, \"AdId\": " + adId +
+            var ad = _remote.PutAnswer("GetAd/" + adId, "{\"AdId\": " + adId + ", \"IsActive\": true, \"Data\": [{\"AdDataId\": 2, \"AdActionType\": 1, \"AdId\": " + adId +
                 ", \"Image\": {\"MultimediaId\": 6, \"FtpUrl\": \"" + noServer + "\", \"MultimediaCatalog\": \"ads\", \"MultimediaName\": \"banner.png\", \"MultimediaMd5\": \"" + new string('0', 32) + "\"}}]}");
             try
             {
@@ -218,7 +207,7 @@ namespace Kiosk.Tests
             }
             finally
             {
-                File.Delete(ad);
+                ad.Dispose();
             }
         }
 
@@ -226,15 +215,18 @@ namespace Kiosk.Tests
         public void TheMediaCheckDownloadsMissingAndDamagedFilesAgainAndLeavesGoodOnes()
         {
             var content = Encoding.UTF8.GetBytes("logo " + Guid.NewGuid());
-            var md5 = string.Concat(MD5.Create().ComputeHash(content).Select(b => b.ToString("x2")));
+            var md5 = ServerData.Md5(content);
             var old = new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            using (var media = new MediaServer(content))
+            var served = NetworkTests.TempFolder();
+            using (var media = new HttpServer(served))
             {
                 Multimedia.MediaFolder = NetworkTests.TempFolder();
                 var files = new[] { "good", "damaged", "missing" }.Select((name, i) => new Multimedia
                 {
                     MultimediaId = 920000 + i, MultimediaCatalog = "check", MultimediaName = name + Guid.NewGuid().ToString("N") + ".png", MultimediaMd5 = md5, FtpUrl = media.Url
                 }).ToList();
+                Directory.CreateDirectory(Path.Combine(served, "check"));
+                files.ForEach(o => File.WriteAllBytes(Path.Combine(served, "check", o.MultimediaName), content));
                 DependencyManager.Resolve<IDBMultimediaManager>().UpdateMultimedia(files);
                 Directory.CreateDirectory(Path.Combine(Multimedia.MediaFolder, "check"));
                 File.WriteAllBytes(files[0].LocalPath, content);
@@ -286,42 +278,6 @@ namespace Kiosk.Tests
             {
                 Certificates.DeleteTerminalCertificate();
             }
-        }
-
-        /// <summary>
-        /// The media host: a plain HTTP server on 127.0.0.1 that answers every request with the
-        /// content.
-        /// </summary>
-        private sealed class MediaServer : IDisposable
-        {
-            private readonly HttpListener _listener = new HttpListener();
-
-            public MediaServer(byte[] content)
-            {
-                Url = $"http://127.0.0.1:{NetworkTests.FreePort()}/";
-                _listener.Prefixes.Add(Url);
-                _listener.Start();
-                new Thread(() =>
-                {
-                    while (_listener.IsListening)
-                    {
-                        try
-                        {
-                            var context = _listener.GetContext();
-                            context.Response.OutputStream.Write(content, 0, content.Length);
-                            context.Response.Close();
-                        }
-                        catch (Exception)
-                        {
-                            return;
-                        }
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            public string Url { get; }
-
-            public void Dispose() => _listener.Close();
         }
     }
 }

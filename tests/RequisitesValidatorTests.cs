@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Garvifen.BusinessObjects;
 using Interfaces.ClientService;
-using Interfaces.DB;
 using Interfaces.RequisitesValidation;
 using Newtonsoft.Json.Linq;
 using Utilities;
@@ -29,11 +26,7 @@ namespace Kiosk.Tests
         {
             _remote = new RemoteControllerTests(server, program);
             _payments = new PaymentsTests(server, program);
-            DependencyManager.Resolve<IDBServerAddressManager>().RefreshAddressesList(new List<Address>
-            {
-                new Address(1, "kiosk api", PaymentsTests.KioskApiAddress(server), ServiceTypes.KioskApi, null, 1, null)
-            });
-            Directory.CreateDirectory(Path.Combine(server.Folder, "data", Path.GetDirectoryName(Validate)));
+            PaymentsTests.UseKioskApi(server);
         }
 
         public void Dispose() => _payments.Dispose();
@@ -46,9 +39,6 @@ namespace Kiosk.Tests
             return service;
         }
 
-        /// <summary>
-        /// A note goes into the escrow and the service is given as the change service.
-        /// </summary>
         private static void AddChangeService(IClientService service)
         {
             Assert.True(PaymentsTests.Device.InsertBill(500));

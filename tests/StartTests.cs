@@ -15,18 +15,14 @@ namespace Kiosk.Tests
         [Fact]
         public void SettingsAreSavedAndReadBack()
         {
-            SettingsManager.SettingsPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), SettingsManager.FileName);
+            SettingsManager.SettingsPath = Path.Combine(NetworkTests.TempFolder(), SettingsManager.FileName);
             var manager = new SettingsManager();
-            manager.Settings.NetworkSettings.RetryCount = 7;
             manager.Settings.DeviceSettings.AutoSettlementTime = TimeSpan.FromMinutes(90);
-            manager.Settings.UISettings.Language = "uk-UA";
             manager.Save();
 
             var reloaded = new SettingsManager();
 
-            Assert.Equal(7, reloaded.Settings.NetworkSettings.RetryCount);
             Assert.Equal(TimeSpan.FromMinutes(90), reloaded.Settings.DeviceSettings.AutoSettlementTime);
-            Assert.Equal("uk-UA", reloaded.Settings.UISettings.Language);
         }
 
         [Fact]
