@@ -277,7 +277,7 @@ namespace Kiosk.Tests
         }
 
         [Fact]
-        public void PduConverterPacksAndUnpacksGsmSevenBitAndReadsUcs2()
+        public void PduConverterPacksAndUnpacksGsmSevenBitAndLeavesDigitsAsText()
         {
             // Seven septets leave seven spare bits: they carry a CR, which reading drops.
             Assert.Equal("1234567", PduConverter.FromPdu(PduConverter.ToPdu("1234567")));
