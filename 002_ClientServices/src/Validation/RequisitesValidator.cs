@@ -38,10 +38,10 @@ namespace ClientServices.Validation
         public event EventHandler<RequisiteValidationArgs> ValidationChanged;
         public event EventHandler<RequisiteValidationArgs> ValidationFinished;
 
-        public bool ValidationInProgress { get; private set; }
-        public ValidationParam CurrentValidationData { get; private set; }
+        public bool ValidationInProgress => throw new NotSupportedException();
+        public ValidationParam CurrentValidationData => throw new NotSupportedException();
         public bool NeedOnlineValidation => throw new NotSupportedException();
-        public bool IsLastServiceValid { private get; set; }
+        public bool IsLastServiceValid { set { throw new NotSupportedException(); } }
 
         public OutValidateArgs Validate(IClientService var)
         {

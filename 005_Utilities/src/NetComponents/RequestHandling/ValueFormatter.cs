@@ -1,4 +1,4 @@
-using System.Text.RegularExpressions;
+using Utilities.ExtensionHelpers;
 
 namespace Utilities.NetComponents.RequestHandling
 {
@@ -16,7 +16,7 @@ namespace Utilities.NetComponents.RequestHandling
             if (value == null)
                 return null;
             if (name != null && name.EndsWith("tel_number"))
-                return Regex.Replace(value, @"[\s\-\(\)]", string.Empty);
+                return value.RemoveAtPattern(@"[\s\-\(\)]", string.Empty);
             return value.Trim();
         }
     }
