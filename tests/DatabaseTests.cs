@@ -89,7 +89,7 @@ namespace Kiosk.Tests
         }
 
         [Fact]
-        public void ServiceIsStoredWithItsMediaAndStaysNotValidUntilMarked()
+        public void AServiceStaysNotValidUntilMarkedADeletedButtonLeavesNoHashAndCurrentBreaksAreListed()
         {
             var media = new Multimedia { MultimediaId = 501, MultimediaTypeId = 1, MultimediaName = "logo.png", MultimediaCatalog = "services/10", MultimediaMd5 = "ab", FtpUrl = "ftp://127.0.0.1/" };
             var services = Db<IDBServiceManager>();
@@ -154,7 +154,7 @@ namespace Kiosk.Tests
         }
 
         [Fact]
-        public void DictionariesAreReplacedAndReadBack()
+        public void TheDetailsDictionaryIsReplacedAndReadBack()
         {
             var details = Db<IDBDetailsManager>();
             var info = new PaymentDetailsDictionaryInfo { Key = "account", Uid = 2185, Priority = 1, ShowOnlyOnFullDetails = true };

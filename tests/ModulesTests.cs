@@ -72,6 +72,7 @@ namespace Kiosk.Tests
             {
                 var started = Program.Start();
 
+                Assert.Contains(started, m => m is DependencyInstaller && m.IsInitialized);
                 Assert.True(DependencyManager.Resolve<IDependencyInstaller>().WaitForInitialization(0));
                 Program.Stop(started);
             }
@@ -106,7 +107,7 @@ namespace Kiosk.Tests
         }
 
         [Fact]
-        public void GenerateCsrGivesASignedRequestForTheTerminal()
+        public void GenerateCsrGivesThePemRequestWithTheTerminalsSubjectAndKey()
         {
             var csr = CertificateSigningRequestHelper.GenerateCSR(14551);
 

@@ -198,16 +198,21 @@ namespace Kiosk.Tests
 
         internal static IClientService NewService(int id, decimal payMax) => Context.ClientServiceManager.CreateVariable(ClientServicesTests.NewService(id, payMax));
 
-        [Fact]
-        public void TheNoteInTheEscrowGoesToAChangeServiceThatCanTakeItAndBackOtherwise()
+        internal static void AddChangeService(IClientService service)
         {
             Assert.True(Device.InsertBill(500));
             Assert.True(RemoteControllerTests.WaitFor(() => Receiver.CurrentDenomination == 500));
+            Context.AddChangeService(service);
+            Assert.True(RemoteControllerTests.WaitFor(() => !Device.IsReceivingMoney));
+        }
+
+        [Fact]
+        public void TheNoteInTheEscrowGoesToAChangeServiceThatCanTakeItAndBackOtherwise()
+        {
             var stacked = Device.Cashbox.Count + Device.GetNoteAmount(500);
 
-            Context.AddChangeService(NewService(41, 1000));
+            AddChangeService(NewService(41, 1000));
 
-            Assert.True(RemoteControllerTests.WaitFor(() => !Device.IsReceivingMoney));
             Assert.Equal(stacked + 1, Device.Cashbox.Count + Device.GetNoteAmount(500));
             Assert.Contains(Context.ClientServiceManager.ClientServices, o => o.ServiceId == 41);
 
@@ -217,10 +222,7 @@ namespace Kiosk.Tests
 
             // A change service that can't take the whole note gives it back.
             var returned = Device.Returned.Count;
-            Assert.True(Device.InsertBill(500));
-            Assert.True(RemoteControllerTests.WaitFor(() => Receiver.CurrentDenomination == 500));
-            Context.AddChangeService(NewService(42, 100));
-            Assert.True(RemoteControllerTests.WaitFor(() => !Device.IsReceivingMoney));
+            AddChangeService(NewService(42, 100));
             Assert.Equal(500, Device.Returned.Skip(returned).Single());
         }
     }

@@ -25,12 +25,10 @@ namespace Kiosk.Tests
     {
         private static int _lastCommandId = 1000;
         private readonly TerminalServerFixture _server;
-        private readonly RunningProgram _program;
 
         public RemoteControllerTests(TerminalServerFixture server, RunningProgram program)
         {
             _server = server;
-            _program = program;
             program.Start();
         }
 

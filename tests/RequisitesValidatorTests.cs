@@ -39,20 +39,12 @@ namespace Kiosk.Tests
             return service;
         }
 
-        private static void AddChangeService(IClientService service)
-        {
-            Assert.True(PaymentsTests.Device.InsertBill(500));
-            Assert.True(RemoteControllerTests.WaitFor(() => PaymentsTests.Receiver.CurrentDenomination == 500));
-            PaymentsTests.Context.AddChangeService(service);
-            Assert.True(RemoteControllerTests.WaitFor(() => !PaymentsTests.Device.IsReceivingMoney));
-        }
-
         [Fact]
         public void AServiceWithOnlineValidationTakesTheKioskApisAnswer()
         {
             var service = OnlineService(51);
             using (_remote.PutAnswer(Validate, Answer))
-                AddChangeService(service);
+                PaymentsTests.AddChangeService(service);
 
             Assert.Contains(service, PaymentsTests.Context.ClientServiceManager.ClientServices);
             Assert.Equal("Petrenko", service["account_name"]);
@@ -87,7 +79,7 @@ namespace Kiosk.Tests
             var service = OnlineService(53);
             var returned = PaymentsTests.Device.Returned.Count;
 
-            AddChangeService(service);
+            PaymentsTests.AddChangeService(service);
 
             Assert.DoesNotContain(service, PaymentsTests.Context.ClientServiceManager.ClientServices);
             Assert.Equal(500, PaymentsTests.Device.Returned.Skip(returned).Single());
