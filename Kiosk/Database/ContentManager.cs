@@ -42,7 +42,7 @@ namespace Kiosk.Database
 
         public event EventHandler UpdatedAds;
 
-public List<TerminalAd> Ads => throw new NotSupportedException();
+        public List<TerminalAd> Ads => throw new NotSupportedException();
 
         /// <summary>
         /// Adds the given ads or replaces those with the same id; the others stay.

@@ -121,7 +121,7 @@ namespace Kiosk.Database
                         ("@id", btnInfo.ID), ("@hash", btnInfo.Hash.ToString()), ("@data", Sql.ToJson(btnInfo)));
         }
 
-public ButtonInfo GetButtonInfo(int idButton) => throw new NotSupportedException();
+        public ButtonInfo GetButtonInfo(int idButton) => throw new NotSupportedException();
 
         /// <summary>
         /// Services whose technical break is going on now.

@@ -127,8 +127,6 @@ namespace Kiosk.Language
         {
             lock (_sync)
             {
-                if (_culture == null)
-                    Load();
                 if (!_texts.TryGetValue(cultureName, out var texts))
                 {
                     var langId = Array.IndexOf(Languages, cultureName) + 1;

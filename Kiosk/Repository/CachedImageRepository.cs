@@ -11,7 +11,9 @@ namespace Kiosk.Repository
     /// The screens' images, kept in memory by their address until ClearCache, which the remote
     /// controller calls after it has downloaded new banners; the members that read them in have
     /// no caller. Windows only: its members name WPF types (PresentationCore), which Mono does not
-    /// have, so there the program cannot load this class (DependencyManager leaves it out).
+    /// have, so there the program cannot load this class. The WPF-typed field is what makes
+    /// DependencyManager leave it out there: with WPF types in signatures only, the class would be
+    /// taken in, and Resolve would throw TypeLoadException on reaching it.
     /// </summary>
     internal class CachedImageRepository : ICachedImageRepository
     {
