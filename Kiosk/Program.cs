@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using DependencyModule;
 using Interfaces;
 using log4net;
 using log4net.Config;
@@ -22,8 +23,7 @@ namespace Kiosk
 
         public static int Main(string[] args)
         {
-            var root = Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory);
-            GlobalContext.Properties["LogFolder"] = Path.Combine(root, "Dispatcher", "Logs");
+            GlobalContext.Properties["LogFolder"] = Path.Combine(DependencyProperties.SystemDirectory, "Dispatcher", "Logs");
             XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.config")));
 
             var stop = new ManualResetEvent(false);

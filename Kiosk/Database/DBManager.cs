@@ -6,6 +6,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using DependencyModule;
 using Garvifen.BusinessObjects.Enums;
 using Interfaces.DB;
 using Interfaces.DB.Events;
@@ -25,9 +26,7 @@ namespace Kiosk.Database
         /// <summary>
         /// The database file: &lt;root&gt;\Dispatcher\DB\kiosk.db unless set.
         /// </summary>
-        public static string DbPath { get; set; } = Path.Combine(
-            Path.GetPathRoot(string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Environment.SystemDirectory),
-            "Dispatcher", "DB", "kiosk.db");
+        public static string DbPath { get; set; } = Path.Combine(DependencyProperties.SystemDirectory, "Dispatcher", "DB", "kiosk.db");
 
         public InitializePriority InitPriority => InitializePriority.Critical;
 
