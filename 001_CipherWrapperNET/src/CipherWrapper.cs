@@ -425,8 +425,9 @@ namespace CipherWrapperNET
             pubKey = new byte[pubKeySize];
             Marshal.Copy(nativePubPtr, pubKey, 0, pubKeySize);
 
-            // Only the local pointers are cleared here; nothing on this path releases the native
-            // buffers.
+            // Free the native memory allocated by the DLL, then clear the local pointers.
+            Marshal.FreeCoTaskMem(nativePrivPtr);
+            Marshal.FreeCoTaskMem(nativePubPtr);
             nativePrivPtr = IntPtr.Zero;
             nativePubPtr = IntPtr.Zero;
             return result;
@@ -454,7 +455,8 @@ namespace CipherWrapperNET
             signature = new byte[signatureSize];
             Marshal.Copy(nativeSignature, signature, 0, signatureSize);
 
-            // Clearing the local does not release the native signature buffer.
+            // Free the native signature buffer, then clear the local.
+            Marshal.FreeCoTaskMem(nativeSignature);
             nativeSignature = IntPtr.Zero;
 
             return result;
@@ -494,7 +496,8 @@ namespace CipherWrapperNET
             hash = new byte[hashSize];
             Marshal.Copy(nativeHashPtr, hash, 0, hashSize);
 
-            // Clearing the local does not release the native hash buffer.
+            // Free the native hash buffer, then clear the local.
+            Marshal.FreeCoTaskMem(nativeHashPtr);
             nativeHashPtr = IntPtr.Zero;
 
             return status;
