@@ -774,9 +774,9 @@ namespace ClientServices
         {
             if(ClientServiceManager.CurrentItem.EntryPage == "BNK/UserEnter")
             {
-                // This throws if the iban or dest_okpo variable is null.
-                if(!string.IsNullOrEmpty(ClientServiceManager.CurrentItem["iban"].ToString()) ||
-                    !string.IsNullOrEmpty(ClientServiceManager.CurrentItem["dest_okpo"].ToString()))
+                // A null iban or dest_okpo variable counts as empty.
+                if(!string.IsNullOrEmpty(ClientServiceManager.CurrentItem["iban"]?.ToString()) ||
+                    !string.IsNullOrEmpty(ClientServiceManager.CurrentItem["dest_okpo"]?.ToString()))
                     return "BNK/IbanEnterPage";
             }
             return string.Empty;
