@@ -589,10 +589,9 @@ namespace ClientServices
                 // blocks in Thread.Sleep below.
                 _inWaitValidation = true;
                 var timeSpent = DateTime.UtcNow - AdTime;
-                // TimeSpan.Milliseconds is only the 0–999 component, so whole seconds already
-                // spent are not subtracted; e.g. 2.3 s elapsed yields 300, and a 5-second ad
-                // sleeps 4700 ms instead of 2700.
-                var msSpent = timeSpent.Milliseconds;
+                // The whole elapsed time is subtracted; e.g. 2.3 s elapsed yields 2300, and a
+                // 5-second ad sleeps 2700 ms.
+                var msSpent = (int)Math.Min(timeSpent.TotalMilliseconds, int.MaxValue);
                 // AdTime on the ad is in seconds, hence the factor of 1000; a non-positive result
                 // skips the sleep entirely.
                 var sleep = LastAd.AdTime * 1000 - msSpent;
