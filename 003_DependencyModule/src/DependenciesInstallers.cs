@@ -30,7 +30,7 @@ namespace DependencyModule
                 // Заускаю встановлення Microsoft Visual C++ 2015
                 if (File.Exists(localFile))
                 {
-                    string result = CmdCommand.RunCmdCommand(localFile + " /install /passive /norestart", false);
+                    string result = CmdCommand.RunCmdCommand("\"" + localFile + "\" /install /passive /norestart", false);
                     if (!string.IsNullOrEmpty(result))
                     {
                         Log.Info(result);
@@ -66,6 +66,7 @@ namespace DependencyModule
                     catch (Exception e)
                     {
                         Log.Error("Помилка під час розархівування CipherLibsV3.\n " + e.Message, e);
+                        File.Delete(localFile);
                     }
                 }
 
