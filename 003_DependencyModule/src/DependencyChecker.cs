@@ -23,6 +23,7 @@ namespace DependencyModule
             };
             foreach (var registryPath in registryPaths)
             {
+                if (!registryPath.EndsWith(IntPtr.Size == 8 ? "x64" : "x86")) continue;
                 using (RegistryKey installed_registry_key = Registry.LocalMachine.OpenSubKey(registryPath))
                 {
                     if (installed_registry_key != null)
@@ -59,7 +60,7 @@ namespace DependencyModule
                         }
                         if (IntPtr.Size == 8)
                         {
-                            if (Regex.IsMatch(displayName, "C\\+\\+ 2015.*(x64|x86)"))
+                            if (Regex.IsMatch(displayName, "C\\+\\+ 2015.*x64"))
                             {
                                 return true;
                             }
