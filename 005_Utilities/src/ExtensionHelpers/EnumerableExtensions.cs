@@ -68,7 +68,7 @@ namespace Utilities.ExtensionHelpers
             // When the range runs past the end, returns the rest of the string from index.
             if (input.Length <= index + length)
             {
-                return input.Substring(index);
+                return input.SafeSubstring(index);
             }
             return input.Substring(index, length);
         }
