@@ -21,9 +21,9 @@ namespace Utilities.ExtensionHelpers
                     if (parts.Length == 2 &&
                         int.TryParse(parts[0], out var key))
                     {
-                        // The values are parsed lazily, so a bad number throws when the list is
-                        // enumerated, outside this try block.
-                        var values = parts[1].Split(',').Select(value => int.Parse(value.Trim()));
+                        // The values are parsed eagerly, so a bad number throws inside this try
+                        // block.
+                        var values = parts[1].Split(',').Select(value => int.Parse(value.Trim())).ToList();
 
                         if (dic.ContainsKey(key))
                             dic[key] = values;
