@@ -109,14 +109,13 @@ namespace Garvifen.BusinessObjects
         #region Support
 
         /// <summary>
-        /// Combines the reference hash with the id, so two distinct instances with equal ids
-        /// usually hash differently even though Equals calls them equal.
+        /// Hashes the id alone, so two distinct instances with equal ids hash alike, matching
+        /// Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            // Convert.ToInt32 rounds a fractional id and throws OverflowException for ids outside
-            // the int range.
-            return base.GetHashCode() ^ Convert.ToInt32(commId);
+            // The decimal's own hash covers fractional ids and ids outside the int range.
+            return commId.GetHashCode();
         }
 
         public override bool Equals(Object obj)
