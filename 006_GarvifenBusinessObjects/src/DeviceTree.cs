@@ -58,9 +58,8 @@ namespace Garvifen.BusinessObjects
         #region Support
         public override int GetHashCode()
         {
-            // Mixes the reference hash with the id, so equal nodes usually hash differently.
-            // Convert.ToInt32 throws for ids beyond the int range.
-            return base.GetHashCode() ^ Convert.ToInt32(TreeId);
+            // Hashes on TreeId only, matching Equals.
+            return TreeId.GetHashCode();
         }
         public override bool Equals(Object obj)
         {
