@@ -52,6 +52,11 @@ namespace Garvifen.BusinessObjects
             return _finSystemId == p._finSystemId;
         }
 
+        public override int GetHashCode()
+        {
+            return _finSystemId.GetHashCode();
+        }
+
         public int? FinSystemId
         {
             get { return _finSystemId;}
