@@ -24,10 +24,12 @@ namespace Garvifen.BusinessObjects.GenericPageProperties.Properties.Converter
             foreach (var ext in jArray)
             {
                 var discriminator = ext["type"].Value<string>();
-                // Unknown type names are skipped silently. SelectProperty, CounterProperty and
-                // OrdersProperty are not listed here, so they are dropped from lists.
+                // Unknown type names are skipped silently.
                 switch (discriminator)
                 {
+                    case nameof(SelectProperty): targetList.Add(ext.ToObject<SelectProperty>(serializer)); break;
+                    case nameof(CounterProperty): targetList.Add(ext.ToObject<CounterProperty>(serializer)); break;
+                    case nameof(OrdersProperty): targetList.Add(ext.ToObject<OrdersProperty>(serializer)); break;
                     case nameof(AddressProperty): targetList.Add(ext.ToObject<AddressProperty>(serializer)); break;
                     case nameof(CardReaderProperty): targetList.Add(ext.ToObject<CardReaderProperty>(serializer)); break;
                     case nameof(CountersProperty): targetList.Add(ext.ToObject<CountersProperty>(serializer)); break;
@@ -45,7 +47,7 @@ namespace Garvifen.BusinessObjects.GenericPageProperties.Properties.Converter
             return targetList;
         }
 
-        public override bool CanWrite => true;
+        public override bool CanWrite => false;
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
