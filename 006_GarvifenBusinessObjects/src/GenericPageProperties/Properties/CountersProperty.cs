@@ -12,14 +12,14 @@ namespace Garvifen.BusinessObjects.GenericPageProperties.Properties
     {
         public List<CounterProperty> Counters { get; set; } = new List<CounterProperty>();
         /// <summary>
-        /// Joins the counters with "&lt;!&gt;" and skips counters with no stored value. Example:
+        /// Joins the counters with "&lt;!&gt;" and keeps an empty part for counters with no stored value. Example:
         /// "A|1|2|1&lt;!&gt;B|5|9|4".
         /// </summary>
         public override string SerializeValue()
         {
             return string.Join("<!>", Counters
                 .Select(c => c.SerializeValue())
-                .Where(c => !string.IsNullOrEmpty(c))
+                .Select(c => c ?? string.Empty)
                 .ToArray());
         }
         /// <summary>
@@ -37,7 +37,7 @@ namespace Garvifen.BusinessObjects.GenericPageProperties.Properties
         public override void DeserializeValue(string val)
         {
             var cs = val.Split(new[] { "<!>" }, StringSplitOptions.None);
-            // A mismatch, for example when a counter was skipped on save, leaves every counter
+            // A mismatch, for example when the counter list has changed since save, leaves every counter
             // unchanged.
             if (cs.Length == Counters.Count)
             {
