@@ -32,7 +32,7 @@ namespace Garvifen.BusinessObjects.GenericPageProperties.Properties
         }
         public override string GetDisplayValue()
         {
-            return $".{Day}{Month}{Year}";
+            return $"{Day}.{Month}.{Year}";
         }
 
         /// <summary>
