@@ -47,7 +47,7 @@ namespace Garvifen.BusinessObjects.GenericPageProperties.Properties
 
         public override string GetValue()
         {
-            return Value.ToString();
+            return SerializeValue();
         }
     }
 }
