@@ -51,12 +51,11 @@ namespace Garvifen.BusinessObjects.Kiosk
         }
 
         /// <summary>
-        /// Mixes the identity hash into the result, so two instances equal by type_id almost never
-        /// share a hash code.
+        /// Hashes the same type_id that Equals compares, so equal instances share a hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ Convert.ToInt32(this.type_id);
+            return this.type_id.GetHashCode();
         }
 
         public override bool Equals(object obj)
@@ -736,12 +735,11 @@ namespace Garvifen.BusinessObjects.Kiosk
 
 
         /// <summary>
-        /// Mixes the identity hash into the result, so kiosks equal by id usually hash differently
-        /// and hashed lookups by value fail.
+        /// Hashes the same kioskId that Equals compares, so equal kiosks share a hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ Convert.ToInt32(this.kioskId);
+            return this.kioskId.GetHashCode();
         }
 
         public override bool Equals(object obj)
