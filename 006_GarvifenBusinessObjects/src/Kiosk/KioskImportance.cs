@@ -45,8 +45,8 @@ namespace Garvifen.BusinessObjects.Kiosk
 
 
         /// <summary>
-        /// GetHashCode is not overridden, so hashed collections treat equal-id instances as
-        /// distinct keys.
+        /// GetHashCode uses ImportanceID too, so hashed collections treat equal-id instances as
+        /// the same key.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -57,6 +57,11 @@ namespace Garvifen.BusinessObjects.Kiosk
             if (c == null)
                 return false;
             return ImportanceID == c.ImportanceID;
+        }
+
+        public override int GetHashCode()
+        {
+            return ImportanceID.GetHashCode();
         }
 
         [DataMember]
