@@ -35,9 +35,8 @@ namespace Garvifen.BusinessObjects
 
         public override int GetHashCode()
         {
-            // Equality uses the name while the hash is per instance, so hashed collections will
-            // not match equal items.
-            return base.GetHashCode();
+            // Equality uses the name, so the hash is taken from the name as well.
+            return StatisticCallingMethodName == null ? 0 : StatisticCallingMethodName.GetHashCode();
         }
         public bool Equals(ModemTrafficInfo other)
         {
