@@ -76,7 +76,7 @@ namespace Garvifen.BusinessObjects.NonCashPayments
             get
             {
                 return Props?.Aggregate(string.Empty
-                    , (current, de) => current + de.Key + "=" + HideMiddle(de.Value?.ToString()).Replace(";", "%3B").Replace("=", "%3D") + ";");
+                    , (current, de) => current + de.Key + "=" + HideMiddle(de.Value?.ToString())?.Replace(";", "%3B").Replace("=", "%3D") + ";");
             }
         }
 
