@@ -74,6 +74,15 @@ namespace Garvifen.BusinessObjects.NonCashPayments
             Vars = new List<Variable>();
         }
 
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (Vars == null)
+            {
+                Vars = new List<Variable>();
+            }
+        }
+
         /// <summary>
         /// Содержит ли список доп переменных переменную
         /// </summary>
