@@ -96,12 +96,12 @@ namespace Garvifen.BusinessObjects.Params
         }
 
         /// <summary>
-        /// The hash comes from object identity while Equals compares ids, so two equal items
-        /// usually hash differently and are not found as the same key in a Dictionary or HashSet.
+        /// The hash comes from SystemParamDictId, as Equals does, so two equal items
+        /// hash alike and are found as the same key in a Dictionary or HashSet.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.SystemParamDictId.GetHashCode();
         }
 
         #endregion
