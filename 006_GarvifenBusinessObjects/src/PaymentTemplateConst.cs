@@ -103,7 +103,7 @@ namespace Garvifen.BusinessObjects
 
         /// <summary>
         /// Equality uses ConstantId alone, so two constants with null ids compare equal.
-        /// GetHashCode is not overridden to match.
+        /// GetHashCode is overridden to match.
         /// </summary>
         public override bool Equals(Object obj)
         {
@@ -120,6 +120,11 @@ namespace Garvifen.BusinessObjects
                     return false;
                 return (ConstantId == c.ConstantId);
             }
+        }
+
+        public override int GetHashCode()
+        {
+            return ConstantId.GetHashCode();
         }
     }
 
