@@ -139,8 +139,8 @@ namespace Garvifen.BusinessObjects.Payments
             this.bills = new List<BillsInfo>();
             this.paymentsParams = new List<PaymentParam>();
 
-            // The parent id and description are always reset to null here, whatever was passed.
-            this.parentPayId = default(long?);
+            // The parent id is taken from the parameter; the description is always reset to null here.
+            this.parentPayId = PaymentParrentId;
             this.payDesc = null;
 
             // extNcpId and extNcpDate have no DataMember attribute, so they are not serialized.
