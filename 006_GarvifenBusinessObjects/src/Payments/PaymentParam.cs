@@ -28,8 +28,7 @@ namespace Garvifen.BusinessObjects.Payments
         }
 
         /// <summary>
-        /// Within one PayId, orders by name. Otherwise it always returns -1, so the order is not
-        /// consistent and a sort may fail.
+        /// Within one PayId, orders by name. Otherwise it orders by PayId.
         /// </summary>
         public int CompareTo(object obj) {
             if(obj is PaymentParam) {
@@ -38,20 +37,24 @@ namespace Garvifen.BusinessObjects.Payments
                     return string.CompareOrdinal(Name, temp.Name);
                 }
                 else {
-                    return -1;
+                    return PayId.CompareTo(temp.PayId);
                 }
             }
             throw new ArgumentException("Object is not a PaymentParam");
         }
 
         /// <summary>
-        /// Equal when PayId and Name match; GetHashCode is not overridden to match.
+        /// Equal when PayId and Name match; GetHashCode is overridden to match.
         /// </summary>
         public override bool Equals(object obj) {
             if (obj == null) return false;
             var temp = obj as PaymentParam;
 
             return temp != null && this.PayId == temp.PayId && this.Name == temp.Name;
+        }
+
+        public override int GetHashCode() {
+            return PayId.GetHashCode() ^ (Name == null ? 0 : Name.GetHashCode());
         }
     }
 }
