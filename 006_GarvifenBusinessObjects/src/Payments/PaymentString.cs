@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -19,9 +20,17 @@ namespace Garvifen.BusinessObjects.Payments
         /// are not escaped, and entry order follows the dictionary. Example: {a:"x;y"} gives
         /// "a=x%3By;".
         /// </summary>
+        [DataMember]
         public string AccountNum {
             get {
                 return Props.Aggregate(string.Empty, (current, de) => current + (de.Key + "=" + de.Value.Replace(";", "%3B").Replace("=", "%3D") + ";"));
+            }
+            private set {
+                Props = new Dictionary<string, string>();
+                foreach (var entry in (value ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) {
+                    var i = entry.IndexOf('=');
+                    if (i >= 0) Props[entry.Substring(0, i)] = entry.Substring(i + 1).Replace("%3D", "=").Replace("%3B", ";");
+                }
             }
         }
 
