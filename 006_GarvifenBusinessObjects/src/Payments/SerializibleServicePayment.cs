@@ -59,6 +59,7 @@ namespace Garvifen.BusinessObjects.Payments
             Current.TimeOpened = System.Convert.ToDateTime(reader.Value);
             reader.Skip();
             reader.ReadEndElement();
+            reader.ReadEndElement();
         }
 
         /// <summary>
