@@ -56,7 +56,7 @@ namespace Garvifen.BusinessObjects
             set { _discount = value; }
         }
         /// <summary>
-        /// Null reads back as 0, so a PayAmount fallback to Cost never takes effect.
+        /// Null reads back as 0.
         /// </summary>
         public decimal? Price
         {
@@ -98,7 +98,7 @@ namespace Garvifen.BusinessObjects
         {
             get
             {
-                return Price ?? Cost;
+                return _price ?? Cost;
             }
         }
 
