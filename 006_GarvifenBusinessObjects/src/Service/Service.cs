@@ -174,7 +174,7 @@ namespace Garvifen.BusinessObjects.Service
      
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ Convert.ToInt32(this.serviceId);
+            return this.serviceId.GetHashCode();
         }
 
         /// <summary>
