@@ -70,7 +70,7 @@ namespace Garvifen.BusinessObjects.Service
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ Convert.ToInt32(this.serviceId);
+            return this.serviceId.GetHashCode();
         }
 
         public override bool Equals(object obj)
