@@ -56,7 +56,7 @@ namespace Garvifen.BusinessObjects.Service
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ Convert.ToInt32(this.pageId);
+            return this.pageId.GetHashCode();
         }
 
         public override bool Equals(object obj)
