@@ -45,9 +45,8 @@ namespace Garvifen.BusinessObjects.Service
 
 		public override int GetHashCode()
 		{
-			// base.GetHashCode() is per instance, so two Equal params usually hash differently and
-			// do not collide in hash-based collections.
-			return base.GetHashCode() ^ Convert.ToInt32(this.pageParamId);
+			// The hash uses the id alone, matching Equals, so two Equal params hash the same.
+			return this.pageParamId.GetHashCode();
 		}
 
 		public override bool Equals(object obj)
