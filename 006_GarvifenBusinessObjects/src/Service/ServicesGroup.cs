@@ -56,9 +56,9 @@ namespace Garvifen.BusinessObjects.Service
 
 		public override int GetHashCode()
 		{
-			// This mixes in the per-instance base hash, so groups that are equal by GroupID can
-			// hash differently.
-			return base.GetHashCode() ^ this.groupId;
+			// The hash is derived from GroupID only, so groups that are equal by GroupID
+			// hash the same.
+			return this.groupId.GetHashCode();
 		}
 
 		public override bool Equals(object obj)
