@@ -48,15 +48,14 @@ namespace Garvifen.BusinessObjects
 
         public int CompareTo(object obj)
         {
-            // When either id is null the result is -1 in both directions, so files without an id
-            // have no consistent order when sorted.
+            // Files without an id sort before files with an id.
             if (obj is SystemFile)
             {
                 SystemFile tmpObj = obj as SystemFile;
                 if (this.sysFileId.HasValue && tmpObj.SysFileId.HasValue)
                     return this.sysFileId.Value.CompareTo(tmpObj.SysFileId);
                 else
-                    return -1;
+                    return Nullable.Compare(this.sysFileId, tmpObj.SysFileId);
             }
             else
                 throw new ArgumentException("Object is not a SystemFile");
@@ -66,9 +65,8 @@ namespace Garvifen.BusinessObjects
         
         public override int GetHashCode()
         {
-            // Equals compares ids while the hash is per instance, so two equal files can land in
-            // different hash buckets.
-            return base.GetHashCode();
+            // The hash is based on the id, matching Equals.
+            return this.sysFileId.HasValue ? this.sysFileId.Value.GetHashCode() : 0;
         }
 
         public override bool Equals(object obj)
