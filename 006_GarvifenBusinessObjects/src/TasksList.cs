@@ -68,8 +68,7 @@ namespace Garvifen.BusinessObjects
         #region IComparable Members
 
         /// <summary>
-        /// Orders by TaskId when both ids exist. Otherwise it returns -1 for either argument order,
-        /// so a sort over rows with null ids is not consistent.
+        /// Orders by TaskId; rows without an id sort before rows with an id.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -80,7 +79,7 @@ namespace Garvifen.BusinessObjects
                 if (_taskId.HasValue && c._taskId.HasValue)
                     return _taskId.Value.CompareTo(c._taskId);
             
-                return -1;
+                return Nullable.Compare(_taskId, c._taskId);
             }
             
             throw new ArgumentException(@"Object is not a TasksList");
@@ -89,12 +88,11 @@ namespace Garvifen.BusinessObjects
         #endregion
 
         /// <summary>
-        /// Uses the reference hash while Equals compares TaskId, so equal rows can land in
-        /// different hash buckets.
+        /// Hashes on TaskId, matching Equals, so equal rows land in the same hash bucket.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _taskId.GetHashCode();
         }
 
         public override bool Equals(Object obj)
