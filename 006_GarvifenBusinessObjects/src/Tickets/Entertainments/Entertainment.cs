@@ -95,13 +95,13 @@ namespace Garvifen.BusinessObjects.Tickets.Entertainments
         public int CompareTo(object obj)
         {
             var ent = obj as Entertainment;
-            if (!Equals(ent))
+            if (Equals(ent))
             {
                 return 0;
             }
             else
             {
-                return 1;
+                return ent == null ? 1 : string.CompareOrdinal(Name, ent.Name);
             }
         }
     }
