@@ -562,7 +562,7 @@ namespace Garvifen.BusinessObjects
         public const string RevenueConfidantPassport = "revenue_confidant_passport";
         public const string RevenueConfidantOkpo = "revenue_confidant_okpo";
         public const string RevenueProxy = "revenue_proxy";
-        public const string BlockBackButtonOnPay = " block_back_button_on_pay";
+        public const string BlockBackButtonOnPay = "block_back_button_on_pay";
 
         /// <summary> Наименование классификации доходов бюджета</summary>
         public const string BudgetClassificationName = "budget_classification_name";
