@@ -139,8 +139,8 @@ namespace Garvifen.Lj
         {
             get
             {
-                // Checks LogFolder but lists LogWatchDogFolder.
-                if (!Directory.Exists(LogFolder))
+                // Checks and lists LogWatchDogFolder.
+                if (!Directory.Exists(LogWatchDogFolder))
                     return new string[] { };
                 return Directory.GetFiles(LogWatchDogFolder, @"WatchDog*.log*");
             }
@@ -150,7 +150,7 @@ namespace Garvifen.Lj
         {
             get
             {
-                if(!Directory.Exists(LogFolder))
+                if(!Directory.Exists(PosLogFolder))
                     return new string[]{};
                 // Union removes duplicate paths found by both patterns.
                 return Directory.GetFiles(PosLogFolder, "*.log*")
