@@ -184,8 +184,8 @@ namespace RemoteController
 
                 var certificate = client.GenerateCertificate(args);
 
-                // A null certificate from the server ends the method silently: no status is sent
-                // and no shutdown happens.
+                // A null certificate from the server is reported as a failure and no shutdown
+                // happens.
                 if (certificate != null)
                 {
                     X509Certificate2 cert = Garvifen.Terminal.Modules.Certificates.ImportFromPFX(Garvifen.Terminal.Modules.CertificateSigningRequest.CertificateSigningRequestHelper.AddPrivateKeyToCertificate(certificate,
@@ -212,8 +212,9 @@ namespace RemoteController
                         dbManager.Recreate(false);
                     }
 
-                    // Key generation errors are only logged. Success is still reported and the
+                    // Key generation errors are logged and reported as a failure. The
                     // dispatcher still shuts down.
+                    string keyError = null;
                     try
                     {
                         //генерим новые ключи по новому сертификату
@@ -223,17 +224,26 @@ namespace RemoteController
                     catch (Exception ex)
                     {
                         Logger.Error("Помилка під час генерації ключів підпису платежів.\n" + ex.Message, ex);
+                        keyError = ex.Message;
                     }
                     Logger.Info("Перерегистрация в системе закончена");
                     if (command != null)
                     {
-                        command.ExecutedSuccess = true;
+                        command.ExecutedSuccess = keyError == null;
+                        if (keyError != null)
+                            command.ErrorMessage = keyError;
                         SetCommandStatus(client);
                     }
 
                     // The status is sent before this call because the shutdown ends the
                     // dispatcher.
                     DispatcherController.ShutdownDispatcher(Interfaces.ExitReason.ReRegister, true);
+                }
+                else if (command != null)
+                {
+                    command.ExecutedSuccess = false;
+                    command.ErrorMessage = "Сертификат не получен от сервера.";
+                    SetCommandStatus(client);
                 }
             }
             catch (Exception ex)
@@ -568,12 +578,13 @@ namespace RemoteController
                         interruptExec = true;
                     }
                 }
-                // After a failed move the status is sent here, but execution goes on to the
-                // collection below and the status is sent again at the end.
+                // After a failed move the status is sent here and the collection below is
+                // skipped.
                 if (interruptExec)
                 {
                     command.ExecutedSuccess = false;
                     SetCommandStatus(client);
+                    return;
                 }
                 if (EncashmentManager != null)
                 {
