@@ -67,7 +67,8 @@ namespace RemoteController
                     _availableVersion = string.Empty;
 
                     _updateProgress = new SoftwareUpdateProgress();
-                    _updateProgress.KioskCommandID = command.KioskCommandID;
+                    if (command != null)
+                        _updateProgress.KioskCommandID = command.KioskCommandID;
                     if (!UpdateApplication())
                     {
                         if (command != null)
@@ -481,6 +482,7 @@ namespace RemoteController
                 Logger.Info("Полученный список профилей пуст");
                 dbSurveyManager.ClearSurveyProfiles();
                 dbSurveyManager.ClearSurveyQuestions();
+                SetCommandStatus(client);
                 return;
             }
             else
@@ -611,6 +613,7 @@ namespace RemoteController
                 }
                 else
                 {
+                    resultMessage = "Список бінів віртуальних токенів в актуальному стані.";
                     dbKiosk.UpdateKioskPropertyTimeStamp(KioskPropertyKeys.VirtualTokensBinsList);
                     VirtualTokensBinsListUpdated();
                 }
