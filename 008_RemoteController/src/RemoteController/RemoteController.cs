@@ -208,6 +208,7 @@ namespace RemoteController
 
         private void UpdateService(IUpdatesService client, KioskCommand kioskCommand)
         {
+            var statusSent = false;
             try
             {
                 var dbManager = DependencyManager.Resolve<IDBServiceManager>();
@@ -276,9 +277,10 @@ namespace RemoteController
                         string emptyImageErrors = String.Empty;
                         string filesErrors = String.Empty;
                         int tryCounter = 0;
+                        var savedServiceIds = new HashSet<int>();
                         TriggerServicesPage();
                         // Each pass retries the whole filtered list. Services already saved in an
-                        // earlier pass are skipped by the hash check inside the loop, so only the
+                        // earlier pass are skipped by the check inside the loop, so only the
                         // ones that failed are fetched again. There are at most three passes, with
                         // tryCounter at 0, 1 and 2.
                         do
@@ -296,7 +298,7 @@ namespace RemoteController
                                     // servicesInfoHashes is the snapshot read before the loop, so
                                     // it is never refreshed in this method.
                                     servicesInfoHashes.TryGetValue(serviceToUpdate.ServiceId, out var curHash);
-                                    if (String.IsNullOrEmpty(curHash) || serviceToUpdate.ServiceHash != curHash)
+                                    if (!savedServiceIds.Contains(serviceToUpdate.ServiceId) && (String.IsNullOrEmpty(curHash) || serviceToUpdate.ServiceHash != curHash))
                                     {
                                         var serviceArchive = client.GetServicesInfoItemZip(serviceToUpdate.ServiceId);
                                         
@@ -336,6 +338,7 @@ namespace RemoteController
                                         }
                                         Logger.InfoFormat($"Отримання сервісу №{serviceToUpdate.ServiceId}  і його комісій з серверу завершено. Об'єм трафіку після завершення операції: {ConnectionManager.CurrentInterfaceTrafficUsage}");
                                         updatedCounter++;
+                                        savedServiceIds.Add(serviceToUpdate.ServiceId);
                                     }
                                 }
                                 catch (CommunicationObjectFaultedException ex)
@@ -476,9 +479,9 @@ namespace RemoteController
 
                 Logger.InfoFormat($"Оновлення сервісів... Об'єм трафіку після завершення операції: {ConnectionManager.CurrentInterfaceTrafficUsage}");
                 // The status is sent before the final post, so the server gets the result even if
-                // the post throws. An exception earlier in the method is only logged and no status
-                // is sent.
+                // the post throws. An exception earlier in the method sends a failed status.
                 SetCommandStatus(client);
+                statusSent = true;
 
                 // The services update is posted even when the list was empty or nothing changed.
                 PostServicesUpdated(true);
@@ -487,6 +490,15 @@ namespace RemoteController
             catch (Exception ex)
             {
                 Logger.Error("Помилка під час оновлення сервісів. " + ex.Message, ex);
+                if (!statusSent)
+                {
+                    if (command != null)
+                    {
+                        command.ExecutedSuccess = false;
+                        command.ErrorMessage = ex.Message;
+                    }
+                    SetCommandStatus(client);
+                }
             }
         }
 
