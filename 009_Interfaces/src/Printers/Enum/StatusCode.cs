@@ -13,7 +13,7 @@ namespace Interfaces.Printers.Enum
         /// <summary>
         /// Ошибка
         /// </summary>
-        StatusError = 0,
+        StatusError = -1,
 
         /// <summary>
         /// Ошибка открывания порта
