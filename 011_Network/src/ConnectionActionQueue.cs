@@ -65,11 +65,18 @@ namespace Network
                                 if (queuedTaskToRun.RunOnBackground)
                                 {
                                     // Background tasks go to the thread pool, and continue skips
-                                    // the inline call below. The catch here only covers queuing
-                                    // the work item, not the action itself.
+                                    // the inline call below. The action's own failures are
+                                    // logged inside the work item.
                                     ThreadPool.QueueUserWorkItem(callBack =>
                                     {
-                                        queuedTaskToRun.Action();
+                                        try
+                                        {
+                                            queuedTaskToRun.Action();
+                                        }
+                                        catch (Exception bgEx)
+                                        {
+                                            Logger.Error(bgEx.Message, bgEx);
+                                        }
                                     });
                                     continue;
                                 }
