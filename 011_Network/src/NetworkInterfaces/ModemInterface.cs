@@ -701,6 +701,7 @@ namespace Network.NetworkInterfaces
             {
                 // Traffic is added to savedTrafficUsage before hanging up, because the statistics
                 // are lost once the connection closes.
+                trafficSaveTimer.Stop();
                 SaveCurrentTrafficStatistic();
                 CloseCurrentConnection();
                 CloseCurrentHandle();
@@ -733,7 +734,7 @@ namespace Network.NetworkInterfaces
 
         /// <summary>
         /// Returns the COM ports of the same USB composite device, excluding the modem's own port.
-        /// It returns null on any error, and Initialize then falls into its own catch.
+        /// It returns null on any error, and Initialize then goes on with no additional ports.
         /// </summary>
         private HashSet<string> DetectPorts()
         {
@@ -772,7 +773,7 @@ namespace Network.NetworkInterfaces
 
             try
             {
-                HashSet<string> ports = DetectPorts();
+                HashSet<string> ports = DetectPorts() ?? new HashSet<string>();
                 ports.RemoveWhere(o => o == modemAttachedSerialName);
 
                 if (ports.Count == 0)
@@ -1925,6 +1926,9 @@ namespace Network.NetworkInterfaces
                 {
                     using (SerialPortIO port = WorkingPort)
                     {
+                        if (port == null)
+                            return locationData;
+
                         return GetCellData(port.InternalPort);
                     }
                 }
@@ -1943,6 +1947,9 @@ namespace Network.NetworkInterfaces
                 {
                     using (SerialPortIO port = WorkingPort)
                     {
+                        if (port == null)
+                            return signalQuality;
+
                         return GetSignalLevel(port.InternalPort);
                     }
                 }
@@ -1961,6 +1968,9 @@ namespace Network.NetworkInterfaces
                 {
                     using (SerialPortIO port = WorkingPort)
                     {
+                        if (port == null)
+                            return balance;
+
                         return GetBalance(port.InternalPort);
                     }
                 }
