@@ -595,7 +595,7 @@ namespace SettingsConfig.Sections
 		{
 			DisplayResolution cObj = obj as DisplayResolution;
 
-			return cObj != null && GetHashCode() == cObj.GetHashCode();
+			return cObj != null && Width == cObj.Width && Height == cObj.Height && BitsPerPel.GetValueOrDefault() == cObj.BitsPerPel.GetValueOrDefault();
 		}
 
 		public override int GetHashCode()
