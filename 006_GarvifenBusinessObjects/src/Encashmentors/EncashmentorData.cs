@@ -113,8 +113,7 @@ namespace Garvifen.BusinessObjects.Encashmentors
         #region Overrides of Object
         /// <summary>
         /// Equality is by EncashmentorId alone, so two unsaved instances with null ids are equal to
-        /// each other. GetHashCode is not overridden to match, so hash-based collections may not
-        /// treat equal objects as the same key.
+        /// each other. GetHashCode uses the same id.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -129,6 +128,11 @@ namespace Garvifen.BusinessObjects.Encashmentors
             }
 
             return EncashmentorId == p.EncashmentorId;
+        }
+
+        public override int GetHashCode()
+        {
+            return EncashmentorId.GetHashCode();
         }
 
         #endregion
