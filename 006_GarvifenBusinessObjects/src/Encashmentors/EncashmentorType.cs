@@ -61,7 +61,7 @@ namespace Garvifen.BusinessObjects.Encashmentors
         /// <summary>
         /// Only EncashmentorTypeId is compared, so two types with null ids are equal. This is the
         /// same as an EncashmentorType built in EncashmentorData with only an id set. GetHashCode
-        /// is not overridden to match.
+        /// uses the same id.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -76,6 +76,11 @@ namespace Garvifen.BusinessObjects.Encashmentors
             }
 
             return (EncashmentorTypeId == p.EncashmentorTypeId) ;
+        }
+
+        public override int GetHashCode()
+        {
+            return EncashmentorTypeId.GetHashCode();
         }
         #endregion
     }
