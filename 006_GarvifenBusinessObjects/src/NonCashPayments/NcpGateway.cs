@@ -90,6 +90,11 @@ namespace Garvifen.BusinessObjects.NonCashPayments
             return NcpGatewayId == other.NcpGatewayId;
         }
 
+        public override int GetHashCode()
+        {
+            return NcpGatewayId.GetHashCode();
+        }
+
         #endregion
     }
 }
