@@ -45,8 +45,7 @@ namespace Garvifen.BusinessObjects.Payments
         }
 
         /// <summary>
-        /// Equals is overridden without GetHashCode, so hashed collections may miss equal
-        /// categories.
+        /// Equal when the ids match; GetHashCode uses the same id.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -54,6 +53,11 @@ namespace Garvifen.BusinessObjects.Payments
             var temp = obj as PaymentTemplateCategory;
             if (temp == null) return false;
             return Id == temp.Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
         }
     }
 }
