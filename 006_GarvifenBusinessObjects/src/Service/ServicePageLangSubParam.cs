@@ -91,12 +91,11 @@ namespace Garvifen.BusinessObjects.Service
         #region IComparable Members
 
         /// <summary>
-        /// The hash is the reference hash, while Equals compares langDictId. Equal objects can hash
-        /// differently, so do not use them as dictionary or set keys.
+        /// The hash comes from langDictId, as Equals does.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return langDictId.GetHashCode();
         }
 
         public int CompareTo(object obj)
