@@ -64,12 +64,11 @@ namespace Garvifen.BusinessObjects.Service
         #endregion
 
         /// <summary>
-        /// The hash is the reference hash, while Equals compares ids. Two equal settings can
-        /// therefore hash differently, so this type misbehaves as a key in a dictionary or set.
+        /// The hash comes from the id, as Equals does.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return settingId.GetHashCode();
         }
 
         public override bool Equals(object obj)
