@@ -110,6 +110,19 @@ namespace Kiosk.Tests
         }
 
         [Fact]
+        public void TheBankEntrysPreviousPageIsTheIbanPageOnlyOnceAnIbanIsGiven()
+        {
+            Context.Clear(false);
+            var service = NewClientService("BNK/UserEnter");
+            Basket.AddVariable(service);
+            Basket.CurrentItem = service;
+
+            Assert.Equal(string.Empty, Context.GetPreviousPage(service));
+            service["iban", VariableType.UserInput] = "UA213223130000026007233566001";
+            Assert.Equal("BNK/IbanEnterPage", Context.GetPreviousPage(service));
+        }
+
+        [Fact]
         public void AVerifiedBasketIsLimitedByItsCategoriesAndTheVerifiedMaximum()
         {
             Context.Clear(false);

@@ -265,6 +265,7 @@ namespace Kiosk.Tests
                 Assert.True(Reported(Path.Combine(_server.Folder, "commands"), id = _rc.PutCommand("UpdateVirtualTokensBinsList")));
 
             Assert.True((bool)_rc.StatusOf(id)["ExecutedSuccess"]);
+            Assert.Equal("Список бінів віртуальних токенів в актуальному стані.", (string)_rc.StatusOf(id)["ErrorMessage"]);
             Assert.Equal(hash, (string)_rc.Received("GetVirtualTokensBinsListResponseZip").Last()["currentListHash"]);
             Assert.Equal("400000,511111", Db<IDBKioskData>().GetKioskProperty(KioskPropertyKeys.VirtualTokensBinsList, out var renewed));
             Assert.True(renewed > stored);

@@ -223,5 +223,14 @@ namespace Kiosk.Tests
             Assert.False((bool)status["ExecutedSuccess"]);
             Assert.False(string.IsNullOrEmpty((string)status["ErrorMessage"]));
         }
+
+        [Fact]
+        public void ACommandThatEndsEarlyIsStillReported()
+        {
+            // No service hashes come from the server: the update fails.
+            Assert.False((bool)StatusOf(PutCommand("UpdateService", "services_to_update=7"))["ExecutedSuccess"]);
+            // No survey questions come: the stored survey is cleared.
+            Assert.True((bool)StatusOf(PutCommand("UpdateSurvey"))["ExecutedSuccess"]);
+        }
     }
 }
