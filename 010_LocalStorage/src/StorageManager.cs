@@ -139,8 +139,7 @@ namespace LocalStorage
                     if (!string.IsNullOrEmpty(configurationXml))
                         using (StringReader reader = new StringReader(configurationXml))
                         {
-                            Storage newSetting = serializer.Deserialize(reader) as Storage;
-                            return newSetting;
+                            return serializer.Deserialize(reader) as Storage;
                         }
                 }
 
