@@ -295,8 +295,8 @@ namespace SettingsConfig.Sections
     private byte _bottomAreaDecoding = 60;
     private byte _leftAreaDecoding = 40;
     private byte _rightAreaDecoding = 60;
-    private bool _nable1DSymbologies = true;
-    private bool _nable2DSymbologies = true;
+    private bool _enable1DSymbologies = true;
+    private bool _enable2DSymbologies = true;
     private bool _enableVideoReverse;
 
 
@@ -434,13 +434,13 @@ namespace SettingsConfig.Sections
     {
       get
       {
-        return _nable1DSymbologies;
+        return _enable1DSymbologies;
       }
       set
       {
-        if (_nable1DSymbologies == value)
+        if (_enable1DSymbologies == value)
           return;
-        _nable1DSymbologies = value;
+        _enable1DSymbologies = value;
         NotifyPropertyChanged("Enable1DSymbologies");
       }
     }
@@ -449,13 +449,13 @@ namespace SettingsConfig.Sections
     {
       get
       {
-        return _nable2DSymbologies;
+        return _enable2DSymbologies;
       }
       set
       {
-        if (_nable2DSymbologies == value)
+        if (_enable2DSymbologies == value)
           return;
-        _nable2DSymbologies = value;
+        _enable2DSymbologies = value;
         NotifyPropertyChanged("Enable2DSymbologies");
       }
     }
