@@ -417,9 +417,9 @@ namespace ClientServices
 
         public IClientService CreateVariable(ServiceInfo service)
         {
-            var big =  new ClientServiceData(service);
-            big.EntryPage = ServiceParametersProvider.GetValue<string>(big.ServiceId, "EntryPage");
-            return big;
+            var clientService =  new ClientServiceData(service);
+            clientService.EntryPage = ServiceParametersProvider.GetValue<string>(clientService.ServiceId, "EntryPage");
+            return clientService;
         }
         public IClientService UpdateVariable(IClientService servVariable, ServiceInfo service)
         {
