@@ -437,10 +437,10 @@ namespace ClientServices
         {
             // A verification id already present on any item is copied to the new one, so all items
             // share it.
-            var filter = ClientServices.FirstOrDefault(cs => cs.HasNotNullVariable("verification_id"));
+            var serviceWithVerification = ClientServices.FirstOrDefault(cs => cs.HasNotNullVariable("verification_id"));
 
-            if (filter != null)
-                mVar["verification_id", VariableType.Int, null, null, null, null] = filter["verification_id"];
+            if (serviceWithVerification != null)
+                mVar["verification_id", VariableType.Int, null, null, null, null] = serviceWithVerification["verification_id"];
 
             var serv = ClientServices.FirstOrDefault();
 
