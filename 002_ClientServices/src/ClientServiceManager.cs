@@ -757,10 +757,9 @@ namespace ClientServices
 
         public void ReplaceChildervicesWithParentService(IClientService parentService)
         {
-            var service = parentService;
             // All children of the parent are removed first, so only the parent is added back.
-            ClientServices.RemoveWhere(x => x.ParentService == service);
-            AddVariable(service);
+            ClientServices.RemoveWhere(x => x.ParentService == parentService);
+            AddVariable(parentService);
         }
 
         public bool CheckVerificationRequired()

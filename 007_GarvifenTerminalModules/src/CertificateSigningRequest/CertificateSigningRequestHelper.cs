@@ -152,13 +152,12 @@ namespace Garvifen.Terminal.Modules.CertificateSigningRequest
         // Парсинг PEM-CSR у об'єкт Pkcs10CertificationRequest
         private Pkcs10CertificationRequest ParsePemToCsr(string pem)
         {
-            var csr = new Pkcs10CertificationRequest(
+            return new Pkcs10CertificationRequest(
                 Convert.FromBase64String(pem
                     .Replace("-----BEGIN CERTIFICATE REQUEST-----", "")
                     .Replace("-----END CERTIFICATE REQUEST-----", "")
                     .Replace("\r", "")
                     .Replace("\n", "")));
-            return csr;
         }
     }
 
