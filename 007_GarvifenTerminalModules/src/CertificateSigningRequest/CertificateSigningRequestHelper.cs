@@ -28,7 +28,7 @@ namespace Garvifen.Terminal.Modules.CertificateSigningRequest
                                 );
         }
 
-        public static CSR GenerateCSR(string cn, string organization, string country, string s, int keySize = 2048)
+        public static CSR GenerateCSR(string cn, string organization, string country, string state, int keySize = 2048)
         {
            
             // 1. Генерація пари ключів (2048 бітів RSA)
@@ -37,7 +37,7 @@ namespace Garvifen.Terminal.Modules.CertificateSigningRequest
             AsymmetricCipherKeyPair keyPair = keyGen.GenerateKeyPair();
 
             // 2. Формуємо X500Name для запиту
-            var subject = new X509Name($"CN={cn},O={organization},ST={s},C={country}");
+            var subject = new X509Name($"CN={cn},O={organization},ST={state},C={country}");
 
             // 3. Створюємо CSR (PKCS#10)
             var csr = GenerateCSR(keyPair, subject);             
