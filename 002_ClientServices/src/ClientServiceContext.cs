@@ -400,7 +400,7 @@ namespace ClientServices
                 if (ClientServiceManager.ClientServices.Where(x => x.ServiceGroupId == servGroup && x != service).Any(s => s.Variables.Where(x => extendCheck ? sevUserVars.HasVariableName(x.Name) : sevUserVars.HasVariable(x.Name)).Any(p => sevUserVars.Any(v => (extendCheck ? v.Name.CompareVariableName(p.Name) : v.Name == p.Name) && v.Value.ToString() == p.Value.ToString()))))
                 {
                     Logger.Debug("Сервіс із введеними реквізитами наявний у списку платежів.");
-                    UIManager.ShowInfoMessageBox(2652, 10, true, null, null);
+                    UIManager.ShowInfoMessageBox(Uids.ServiceWithTheEnteredDetailsIsAvailable, 10, true, null, null);
                     return true;
                 }
             }
@@ -667,7 +667,7 @@ namespace ClientServices
                         variable["ClientService.RequireOnlineValidation"] = true.ToString();
                         UpdateOverrideUids(new Dictionary<string, string>
                         {
-                            { "sub_header", 2471.ToString() }
+                            { "sub_header", Uids.MoneyComTransfers.ToString() }
                         });
 
                         validationPageName = "MoneyTransfers/CardRegistration";

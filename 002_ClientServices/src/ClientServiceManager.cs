@@ -720,7 +720,7 @@ namespace ClientServices
                     var canParseToEnum = service.CommonCategoryId.ToString().TryParseEnum(out typedCategory);
                     var text = $"Перевищено ліміт кількості платежів по категорії {service.CommonCategoryId}{(canParseToEnum ? $" ({typedCategory})" : string.Empty)}.";
                     Logger.Error(text);
-                    message = _languageContext.TranslateWithDefault(2766, "Перевищено допустимий ліміт кількості платежів по категорії сервісу.");
+                    message = _languageContext.TranslateWithDefault(Uids.CountCommonCategoryLimitExceeded, "Перевищено допустимий ліміт кількості платежів по категорії сервісу.");
                     return false;
                 }
             }
@@ -747,7 +747,7 @@ namespace ClientServices
                                    + $"менша мінімальної по сервісу PayMaxCategory : {commonCategoryLimit.AvaliablePayMaxForCommonCatrgory:N2}₴ PayMin: {service.PayMin:N2}₴.";
 
                         Logger.Error(text);
-                        message = _languageContext.TranslateWithDefault(2767, "Перевищено допустимий ліміт суми платежів по категорії сервісу.");
+                        message = _languageContext.TranslateWithDefault(Uids.AmountCommonCategoryLimitExceeded, "Перевищено допустимий ліміт суми платежів по категорії сервісу.");
                         return false;
                     }
                 }
@@ -788,7 +788,7 @@ namespace ClientServices
                 }
                 else
                 {
-                    billsString = _languageContext.Translate(2231);
+                    billsString = _languageContext.Translate(Uids.Denomination);
                 }
                 return string.Format(messageText, billsString);
             }
@@ -806,7 +806,7 @@ namespace ClientServices
                 }
                 else
                 {
-                    billsString = _languageContext.Translate(2231);
+                    billsString = _languageContext.Translate(Uids.Denomination);
                 }
 
                 return billsString;

@@ -38,95 +38,95 @@ namespace Utilities
             switch (stringValue)
             {
                 case "tel_number":
-                    parameterInfo.Uid = 1419;
+                    parameterInfo.Uid = Uids.TelNumber;
                     break;
                 case "acc_number":
-                    parameterInfo.Uid = 1666;
+                    parameterInfo.Uid = Uids.AccNumberParam;
                     break;
                 case "tran_dest":
-                    parameterInfo.Uid = 1007;
+                    parameterInfo.Uid = Uids.TranDest;
                     break;
                 case "credit_mfo":
-                    parameterInfo.Uid = 1005;
+                    parameterInfo.Uid = Uids.CreditMfo;
                     break;
                 case "dest_okpo":
-                    parameterInfo.Uid = 1004;
+                    parameterInfo.Uid = Uids.DestOkpo;
                     break;
                 case "recipient_name":
-                    parameterInfo.Uid = 1433;
+                    parameterInfo.Uid = Uids.RecipientName;
                     break;
                 case "recipient_inn":
-                    parameterInfo.Uid = 1434;
+                    parameterInfo.Uid = Uids.RecipientInn;
                     break;
                 case "credit_account_number":
-                    parameterInfo.Uid = 1006;
+                    parameterInfo.Uid = Uids.CreditAccountNumber;
                     break;
                 case "dest_name":
-                    parameterInfo.Uid = 1003;
+                    parameterInfo.Uid = Uids.DestName;
                     break;
                 // Two keys share one Uid, so both show the same label; the same holds for the
                 // phone pairs below.
                 case "payer_name":
                 case "payer_fio":
-                    parameterInfo.Uid = 1002;
+                    parameterInfo.Uid = Uids.PayerName;
                     break;
                 case "additional_parameter1":
-                    parameterInfo.Uid = 1667;
+                    parameterInfo.Uid = Uids.AdditionalParameter1;
                     break;
                 case "date_from":
-                    parameterInfo.Uid = 1313;
+                    parameterInfo.Uid = Uids.DateFrom;
                     break;
                 case "date_to":
-                    parameterInfo.Uid = 1314;
+                    parameterInfo.Uid = Uids.DateTo;
                     break;
                 case "bank_name":
-                    parameterInfo.Uid = 10106;
+                    parameterInfo.Uid = Uids.BankName;
                     break;
                 case "card_number":
-                    parameterInfo.Uid = 779;
+                    parameterInfo.Uid = Uids.CardNumber;
                     break;
                 case "receiver_phone":
                 case "dest_phone_number":
-                    parameterInfo.Uid = 2363;
+                    parameterInfo.Uid = Uids.ReceiverPhone;
                     break;
                 case "sender_phone":
                 case "payer_phone_number":
-                    parameterInfo.Uid = 2362;
+                    parameterInfo.Uid = Uids.SenderPhone;
                     break;
                 case "iban":
-                    parameterInfo.Uid = 2364;
+                    parameterInfo.Uid = Uids.Iban;
                     break;
                 case "display_data_override":
-                    parameterInfo.Uid = 2393;
+                    parameterInfo.Uid = Uids.DisplayDataOverride;
                     // Only a few entries set Priority (100, or 999 for serv_name); all others keep
                     // the object's default.
                     parameterInfo.Priority = 100;
                     break;
                 case "dest_bank_mfo":
-                    parameterInfo.Uid = 2394;
+                    parameterInfo.Uid = Uids.DestBankMfo;
                     break;
                 case "dest_bank_name":
-                    parameterInfo.Uid = 2395;
+                    parameterInfo.Uid = Uids.DestBankName;
                     break;
                 case "_dv_dest_account_number":
-                    parameterInfo.Uid = 2396;
+                    parameterInfo.Uid = Uids.DestAccountNumber;
                     break;
                 case "_display_data_":
-                    parameterInfo.Uid = 2397;
+                    parameterInfo.Uid = Uids.DisplayDataKey;
                     parameterInfo.Priority = 100;
                     break;
                 case "familnyj_message":
-                    parameterInfo.Uid = 2398;
+                    parameterInfo.Uid = Uids.FamilnyjMessage;
                     parameterInfo.Priority = 100;
                     break;
                 case "unpaid_amount":
-                    parameterInfo.Uid = 2435;
+                    parameterInfo.Uid = Uids.UnpaidAmount;
                     break;
                 case "pay_id":
-                    parameterInfo.Uid = 2434;
+                    parameterInfo.Uid = Uids.PayId;
                     break;
                 case "serv_name":
-                    parameterInfo.Uid = 2436;
+                    parameterInfo.Uid = Uids.ServName;
                     parameterInfo.Priority = 999;
                     break;
                default:
