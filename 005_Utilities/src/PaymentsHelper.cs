@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using BusinessObjects;
 using Garvifen.BusinessObjects.Payments;
 
 namespace Utilities
@@ -9,7 +10,7 @@ namespace Utilities
         /// <summary>
         /// Only these status codes count as failures when summarising a batch.
         /// </summary>
-        public static readonly int[] UnsuccessfulStatusCodes = new[]{16, 17, 21};
+        public static readonly int[] UnsuccessfulStatusCodes = new[]{(int)StatusCodes.BlockedOnKiosk, (int)StatusCodes.WaitingForMoney, (int)StatusCodes.MoneyNotReceived};
 
         /// <summary>
         /// Returns the failure code seen most often in the batch. Ties go to the group that appears
@@ -21,7 +22,7 @@ namespace Utilities
                 .GroupBy(q => q.StatusCodeId)
                 .OrderByDescending(gp => gp.Count())
                 .Select(g => g.Key)
-                .FirstOrDefault() ?? 8;
+                .FirstOrDefault() ?? (int)StatusCodes.SuccessfullyProcessed;
         }
     }
 }
