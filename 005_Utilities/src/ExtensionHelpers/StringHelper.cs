@@ -114,11 +114,11 @@ namespace Utilities.ExtensionHelpers
 			var invisible = new string(mask, text.Length);
 			// Keeps the first eight characters visible and masks the rest, e.g. 16 digits become
 			// "1234 5678 **** ****".
-			var end = text.Substring(0, 8);
+			var first = text.Substring(0, 8);
 
 			text = Regex.Replace(text, CardNumberPattern, invisible);
 
-			return InsertSpaceEveryNCharacters(end + text.Remove(8), 4);
+			return InsertSpaceEveryNCharacters(first + text.Remove(8), 4);
 		}
 
 		public static string InsertSpaceEveryNCharacters(this string text, int n)
