@@ -4,11 +4,11 @@ namespace Utilities.ExtensionHelpers
 {
     public static class PathHelper
     {
-        public static string AddExtensionIfNotEqual(this string pah, string extention)
+        public static string AddExtensionIfNotEqual(this string path, string extention)
         {
             // The extension check is case-sensitive and the extension must include its dot, so
             // "a.PDF" with ".pdf" gives "a.PDF.pdf".
-            return Path.GetExtension(pah) == extention ? pah : pah + extention;
+            return Path.GetExtension(path) == extention ? path : path + extention;
         }
     }
 }
