@@ -417,9 +417,9 @@ namespace ClientServices
 
         public IClientService CreateVariable(ServiceInfo service)
         {
-            var big =  new ClientServiceData(service);
-            big.EntryPage = ServiceParametersProvider.GetValue<string>(big.ServiceId, "EntryPage");
-            return big;
+            var clientService =  new ClientServiceData(service);
+            clientService.EntryPage = ServiceParametersProvider.GetValue<string>(clientService.ServiceId, "EntryPage");
+            return clientService;
         }
         public IClientService UpdateVariable(IClientService servVariable, ServiceInfo service)
         {
@@ -437,10 +437,10 @@ namespace ClientServices
         {
             // A verification id already present on any item is copied to the new one, so all items
             // share it.
-            var filter = ClientServices.FirstOrDefault(cs => cs.HasNotNullVariable("verification_id"));
+            var serviceWithVerification = ClientServices.FirstOrDefault(cs => cs.HasNotNullVariable("verification_id"));
 
-            if (filter != null)
-                mVar["verification_id", VariableType.Int, null, null, null, null] = filter["verification_id"];
+            if (serviceWithVerification != null)
+                mVar["verification_id", VariableType.Int, null, null, null, null] = serviceWithVerification["verification_id"];
 
             var serv = ClientServices.FirstOrDefault();
 
@@ -720,7 +720,7 @@ namespace ClientServices
                     var canParseToEnum = service.CommonCategoryId.ToString().TryParseEnum(out typedCategory);
                     var text = $"Перевищено ліміт кількості платежів по категорії {service.CommonCategoryId}{(canParseToEnum ? $" ({typedCategory})" : string.Empty)}.";
                     Logger.Error(text);
-                    message = _languageContext.TranslateWithDefault(2766, "Перевищено допустимий ліміт кількості платежів по категорії сервісу.");
+                    message = _languageContext.TranslateWithDefault(Uids.CountCommonCategoryLimitExceeded, "Перевищено допустимий ліміт кількості платежів по категорії сервісу.");
                     return false;
                 }
             }
@@ -747,7 +747,7 @@ namespace ClientServices
                                    + $"менша мінімальної по сервісу PayMaxCategory : {commonCategoryLimit.AvaliablePayMaxForCommonCatrgory:N2}₴ PayMin: {service.PayMin:N2}₴.";
 
                         Logger.Error(text);
-                        message = _languageContext.TranslateWithDefault(2767, "Перевищено допустимий ліміт суми платежів по категорії сервісу.");
+                        message = _languageContext.TranslateWithDefault(Uids.AmountCommonCategoryLimitExceeded, "Перевищено допустимий ліміт суми платежів по категорії сервісу.");
                         return false;
                     }
                 }
@@ -757,10 +757,9 @@ namespace ClientServices
 
         public void ReplaceChildervicesWithParentService(IClientService parentService)
         {
-            var service = parentService;
             // All children of the parent are removed first, so only the parent is added back.
-            ClientServices.RemoveWhere(x => x.ParentService == service);
-            AddVariable(service);
+            ClientServices.RemoveWhere(x => x.ParentService == parentService);
+            AddVariable(parentService);
         }
 
         public bool CheckVerificationRequired()
@@ -789,7 +788,7 @@ namespace ClientServices
                 }
                 else
                 {
-                    billsString = _languageContext.Translate(2231);
+                    billsString = _languageContext.Translate(Uids.Denomination);
                 }
                 return string.Format(messageText, billsString);
             }
@@ -807,7 +806,7 @@ namespace ClientServices
                 }
                 else
                 {
-                    billsString = _languageContext.Translate(2231);
+                    billsString = _languageContext.Translate(Uids.Denomination);
                 }
 
                 return billsString;
