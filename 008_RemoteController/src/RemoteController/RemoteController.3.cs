@@ -107,8 +107,8 @@ namespace RemoteController
             try
             {
 
-                var executeQueryArgs = new ExecuteQuery.ExecuteQueryLogic(command, client);
-                executeQueryArgs.Execute();
+                var executeQueryLogic = new ExecuteQuery.ExecuteQueryLogic(command, client);
+                executeQueryLogic.Execute();
             }
             catch (Exception ex)
             {
@@ -652,7 +652,7 @@ namespace RemoteController
                 return;
             }
 
-            int attemptbit = 0;
+            int attempt = 0;
             while (true)
             {
                 try
@@ -660,18 +660,18 @@ namespace RemoteController
                     command.ExecutedTime = DateTime.UtcNow;
                     Logger.InfoFormat(
                         "Попытка #{2} отсылки статуса команды ({1}) на сервер... Обьем трафика до начала операции: {0}",
-                             ConnectionManager.CurrentInterfaceTrafficUsage, command.KioskCommandID, attemptbit + 1);
+                             ConnectionManager.CurrentInterfaceTrafficUsage, command.KioskCommandID, attempt + 1);
                     client.SetCommandStatus(command);
                     Logger.InfoFormat(
                         "Попытка #{2} отсылки статуса ({1}) команды на сервер успешна. Обьем трафика после завершения операции: {0}",
-                             ConnectionManager.CurrentInterfaceTrafficUsage, command.KioskCommandID, attemptbit + 1);
+                             ConnectionManager.CurrentInterfaceTrafficUsage, command.KioskCommandID, attempt + 1);
                     break;
                 }
                 catch (Exception ex)
                 {
                     Logger.Error(ex.Message, ex);
-                    attemptbit++;
-                    if (attemptbit <= 3)
+                    attempt++;
+                    if (attempt <= 3)
                     {
                         System.Threading.Thread.Sleep(5000);
                     }

@@ -132,13 +132,13 @@ namespace RemoteController
             {
                 string[] cultureInfoNames = new[] { "en-US", "ru-RU", "uk-UA" };
                 KioskArguments kioskArguments = new KioskArguments(executingCommand.RawArgs);
-                DateTime argument;
+                DateTime from;
                 // Each bound is tried against the en-US, ru-RU and uk-UA formats. A missing or
                 // unparseable "dateFrom" falls back to DateTime.MinValue, so everything up to
                 // "dateTo" is included.
-                if (!XDateTime.TryParse(kioskArguments["dateFrom"], cultureInfoNames, out argument))
+                if (!XDateTime.TryParse(kioskArguments["dateFrom"], cultureInfoNames, out from))
                 {
-                    argument = DateTime.MinValue;
+                    from = DateTime.MinValue;
                 }
                 DateTime to;
                 if (!XDateTime.TryParse(kioskArguments["dateTo"], cultureInfoNames, out to))
@@ -166,7 +166,7 @@ namespace RemoteController
 
                 if (isSystemEventLogsEnable == "1")
                 {
-                    var systemLogData = LogsFactory.CreateSystemEventLog(argument, to);
+                    var systemLogData = LogsFactory.CreateSystemEventLog(from, to);
                     // An empty export is not archived or sent, so the server receives a file only
                     // when there is data.
                     if (systemLogData.Length > 0)
@@ -179,7 +179,7 @@ namespace RemoteController
                 }
                 if (isAppEventLogsEnable == "1")
                 {
-                    var appLogData = LogsFactory.CreateAppEventLog(argument, to);
+                    var appLogData = LogsFactory.CreateAppEventLog(from, to);
                     if (appLogData.Length > 0)
                     {
                         string filePath;
@@ -201,7 +201,7 @@ namespace RemoteController
                 }
                 if (isLogsEnable == "1")
                 {
-                    foreach (var pair in LogsFactory.CreateLogs(argument, to))
+                    foreach (var pair in LogsFactory.CreateLogs(from, to))
                     {
                         string filePath;
                         byte[] archive;
@@ -213,7 +213,7 @@ namespace RemoteController
                 }
                 if (isWatchDogLogsEnable == "1")
                 {
-                    foreach (var pair in LogsFactory.CreateWatcDogLogs(argument, to))
+                    foreach (var pair in LogsFactory.CreateWatcDogLogs(from, to))
                     {
                         string filePath;
                         byte[] archive;
@@ -482,18 +482,18 @@ namespace RemoteController
                 return;
             }
 
-            var server_printer = server.Printer;
+            var serverPrinter = server.Printer;
             foreach (var localPrinter in local.Printers)
             {
-                localPrinter.CharSize = server_printer.CharSize ?? localPrinter.CharSize;
-                localPrinter.CheckStatus = server_printer.CheckStatus ?? localPrinter.CheckStatus;
-                localPrinter.CutAfterPrint = server_printer.CutAfterPrint ?? localPrinter.CutAfterPrint;
-                localPrinter.Port = server_printer.Port ?? localPrinter.Port;
-                localPrinter.PrintAsImage = server_printer.PrintAsImage ?? localPrinter.PrintAsImage;
-                localPrinter.CutAfterPrint = server_printer.CutAfterPrint ?? localPrinter.CutAfterPrint;
-                localPrinter.UseCommands = server_printer.UseCommands ?? localPrinter.UseCommands;
-                localPrinter.PrinterMarginLeft = server_printer.PrinterMarginLeft ?? localPrinter.PrinterMarginLeft;
-                localPrinter.PrinterMarginRight = server_printer.PrinterMarginRight ?? localPrinter.PrinterMarginRight;
+                localPrinter.CharSize = serverPrinter.CharSize ?? localPrinter.CharSize;
+                localPrinter.CheckStatus = serverPrinter.CheckStatus ?? localPrinter.CheckStatus;
+                localPrinter.CutAfterPrint = serverPrinter.CutAfterPrint ?? localPrinter.CutAfterPrint;
+                localPrinter.Port = serverPrinter.Port ?? localPrinter.Port;
+                localPrinter.PrintAsImage = serverPrinter.PrintAsImage ?? localPrinter.PrintAsImage;
+                localPrinter.CutAfterPrint = serverPrinter.CutAfterPrint ?? localPrinter.CutAfterPrint;
+                localPrinter.UseCommands = serverPrinter.UseCommands ?? localPrinter.UseCommands;
+                localPrinter.PrinterMarginLeft = serverPrinter.PrinterMarginLeft ?? localPrinter.PrinterMarginLeft;
+                localPrinter.PrinterMarginRight = serverPrinter.PrinterMarginRight ?? localPrinter.PrinterMarginRight;
             }
         }
         private void UpdateShutDownSettings(Model.TerminalActivity terminalActivity, out string message)

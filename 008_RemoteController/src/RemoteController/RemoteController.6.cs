@@ -194,9 +194,9 @@ namespace RemoteController
             List<ServiceInfoHash> servicesHashes = new ArchiverSerializer<List<ServiceInfoHash>>().ExtractObject(servicesHashesZip);
             int successProcessedServices = 0;
             int serviceProcessErrors = 0;
-            int countDownloadedButtonImages = 0;
-            string notValidServicesReplace = string.Empty;
-            string notValidServicesIntegrity = string.Empty;
+            int countDownloadedImages = 0;
+            string serviceImageErrors = string.Empty;
+            string buttonImageErrors = string.Empty;
             int serviceCommandPostTryCounter = 0;
             if (servicesHashes != null)
             {
@@ -222,7 +222,7 @@ namespace RemoteController
                 // counter to 201 and post a services-updated event at once. After that an event is
                 // posted only after every further 201 valid services, so the UI is refreshed early
                 // and then in batches.
-                int serviceCommandPostLimit = 200;
+                int servicesPostCounter = 200;
                 //оставить в списке только сервисы, которых не хватает или у которых изменился хеш
                 if (existing.Any())
                 {
@@ -287,11 +287,11 @@ namespace RemoteController
                                     // and its images are downloaded in the next phase.
                                     if (ValidateIntegrity(serviceInfo.Service.ServiceID, dbServiceManager, dbMultimediaManager))
                                     {
-                                        serviceCommandPostLimit++;
-                                        if (serviceCommandPostLimit > 200)
+                                        servicesPostCounter++;
+                                        if (servicesPostCounter > 200)
                                         {
                                             PostServicesUpdated();
-                                            serviceCommandPostLimit = 0;
+                                            servicesPostCounter = 0;
                                         }
                                     }
                                     #endregion
@@ -330,7 +330,7 @@ namespace RemoteController
                 }
                 // Reset to 200 so the first successful image download in the next phase also posts
                 // a services-updated event right away.
-                serviceCommandPostLimit = 200;
+                servicesPostCounter = 200;
 
                 //загружаем картинки для  не валидных сервисов
                 List<int> needDownloadServices = dbServiceManager.NotValidServicesList;
@@ -345,7 +345,7 @@ namespace RemoteController
                     // without errors.
                     do
                     {
-                        notValidServicesReplace = string.Empty;
+                        serviceImageErrors = string.Empty;
                         Logger.InfoFormat("Обнаружено {0} сервисов требующих загрузки изображения. Попытка обновления ({1})", needDownloadServices.Count, serviceCommandPostTryCounter++);
                         //Загрузка новой мультимедии из новых и измененных сервисов
                         foreach (int serviceId in needDownloadServices)
@@ -354,29 +354,29 @@ namespace RemoteController
                             List<IMultimedia> serviceMultimedia = dbMultimediaManager.MultimediasForService(serviceId);
                             try
                             {
-                                countDownloadedButtonImages += MultimediaDownloadManager.BeginDownload(serviceMultimedia);
-                                serviceCommandPostLimit++;
-                                if (serviceCommandPostLimit > 200)
+                                countDownloadedImages += MultimediaDownloadManager.BeginDownload(serviceMultimedia);
+                                servicesPostCounter++;
+                                if (servicesPostCounter > 200)
                                 {
                                     PostServicesUpdated();
-                                    serviceCommandPostLimit = 0;
+                                    servicesPostCounter = 0;
                                 }
                             }
                             catch (CommunicationObjectFaultedException cex)
                             {
-                                notValidServicesReplace += (notValidServicesReplace.Length > 0 ? "," : "") + serviceId.ToString();
+                                serviceImageErrors += (serviceImageErrors.Length > 0 ? "," : "") + serviceId.ToString();
                                 Logger.InfoFormat($"Сервис {serviceId} является невалидным, integrity_data = 0");
                                 Logger.Error("Не удалось загрузить файл. CommunicationObjectFaultedException: " + cex.Message);
                             }
                             catch (TimeoutException tex)
                             {
-                                notValidServicesReplace += (notValidServicesReplace.Length > 0 ? "," : "") + serviceId.ToString();
+                                serviceImageErrors += (serviceImageErrors.Length > 0 ? "," : "") + serviceId.ToString();
                                 Logger.InfoFormat($"Не удалось загрузить файл. Сервис {serviceId} является невалидным, integrity_data = 0");
                                 Logger.Error("TimeoutException: " + tex.Message);
                             }
                             catch (Exception ex)
                             {
-                                notValidServicesReplace += (notValidServicesReplace.Length > 0 ? "," : "") + serviceId.ToString();
+                                serviceImageErrors += (serviceImageErrors.Length > 0 ? "," : "") + serviceId.ToString();
                                 Logger.Error(ex.Message, ex);
                                 Logger.InfoFormat($"Не удалось загрузить файл. Сервис {serviceId} является невалидным, integrity_data = 0");
                                 // The counter is already incremented at the start of the pass, so
@@ -424,7 +424,7 @@ namespace RemoteController
                 //Загружаем изображения новых и измененных кнопок
                 do
                 {
-                    notValidServicesIntegrity = string.Empty;
+                    buttonImageErrors = string.Empty;
                     Logger.InfoFormat("Обнаружено {0} кнопок требующих загрузки изображения. Попытка обновления ({1})", newAndModifiedServicesMultimedia.Count, serviceCommandPostTryCounter++);
                     foreach (KeyValuePair<int, List<IMultimedia>> kvp in newAndModifiedServicesMultimedia)
                     {
@@ -432,30 +432,30 @@ namespace RemoteController
                         Logger.InfoFormat("Загрузка файлов для кнопки {0} с FTP... Обьем трафика до начала операции: {1}", id, ConnectionManager.CurrentInterfaceTrafficUsage);
                         try
                         {
-                            countDownloadedButtonImages += MultimediaDownloadManager.BeginDownload(kvp.Value);
+                            countDownloadedImages += MultimediaDownloadManager.BeginDownload(kvp.Value);
                             Logger.InfoFormat($"Файлы для кнопки {id} успешно загружены.");
-                            serviceCommandPostLimit++;
-                            if (serviceCommandPostLimit > 200)
+                            servicesPostCounter++;
+                            if (servicesPostCounter > 200)
                             {
                                 PostServicesUpdated();
-                                serviceCommandPostLimit = 0;
+                                servicesPostCounter = 0;
                             }
                         }
                         catch (CommunicationObjectFaultedException cex)
                         {
-                            notValidServicesIntegrity += (notValidServicesIntegrity.Length > 0 ? "," : "") + id.ToString();
+                            buttonImageErrors += (buttonImageErrors.Length > 0 ? "," : "") + id.ToString();
                             Logger.InfoFormat($"Ошибка при загрузке файлов для кнопки {id}");
                             Logger.Error("Не удалось загрузить файл. CommunicationObjectFaultedException: " + cex.Message);
                         }
                         catch (TimeoutException tex)
                         {
-                            notValidServicesIntegrity += (notValidServicesIntegrity.Length > 0 ? "," : "") + id.ToString();
+                            buttonImageErrors += (buttonImageErrors.Length > 0 ? "," : "") + id.ToString();
                             Logger.InfoFormat($"Ошибка при загрузке файлов для кнопки {id}");
                             Logger.Error("TimeoutException: " + tex.Message);
                         }
                         catch (Exception ex)
                         {
-                            notValidServicesIntegrity += (notValidServicesIntegrity.Length > 0 ? "," : "") + id.ToString();
+                            buttonImageErrors += (buttonImageErrors.Length > 0 ? "," : "") + id.ToString();
                             Logger.Error(ex.Message, ex);
                             Logger.InfoFormat($"Ошибка при загрузке файлов для кнопки {id}");
                             if (serviceCommandPostTryCounter == 2)
@@ -479,7 +479,7 @@ namespace RemoteController
                         }
                         Logger.InfoFormat("Загрузка файлов для кнопки {0} с FTP завершена. Обьем трафика после завершения операции: {1}", id, ConnectionManager.CurrentInterfaceTrafficUsage);
                     }
-                } while (!string.IsNullOrEmpty(notValidServicesIntegrity) && serviceCommandPostTryCounter < 3);
+                } while (!string.IsNullOrEmpty(buttonImageErrors) && serviceCommandPostTryCounter < 3);
                 //Чистка
                 dbServiceManager.ClearUnusedData();
                 Logger.Info($"Успешно обновленно {successProcessedServices} сервисов");
@@ -488,7 +488,7 @@ namespace RemoteController
                     // Success needs all four to be clean: no invalid services left, no errors on
                     // the last fetch pass, and no failed service or button image downloads in the
                     // last pass of each.
-                    command.ExecutedSuccess = needDownloadServices.Count == 0 && serviceProcessErrors == 0 && string.IsNullOrEmpty(notValidServicesReplace) && string.IsNullOrEmpty(notValidServicesIntegrity);
+                    command.ExecutedSuccess = needDownloadServices.Count == 0 && serviceProcessErrors == 0 && string.IsNullOrEmpty(serviceImageErrors) && string.IsNullOrEmpty(buttonImageErrors);
                     command.ErrorMessage = string.Empty;
                     // The summary is built only from parts that are nonzero or not empty, so a run
                     // with nothing to do gives an empty message.
@@ -496,9 +496,9 @@ namespace RemoteController
                     command.ErrorMessage += (successProcessedServices > 0 ? string.Format("\t✅ Обновлено: {0}\r\n", successProcessedServices) : string.Empty);
                     command.ErrorMessage += (serviceProcessErrors > 0 ? string.Format("\t❗️ Не загружено: {0}\r\n", serviceProcessErrors) : string.Empty);
                     command.ErrorMessage += (needDownloadServices.Count > 0 ? string.Format("\t⚙️ Без изображений: {0} сервисы ({1})\r\n", needDownloadServices.Count, string.Join(", ", needDownloadServices.Select(x => x.ToString()).ToArray())) : string.Empty);
-                    command.ErrorMessage += (!string.IsNullOrEmpty(notValidServicesReplace) ? $"⚙️ Сервисы, по которым загрузка изображений завершилась ошибкой: {notValidServicesReplace}\r\n" : string.Empty);
-                    command.ErrorMessage += (!string.IsNullOrEmpty(notValidServicesIntegrity) ? $"⚙️ Кнопки, по которым загрузка изображений завершилась ошибкой: {notValidServicesIntegrity}\r\n" : string.Empty);
-                    command.ErrorMessage += countDownloadedButtonImages > 0 ? $"✅ Загружено изображений: {countDownloadedButtonImages}\r\n" : string.Empty;
+                    command.ErrorMessage += (!string.IsNullOrEmpty(serviceImageErrors) ? $"⚙️ Сервисы, по которым загрузка изображений завершилась ошибкой: {serviceImageErrors}\r\n" : string.Empty);
+                    command.ErrorMessage += (!string.IsNullOrEmpty(buttonImageErrors) ? $"⚙️ Кнопки, по которым загрузка изображений завершилась ошибкой: {buttonImageErrors}\r\n" : string.Empty);
+                    command.ErrorMessage += countDownloadedImages > 0 ? $"✅ Загружено изображений: {countDownloadedImages}\r\n" : string.Empty;
                 }
             }
             else

@@ -195,12 +195,12 @@ namespace RemoteController
             {
                 // The hardware serial from the POS payment manager is passed to the domain
                 // command. The manager is disposed after Execute returns.
-                var HardwareSerial = paymentManager.GetSerial();
+                var hardwareSerial = paymentManager.GetSerial();
 
                 var updatePaymentMethodsInternalCommand = DependencyManager.Resolve<IUpdatePaymentMethodsDomainCommand>();
 
                 Logger.Info("Обновление списка PaymentMethods... " + string.Format("Обьем трафика до начала операции: {0}", ConnectionManager.CurrentInterfaceTrafficUsage));
-                var result = updatePaymentMethodsInternalCommand.Execute(HardwareSerial);
+                var result = updatePaymentMethodsInternalCommand.Execute(hardwareSerial);
                 Logger.Info("Обновление списка PaymentMethods... " + string.Format("Обьем трафика после завершения операции: {0}", ConnectionManager.CurrentInterfaceTrafficUsage));
                 return result;
             }

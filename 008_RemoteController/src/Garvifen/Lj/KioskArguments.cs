@@ -13,9 +13,9 @@ namespace Garvifen.Lj
         private string _rawArg;
         private Dictionary<string, string> parsedArgs;
 
-        public KioskArguments(string _rawArgs)
+        public KioskArguments(string rawArgs)
         {
-            RawArgs = _rawArgs;
+            RawArgs = rawArgs;
         }
 
         /// <summary>

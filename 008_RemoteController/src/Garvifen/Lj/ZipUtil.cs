@@ -100,11 +100,11 @@ namespace Garvifen.Lj
             }
             ZipEntry theEntry;
             string directoryName = string.Empty;
-            string pathToZip = string.Empty;
+            string fileName = string.Empty;
             while ((theEntry = s.GetNextEntry()) != null)
             {
                 directoryName = outputFolder;
-                pathToZip = Path.GetFileName(theEntry.Name);
+                fileName = Path.GetFileName(theEntry.Name);
 
 
                 //生成解压目录
@@ -114,7 +114,7 @@ namespace Garvifen.Lj
                 }
 
                 // Folder entries and any name containing ".ini" are skipped.
-                if (pathToZip != string.Empty && theEntry.Name.IndexOf(".ini") < 0)
+                if (fileName != string.Empty && theEntry.Name.IndexOf(".ini") < 0)
                 {
                     string fileNameToUnZip = (directoryName + "\\" + theEntry.Name).Replace(@"\ ", @"\");
                     string baseFullPath = Path.GetFullPath(directoryName + "\\").TrimEnd('\\') + "\\";
