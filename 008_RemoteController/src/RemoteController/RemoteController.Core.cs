@@ -391,7 +391,7 @@ namespace RemoteController
         {
             try
             {
-                return identity.User == null ? (string)null : identity.User.Value;
+                return identity.User == null ? null : identity.User.Value;
             }
             catch (NotImplementedException)
             {
