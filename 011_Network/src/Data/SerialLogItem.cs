@@ -26,11 +26,11 @@ namespace Network.Data
                              Raw = data
                          };
 
-            var products = data.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-            if (products.Length > 1)
+            var lines = data.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            if (lines.Length > 1)
             {
-                result.Command = products[0];
-                result.Response = products.Skip(1).Aggregate(string.Empty, (c, n) => c + n);
+                result.Command = lines[0];
+                result.Response = lines.Skip(1).Aggregate(string.Empty, (c, n) => c + n);
             }
 
             return result;

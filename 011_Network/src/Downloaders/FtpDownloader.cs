@@ -78,9 +78,9 @@ namespace Network.Downloaders
                     Directory.CreateDirectory(destinationDirectory);
                 }
 
-                var secondWebClient = new WebClient();
+                var webClient = new WebClient();
                 // Overwrites any existing file; errors go to ErrorMessage and give false.
-                secondWebClient.DownloadFile(mInfo.Url, destinationFile);
+                webClient.DownloadFile(mInfo.Url, destinationFile);
 
                 return true;
             }

@@ -36,7 +36,7 @@ namespace Network.NetworkInterfaces
 {
     sealed class ModemInterface : IModemInterface, IEquatable<ModemInterface>
     {
-        private static readonly int[] PredefindedPorts = new[] { 115200, 57600, 56000, 38400, 33600, 28800, 19200, 14400, 9600, 4800 };
+        private static readonly int[] PredefinedBaudRates = new[] { 115200, 57600, 56000, 38400, 33600, 28800, 19200, 14400, 9600, 4800 };
         private static readonly object _safeCommandLock = new object();
         private readonly object portLocker = new object();
 
@@ -1712,7 +1712,7 @@ namespace Network.NetworkInterfaces
                 }
             }
 
-            foreach (int baudRate in PredefindedPorts)
+            foreach (int baudRate in PredefinedBaudRates)
             {
                 SerialPortIO port = GetPortInternal(name, baudRate);
                 if (CheckPort(port))
