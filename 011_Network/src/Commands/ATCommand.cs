@@ -283,9 +283,8 @@ namespace Network.Commands
                 {
                     if (IsEndCommand(item))
                     {
-                        var part1 = item;
                         // Safe only because IsEndCommand guarantees a matching value exists.
-                        Status = FinishStatuses.First(o => o.Value == part1.ToUpper()).Key;
+                        Status = FinishStatuses.First(o => o.Value == item.ToUpper()).Key;
 
                         // With exact waiting an OK ends the exchange only once a matching reply
                         // line was seen; ERROR or NOT SUPPORT always end it.

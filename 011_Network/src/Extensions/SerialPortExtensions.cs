@@ -15,9 +15,7 @@ namespace Network.Extensions
 
         public static string ReadResponse(this SerialPort port)
         {
-            var response = port.ReadExisting();
-
-            return response;
+            return port.ReadExisting();
         }
 
         /// <summary>
@@ -27,9 +25,7 @@ namespace Network.Extensions
         {
             var time = port.ReadTimeout;
 
-            var response = port.ReadExisting();
-
-            return response;
+            return port.ReadExisting();
         }
 
         /// <summary>
