@@ -386,7 +386,7 @@ namespace RemoteController
                                 {
                                     if (ex is MultimediaNotFoundException)
                                     {
-                                        EventManager.AddToEventLog(EventSource.BaseController, (EventCode)1601, $"ServId:{serviceId};");
+                                        EventManager.AddToEventLog(EventSource.BaseController, EventCode.ServiceImagesFilesNotFound, $"ServId:{serviceId};");
                                     }
                                 }
                             }
@@ -400,7 +400,7 @@ namespace RemoteController
                                 {
                                     foreach (IMultimedia multimedia in errMedia)
                                     {
-                                        EventManager.AddToEventLog(EventSource.BaseController, (EventCode)1600, $"ServId:{serviceId};{multimedia.MultimediaId}={multimedia.DownloadResultId};{multimedia.ErrorMessage};");
+                                        EventManager.AddToEventLog(EventSource.BaseController, EventCode.ServiceImageNotLoaded, $"ServId:{serviceId};{multimedia.MultimediaId}={multimedia.DownloadResultId};{multimedia.ErrorMessage};");
                                     }
                                 }
                             }
@@ -462,7 +462,7 @@ namespace RemoteController
                             {
                                 if (ex is MultimediaNotFoundException)
                                 {
-                                    EventManager.AddToEventLog(EventSource.BaseController, (EventCode)1603, $"BtnId:{id};");
+                                    EventManager.AddToEventLog(EventSource.BaseController, EventCode.ServiceButtonImageFilesNotFound, $"BtnId:{id};");
                                 }
                             }
                         }
@@ -473,7 +473,7 @@ namespace RemoteController
                             {
                                 foreach (IMultimedia multimedia in errMedia)
                                 {
-                                    EventManager.AddToEventLog(EventSource.BaseController, (EventCode)1602, $"BtnId:{id};{multimedia.MultimediaId}={multimedia.DownloadResultId};{multimedia.ErrorMessage};");
+                                    EventManager.AddToEventLog(EventSource.BaseController, EventCode.ServiceButtonImageNotLoaded, $"BtnId:{id};{multimedia.MultimediaId}={multimedia.DownloadResultId};{multimedia.ErrorMessage};");
                                 }
                             }
                         }
