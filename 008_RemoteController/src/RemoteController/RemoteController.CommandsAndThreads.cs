@@ -437,8 +437,8 @@ namespace RemoteController
                     if (plannedConnectResult == null)
                     {
                         // A missing result blocks payments and is thrown to ExecuteAction. Because
-                        // of the throw, line 378 is skipped and the short retry delay set here
-                        // stays in place.
+                        // of the throw, the full delay set at the end of this method is skipped and
+                        // the short retry delay set here stays in place.
                         serverAllowReceivePayments = false;
                         _nextPlannedConnect = DateTime.Now.AddSeconds(pingFrequency / 10);
                         throw new Exception("Не удалось получить PlannedConectResult. Переводим терминал в нерабочее состояние.");
