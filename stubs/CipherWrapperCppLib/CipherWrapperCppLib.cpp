@@ -1,6 +1,6 @@
 // STAND-IN for the unavailable native Windows cipher library CipherWrapperCppLib
 // (CipherLibsV3\x64\CipherWrapperCppLib_x64.dll / CipherLibsV3\x86\CipherWrapperCppLib.dll)
-// that 001_CipherWrapperNET P/Invokes. It is not the original: it exports only the functions
+// that CipherWrapperNET P/Invokes. It is not the original: it exports only the functions
 // some caller uses (the DSTU 7624 pair, and generateRSAKeys for the payment-signing keys of
 // the program's certificate manager) and hands the real work on to Debian's Crypto++
 // (libcrypto++, Kalyna = DSTU 7624; RSA).
