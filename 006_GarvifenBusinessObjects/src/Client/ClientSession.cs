@@ -15,13 +15,13 @@ namespace Garvifen.BusinessObjects.Client
         /// Creates a new Guid and stamps RegDate in UTC. ValidTill is stored as given, so the
         /// caller must pass it in the same time zone for comparisons to hold.
         /// </summary>
-        public ClientSession(DateTime validTill, int clientId, int kioksId)
+        public ClientSession(DateTime validTill, int clientId, int kioskId)
         {
             this.Guid = System.Guid.NewGuid();
             this.RegDate = DateTime.UtcNow;
             this.ValidTill = validTill;
             this.ClientId = clientId;
-            this.KioskId = kioksId;
+            this.KioskId = kioskId;
         }
         /// <summary>
         /// ИД сессии

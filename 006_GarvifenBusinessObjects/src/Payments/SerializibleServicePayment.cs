@@ -12,9 +12,9 @@ namespace Garvifen.BusinessObjects.Payments
 
         public SerializibleServicePayment() {}
 
-        public SerializibleServicePayment(Payment msv)
+        public SerializibleServicePayment(Payment payment)
         {
-            Current = msv;
+            Current = payment;
         }
 
         /// <summary>
