@@ -87,15 +87,15 @@ namespace Garvifen.BusinessObjects.Commissions
 
             if (comm.TimeFrom != null)
             {
-                int tvmSec = DispatcherCommon.GetSeconds(comm.TimeFrom.Value);
-                if (openTimeSec < tvmSec)
+                int timeFromSec = DispatcherCommon.GetSeconds(comm.TimeFrom.Value);
+                if (openTimeSec < timeFromSec)
                     return false;
             }
 
             if (comm.TimeTo != null)
             {
-                int tvmSec = DispatcherCommon.GetSeconds(comm.TimeTo.Value);
-                if (openTimeSec > tvmSec)
+                int timeToSec = DispatcherCommon.GetSeconds(comm.TimeTo.Value);
+                if (openTimeSec > timeToSec)
                     return false;
             }
 
@@ -115,14 +115,14 @@ namespace Garvifen.BusinessObjects.Commissions
                 // The cast to Int32 truncates toward zero and throws OverflowException if
                 // commission/roundGrain is beyond the Int32 range.
                 var integerPart = (Int32) (commission/roundGrain);
-                var localPart = commission%roundGrain.Value;
-                if (localPart != 0)
+                var remainder = commission%roundGrain.Value;
+                if (remainder != 0)
                 {
                     // The remainder rounds up when it is at least half the grain (grain/remainder
                     // <= 2) or when roundRight is true. roundLeft set to true forces it down. For
                     // example, with grain 5: 12 has remainder 2, and 5/2 = 2.5, so it rounds down
                     // to 10, while 13 has remainder 3, and 5/3 ≈ 1.67, so it rounds up to 15.
-                    if ((roundGrain/localPart) <= CountDecimalDigits || roundRight != null && roundRight.Value)
+                    if ((roundGrain/remainder) <= CountDecimalDigits || roundRight != null && roundRight.Value)
                     {
                         if (roundLeft == null || !roundLeft.Value)
                         {
