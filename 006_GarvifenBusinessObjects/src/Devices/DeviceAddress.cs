@@ -11,9 +11,9 @@ namespace Garvifen.BusinessObjects.Devices
         /// </summary>
         public override bool Equals(object obj)
         {
-            var to = obj as DeviceAddress; 
+            var other = obj as DeviceAddress; 
 
-            return to != null && (to.IpAddress.Equals(IpAddress) && to.Port.Equals(Port));
+            return other != null && (other.IpAddress.Equals(IpAddress) && other.Port.Equals(Port));
         }
 
         public override int GetHashCode()

@@ -21,27 +21,27 @@ namespace Garvifen.BusinessObjects.GenericPageProperties.Properties.Converter
             var jArray = JArray.Load(reader);
             // 10 is only the starting capacity, not a limit.
             var targetList = new List<Property>(10);
-            foreach (var ext in jArray)
+            foreach (var token in jArray)
             {
-                var discriminator = ext["type"].Value<string>();
+                var discriminator = token["type"].Value<string>();
                 // Unknown type names are skipped silently.
                 switch (discriminator)
                 {
-                    case nameof(SelectProperty): targetList.Add(ext.ToObject<SelectProperty>(serializer)); break;
-                    case nameof(CounterProperty): targetList.Add(ext.ToObject<CounterProperty>(serializer)); break;
-                    case nameof(OrdersProperty): targetList.Add(ext.ToObject<OrdersProperty>(serializer)); break;
-                    case nameof(AddressProperty): targetList.Add(ext.ToObject<AddressProperty>(serializer)); break;
-                    case nameof(CardReaderProperty): targetList.Add(ext.ToObject<CardReaderProperty>(serializer)); break;
-                    case nameof(CountersProperty): targetList.Add(ext.ToObject<CountersProperty>(serializer)); break;
-                    case nameof(DateProperty): targetList.Add(ext.ToObject<DateProperty>(serializer)); break;
-                    case nameof(BirthDateProperty): targetList.Add(ext.ToObject<BirthDateProperty>(serializer)); break;
-                    case nameof(ListProperty): targetList.Add(ext.ToObject<ListProperty>(serializer)); break;
-                    case nameof(LogicalProperty): targetList.Add(ext.ToObject<LogicalProperty>(serializer)); break;
-                    case nameof(PeriodProperty): targetList.Add(ext.ToObject<PeriodProperty>(serializer)); break;
-                    case nameof(SimpleProperty): targetList.Add(ext.ToObject<SimpleProperty>(serializer)); break;
-                    case nameof(InfoProperty): targetList.Add(ext.ToObject<InfoProperty>(serializer)); break;
-                    case nameof(SumProperty): targetList.Add(ext.ToObject<SumProperty>(serializer)); break;
-                    case nameof(QrProperty): targetList.Add(ext.ToObject<QrProperty>(serializer)); break;
+                    case nameof(SelectProperty): targetList.Add(token.ToObject<SelectProperty>(serializer)); break;
+                    case nameof(CounterProperty): targetList.Add(token.ToObject<CounterProperty>(serializer)); break;
+                    case nameof(OrdersProperty): targetList.Add(token.ToObject<OrdersProperty>(serializer)); break;
+                    case nameof(AddressProperty): targetList.Add(token.ToObject<AddressProperty>(serializer)); break;
+                    case nameof(CardReaderProperty): targetList.Add(token.ToObject<CardReaderProperty>(serializer)); break;
+                    case nameof(CountersProperty): targetList.Add(token.ToObject<CountersProperty>(serializer)); break;
+                    case nameof(DateProperty): targetList.Add(token.ToObject<DateProperty>(serializer)); break;
+                    case nameof(BirthDateProperty): targetList.Add(token.ToObject<BirthDateProperty>(serializer)); break;
+                    case nameof(ListProperty): targetList.Add(token.ToObject<ListProperty>(serializer)); break;
+                    case nameof(LogicalProperty): targetList.Add(token.ToObject<LogicalProperty>(serializer)); break;
+                    case nameof(PeriodProperty): targetList.Add(token.ToObject<PeriodProperty>(serializer)); break;
+                    case nameof(SimpleProperty): targetList.Add(token.ToObject<SimpleProperty>(serializer)); break;
+                    case nameof(InfoProperty): targetList.Add(token.ToObject<InfoProperty>(serializer)); break;
+                    case nameof(SumProperty): targetList.Add(token.ToObject<SumProperty>(serializer)); break;
+                    case nameof(QrProperty): targetList.Add(token.ToObject<QrProperty>(serializer)); break;
                 }
             }
             return targetList;
