@@ -11,7 +11,7 @@ namespace Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Default
         public NotFoundApiErrorResponse()
         {
             // The numeric code is fixed to 404 and the message text is the enum member name.
-            ResponseCode = 404;
+            ResponseCode = (int)ApiStatusCode.NotFound;
             Message = ApiStatusCode.NotFound.ToString();
         }
     }

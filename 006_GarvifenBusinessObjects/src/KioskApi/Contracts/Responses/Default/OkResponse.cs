@@ -8,7 +8,7 @@ namespace Garvifen.BusinessObjects.KioskApi.Contracts.Responses.Default
         public OkResponse()
         {
             // Success uses code 100 here; callers check this value rather than an HTTP status.
-            ResponseCode = 100;
+            ResponseCode = (int)ApiStatusCode.Ok;
         }
     }
 }
