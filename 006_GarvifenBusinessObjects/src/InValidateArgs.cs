@@ -67,7 +67,7 @@ namespace Garvifen.BusinessObjects
         /// given, and the Props getter replaces it when it is null or empty.
         /// </summary>
         public InValidateArgs(long payId, int serviceId, Dictionary<string, string> props, string requestType = "ValidateAccount", string currentLanguage = "uk-UA"
-                              , int payMethodId = 1, Utm utm = null, string operationId = null, long? parentPayId = null, int? validationTimeout = null)
+                              , int payMethodId = (int)Payments.PaymentMethod.Cash, Utm utm = null, string operationId = null, long? parentPayId = null, int? validationTimeout = null)
         {
             this.payId = payId;
             this.serviceId = serviceId;
