@@ -145,7 +145,7 @@ namespace Garvifen.BusinessObjects.Commissions
             }
             else
             {
-                roundComm = Math.Round(commission, 2);
+                roundComm = Math.Round(commission, CountDecimalDigits);
             }
             return roundComm;
         }
