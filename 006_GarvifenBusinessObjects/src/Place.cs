@@ -14,10 +14,10 @@ namespace Garvifen.BusinessObjects
         /// <summary>
         /// PlaceID is the identity used by Equals and GetHashCode.
         /// </summary>
-        public Place(string placeName, int placeType, decimal placeId, decimal? supperPlaceId, int? regionCod)
+        public Place(string placeName, int placeType, decimal placeId, decimal? superPlaceId, int? regionCod)
         {
             this.PlaceID = placeId;
-            this.SuperPlaceID = supperPlaceId;
+            this.SuperPlaceID = superPlaceId;
             this.PlaceName = placeName;
             this.PlaceType = placeType;
             this.RegionCod = regionCod;
