@@ -18,7 +18,7 @@ namespace Garvifen.BusinessObjects.User
         /// </summary>
         public static Dictionary<int, ServiceMenuTab> RoleRules = new Dictionary<int, ServiceMenuTab>()
         {
-            {1, ServiceMenuTab.Encash}
+            {(int)UserRole.Encash, ServiceMenuTab.Encash}
         };
     }
 }
