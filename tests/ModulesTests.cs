@@ -17,7 +17,7 @@ using Xunit;
 namespace Kiosk.Tests
 {
     /// <summary>
-    /// 010 LocalStorage, 003 DependencyModule, 001 CipherWrapperNET and 007 GarvifenTerminalModules
+    /// LocalStorage, DependencyModule, CipherWrapperNET and GarvifenTerminalModules
     /// as the start joins them.
     /// </summary>
     [Collection("Program")]

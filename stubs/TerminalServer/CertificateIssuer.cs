@@ -1,5 +1,5 @@
 // Stand-in for the terminal server's certificate authority (GenerateCertificate): issues the
-// kiosk's certificate for the CSR it sends, with the project's own CertificateAuthority (007),
+// kiosk's certificate for the CSR it sends, with the project's own CertificateAuthority (GarvifenTerminalModules),
 // signed by a CA key the stand-in makes on its first issue and keeps in memory. The answer is
 // a PKCS#12 (password: the kiosk id) holding the CA certificate as "Root" and the kiosk's
 // certificate under its subject name, the two entries the kiosk reads
