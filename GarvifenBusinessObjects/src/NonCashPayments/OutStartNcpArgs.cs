@@ -59,13 +59,22 @@ namespace Garvifen.BusinessObjects.NonCashPayments
         public List<String> HiddenDetails { get; set; }
 
         /// <summary>
-        /// Vars is created here so the indexers and AddOrUpdateVariable can add to it at once. A
-        /// deserializer that skips constructors, or a caller that sets Vars to null, leaves those
+        /// Vars is created here, and after deserializing a message without it, so the indexers and
+        /// AddOrUpdateVariable can add to it at once. A caller that sets Vars to null leaves those
         /// members throwing while ContainsVariable and RemoveVariableIfContains still return false.
         /// </summary>
         public OutStartNcpArgs()
         {
             Vars = new List<Variable>();
+        }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (Vars == null)
+            {
+                Vars = new List<Variable>();
+            }
         }
 
         /// <summary>

@@ -57,6 +57,15 @@ namespace Garvifen.BusinessObjects.NonCashPayments
             vars = new List<Variable>();
         }
 
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (vars == null)
+            {
+                vars = new List<Variable>();
+            }
+        }
+
         /// <summary>
         /// Резульат контроля.
         /// </summary>
