@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using DependencyModule;
+using Garvifen.BusinessObjects.Certificates;
 using Garvifen.Terminal.Modules;
 using Garvifen.Terminal.Modules.CertificateSigningRequest;
 using Interfaces.DependencyInstaller;
@@ -115,6 +116,34 @@ namespace Kiosk.Tests
             Assert.StartsWith("-----BEGIN CERTIFICATE REQUEST-----", csr.CsrPem);
             Assert.Equal("CN=Terminal№14551,O=Garvifen Inc.,ST=KIEV,C=UA", parsed.GetCertificationRequestInfo().Subject.ToString());
             Assert.Equal(csr.KeyPair.Public, parsed.GetPublicKey());
+        }
+
+        [Fact]
+        public void EachCertificateGivesItsOwnTerminalId()
+        {
+            Func<int, byte[]> pfx = kioskId =>
+            {
+                var csr = CertificateSigningRequestHelper.GenerateCSR(kioskId);
+                return TerminalServer.CertificateIssuer.Issue(new CertificateGenerationArgs { KioskID = kioskId, CsrPem = csr.CsrPem }).AddPrivateKeyToCertificate(kioskId.ToString(), csr);
+            };
+            string file = Path.Combine(Path.GetTempPath(), "14553.pfx");
+            File.WriteAllBytes(file, pfx(14553));
+            try
+            {
+                Certificates.ImportFromPFX(pfx(14551), "14551");
+                Assert.Equal(14551, Certificates.TerminalID);
+                // Another subject gives its own id, not the one kept for the current certificate.
+                Assert.Equal(14552, Certificates.GetTerminalID("CN=TERMINAL№14552"));
+
+                // A certificate loaded from a file replaces the id kept for the one before it.
+                Certificates.GetTerminalCertificate(file, new System.Net.NetworkCredential("", "14553").SecurePassword);
+                Assert.Equal(14553, Certificates.TerminalID);
+            }
+            finally
+            {
+                Certificates.DeleteTerminalCertificate();
+                File.Delete(file);
+            }
         }
 
         /// <summary>

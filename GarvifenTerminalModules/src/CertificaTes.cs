@@ -43,9 +43,11 @@ namespace Garvifen.Terminal.Modules
             X509Certificate2Collection importedCerts = new X509Certificate2Collection();
             importedCerts.Import(rawData, password, X509KeyStorageFlags.UserKeySet | X509KeyStorageFlags.PersistKeySet);
             X509Store caCertStore        = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+            X509Store intermediateStore  = new X509Store(StoreName.CertificateAuthority, StoreLocation.CurrentUser);
             X509Store termeralStore      = new X509Store(storeName, StoreLocation.CurrentUser);
 
             caCertStore.Open(OpenFlags.ReadWrite);
+            intermediateStore.Open(OpenFlags.ReadWrite);
             termeralStore.Open(OpenFlags.ReadWrite);
 
             foreach (X509Certificate2 cert in importedCerts)
@@ -60,11 +62,13 @@ namespace Garvifen.Terminal.Modules
                 }
                 else
                 {
-                    caCertStore.Add(cert);
+                    // Only a self-signed certificate is a root authority; the others are intermediates.
+                    (cert.SubjectName.RawData.SequenceEqual(cert.IssuerName.RawData) ? caCertStore : intermediateStore).Add(cert);
                 }
             }
 
             caCertStore.Close();
+            intermediateStore.Close();
             termeralStore.Close();
             
             
@@ -93,6 +97,7 @@ namespace Garvifen.Terminal.Modules
         public static X509Certificate2 GetTerminalCertificate(string dirName, SecureString password)
         {
             certificate = new X509Certificate2(dirName, password, X509KeyStorageFlags.MachineKeySet);
+            TerminalId = -1;
             GetProperties();
             return certificate;
         }
@@ -170,8 +175,8 @@ namespace Garvifen.Terminal.Modules
         /// <param name="subject">Поільне Subject</param>
         public static int GetTerminalID(string subject)
         {
-            // Якщо уже створений то повертаємо його
-            if (TerminalId != -1)
+            // Якщо уже створений для цього сертифіката то повертаємо його
+            if (TerminalId != -1 && certificate != null && subject == certificate.Subject)
             {
                 return TerminalId;
             }
