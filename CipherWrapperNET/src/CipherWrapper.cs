@@ -389,10 +389,9 @@ namespace CipherWrapperNET
 
             // Find last index in the array of public key that is different than 0.
             int lastNonZeroIndex = Array.FindLastIndex(key, b => b != 0);
-            // Gives the zero-based index of the last non-zero byte times 8, not the byte count
-            // times 8; a key whose last non-zero byte sits at index 255 yields 2040. An all-zero
-            // or empty key gives -1 * 8 = -8.
-            return lastNonZeroIndex * 8;
+            // The bytes up to and including it, times 8: a 256-byte key gives 2048, an all-zero or
+            // empty key 0.
+            return (lastNonZeroIndex + 1) * 8;
         }
         #endregion
 

@@ -7,7 +7,7 @@ namespace Garvifen.BusinessObjects.PR
 	/// Bit flags. PR_ERROR_ALL = 0x01|0x02|0x04 = 0x07. It has no EnumMember, so data-contract
 	/// serialization will not accept it as a value.
 	/// </summary>
-	[DataContract(Name = "PR_ERROR_TYPE", Namespace = "")]
+	[DataContract(Name = "PR_DEVICE_ERROR_TYPE", Namespace = "")]
 	[Flags]
     public enum PR_DEVICE_ERROR_TYPE
 	{

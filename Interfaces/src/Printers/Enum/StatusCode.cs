@@ -38,7 +38,7 @@ namespace Interfaces.Printers.Enum
         /// <summary>
         /// Таймаут обработки команды
         /// </summary>
-        StatusTimeout = 4,
+        StatusTimeout = 8,
 
         /// <summary>
         /// Ошибка синтаксиа
